@@ -1,0 +1,9 @@
+namespace SybeNix.Interop.PowerPoint
+{
+    /// <summary>
+    /// A container control.
+    /// </summary>
+    internal class ADXContainerControlPP : AddinExpress.Extensions.ADXContainerControlPP
+    {
+    }
+}

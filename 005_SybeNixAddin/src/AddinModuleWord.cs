@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Vbe.Interop;
+using SybeNix.Common;
+using SybeNix.Helper;
+using SybeNix.Module.Enum;
+using SybeNix.Ipc;
+using AddinExpress.WD;
+using Word = Microsoft.Office.Interop.Word;
+using System.Text.RegularExpressions;
+namespace SybeNix.Addin
+{
+    public class AddinModuleWord
+    {
+        public delegate void TipDelegate(string name);
+
+        private Dictionary<string, string> m_mapti;
+        public TipDelegate m_TipDelegate;
+
+        private void GetWordWH(float sw,float sh,float mw,float mh,ref float nw,ref float nh)
+        {
+            if (mw/mh>1)
+            {
+                if (mw/(sw/2)>1)
+                {
+                    nw = sw / 2;
+                    nh = nw * (mh / mw);
+                    return;
+                }
+                nw = mw;
+                nh = mh;
+                
+            }
+            else
+            {
+                if (mh / (sw / 2) > 1)
+                {
+                    nh = sw / 2;
+                    nw = nh * (mw / mh);
+                    return;
+                }
+                nw = mw;
+                nh = mh;
+            }
+        }
+
+        private bool TestVbaCode(Word.Application WordApp, string strComm)
+        {
+            bool flag = false;
+            bool flag2 = false;
+            string a;
+            string text;
+            try
+            {
+                a = "";
+                text = "";
+                string pattern = "```vba(.*?)```";
+                string pattern2 = "```vb(.*?)```";
+                string pattern3 = "Sub ([A-Za-z0-9]+)";
+                Match match = Regex.Match(strComm, pattern, RegexOptions.Singleline);
+                Match match2 = Regex.Match(strComm, pattern2, RegexOptions.Singleline);
+                if (match.Success)
+                {
+                    text = match.Groups[1].Value;
+                    Match match3 = Regex.Match(text, pattern3, RegexOptions.Singleline);
+                    if (match3.Success)
+                    {
+                        a = match3.Groups[1].Value;
+                    }
+                    flag = true;
+                }
+                else
+                {
+                    if (match2.Success)
+                    {
+                        text = match2.Groups[1].Value;
+                        Match match4 = Regex.Match(text, pattern3, RegexOptions.Singleline);
+                        if (match4.Success)
+                        {
+                            a = match4.Groups[1].Value;
+                        }
+                        flag = true;
+                    }
+                }
+                if (!flag)
+                {
+                    return false;
+                }
+                VBProject vbProject = WordApp.ActiveDocument.VBProject;
+                flag2 = true;
+                string b = "ydModule2";
+                VBComponent vbComponent = null;
+                foreach (VBComponent vbComponent2 in vbProject.VBComponents)
+                {
+                    if (vbComponent2.Name == b)
+                    {
+                        vbComponent = vbComponent2;
+                        break;
+                    }
+                }
+                string text2 = b + "." + a;
+                if (this.m_mapti.ContainsKey(text2))
+                {
+                    WordApp.Run(text2, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                }
+                else
+                {
+                    if (vbComponent == null)
+                    {
+                        vbComponent = vbProject.VBComponents.Add(vbext_ComponentType.vbext_ct_StdModule);
+                        vbComponent.Name = b;
+                        vbComponent.CodeModule.AddFromString(text);
+                    }
+                    else
+                    {
+                        vbComponent.CodeModule.AddFromString(text);
+                    }
+                    WordApp.Run(text2, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                    try
+                    {
+                        this.m_mapti.Add(text2, "1");
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                if (!flag2)
+                {
+
+                    if (this.m_TipDelegate != null)
+                    {
+                        this.m_TipDelegate("1");
+                    }
+                    return true;
+                }
+                if (flag)
+                {
+                    if (this.m_TipDelegate != null)
+                    {
+                        this.m_TipDelegate("2");
+                    }
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public bool WordInsertTxtClp(Word.Application WordApp, ref Dictionary<string, string> mapti, string strComm)
+        {
+            this.m_mapti = mapti;
+            try
+            {
+                WordApp.Selection.Range.Text = strComm;
+            }
+            catch (Exception)
+            {
+
+            }
+
+            return true;
+        }
+
+        public bool OpenWordFile(Word.Application WordApp, string path)
+        {
+            bool result;
+            if (System.IO.File.Exists(path))
+            {
+                try
+                {
+                    System.IO.FileInfo fileInfo = new System.IO.FileInfo(path);
+                    if (fileInfo.Extension.ToLower().Contains("doc") || fileInfo.Extension.ToLower().Contains("docx"))
+                    {
+                        string name = fileInfo.Name;
+                        object fileName = fileInfo.FullName;
+                        object visible = Type.Missing;
+                        object readOnly = fileInfo.IsReadOnly;
+                        object addToRecentFiles = Type.Missing;
+                        object passwordDocument = Type.Missing;
+                        object passwordTemplate = Type.Missing;
+                        object revert = Type.Missing;
+                        object writePasswordDocument = Type.Missing;
+                        object writePasswordTemplate = Type.Missing;
+                        object format = Type.Missing;
+                        object encoding = Type.Missing;
+                        object confirmConversions = Type.Missing;
+                        object openAndRepair = Type.Missing;
+                        object documentDirection = Type.Missing;
+                        object noEncodingDialog = Type.Missing;
+                        try
+                        {
+                            Word.Documents documents = WordApp.Documents;
+                            object fileName2 = fileName;
+                            object optional = Type.Missing;
+                            object optional2 = Type.Missing;
+                            object optional3 = Type.Missing;
+                            documents.Add(ref fileName2, ref optional, ref optional2, ref optional3);
+                        }
+                        catch (Exception)
+                        {
+                            result = false;
+                            return result;
+                        }
+                        result = true;
+                        return result;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    LoggerCommon.Instance.Error(ex, "OpenWordFile");
+                    result = false;
+                    return result;
+                }
+            }
+            result = false;
+            return result;
+        }
+
+
+    }
+}

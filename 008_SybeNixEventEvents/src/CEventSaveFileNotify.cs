@@ -1,0 +1,28 @@
+using System;
+
+namespace SybeNix.Event.Events
+{
+    /// <summary>
+    /// Save notice sent with the document window and application window handles; the reply holds a
+    /// code.
+    /// </summary>
+    public class CEventSaveFileNotify : EventSyncTpl
+    {
+        public TagData Response = new TagData();
+        public TagRecvData Data = new TagRecvData();
+
+        public CEventSaveFileNotify() : base(EventIds.EEventSaveFileNotify)
+        { }
+
+        public class TagData
+        {
+            public int code;
+        }
+
+        public class TagRecvData
+        {
+            public UInt32 dochWnd;
+            public UInt32 apphWnd;
+        }
+    }
+}

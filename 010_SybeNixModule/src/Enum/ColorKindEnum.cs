@@ -1,0 +1,14 @@
+namespace SybeNix.Module.Enum
+{
+    /// <summary>
+    /// Which formatting part a colour belongs to.
+    /// </summary>
+    public enum ColorKindEnum
+    {
+        Fill,
+        Line,
+        Text,
+        ThreeD,
+        Shadow,
+    };
+}

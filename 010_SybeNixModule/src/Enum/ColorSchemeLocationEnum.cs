@@ -1,0 +1,10 @@
+namespace SybeNix.Module.Enum
+{
+    /// <summary>
+    /// Where a colour scheme comes from.
+    /// </summary>
+    enum ColorSchemeLocationEnum
+    {
+        Custom, Office, Online
+    }
+}
