@@ -1,0 +1,121 @@
+// Stands in for the Word object model (Microsoft.Office.Interop.Word): the application, its documents, macros and events.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.Word
+{
+	public delegate void ApplicationEvents4_DocumentOpenEventHandler(Document Doc);
+	public delegate void ApplicationEvents4_NewDocumentEventHandler(Document Doc);
+	public delegate void ApplicationEvents4_DocumentChangeEventHandler();
+	public delegate void ApplicationEvents4_DocumentBeforeCloseEventHandler(Document Doc, ref bool Cancel);
+	public delegate void ApplicationEvents4_WindowActivateEventHandler(Document Doc, Window Wn);
+	public delegate void ApplicationEvents4_WindowDeactivateEventHandler(Document Doc, Window Wn);
+	public delegate void ApplicationEvents4_WindowSelectionChangeEventHandler(Selection Sel);
+
+	public interface _Application { }
+
+	/// <summary>The Word application: an in-memory host that raises Word's events from its own actions.</summary>
+	public class Application : _Application
+	{
+		static int nextHwnd = 0x30000;
+		Document active;
+		/// <summary>Each macro run, as "document!module.sub".</summary>
+		public readonly List<string> MacrosRun = new List<string>();
+
+		public Application()
+		{
+			Documents = new Documents(this);
+			Hwnd = nextHwnd += 0x10;
+			CommandBars.OnExecute = id => { if (id == "FileNewDefault") Documents.Add(); };
+		}
+
+		public Documents Documents { get; }
+		public CommandBars CommandBars { get; } = new CommandBars();
+		public string Version { get; set; } = "16.0";
+		public string Name => "Microsoft Word";
+		public string Path { get; set; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+		public int Hwnd { get; }
+		public bool Visible { get; set; } = true;
+		public bool ScreenUpdating { get; set; } = true;
+
+		static COMException NoDocument() => WdUtil.Error("This command is not available because no document is open.", unchecked((int)0x800A1098));
+		public Document ActiveDocument => active ?? throw NoDocument();
+		public Window ActiveWindow => active?.Window ?? throw NoDocument();
+		public Selection Selection => active?.Window.Selection ?? throw NoDocument();
+		public Windows Windows => new Windows(Documents.List.Select(d => d.Window));
+
+		/// <summary>Runs a macro "Module.Sub" or "Sub" held in the active document's VBA project: the stand-in records the run.</summary>
+		public dynamic Run(string MacroName, params object[] Args)
+		{
+			foreach (var doc in Documents.List.OrderBy(d => d == active ? 0 : 1))
+			{
+				var comp = doc.VBProject.FindMacro(MacroName);
+				if (comp == null) continue;
+				if (comp.CodeModule.SubCount(MacroName.Substring(MacroName.LastIndexOf('.') + 1)) > 1)
+					throw WdUtil.Error("Ambiguous name detected: " + MacroName, unchecked((int)0x80020009));
+				MacrosRun.Add(doc.Name + "!" + MacroName);
+				return null;
+			}
+			throw WdUtil.Error("Unable to run the specified macro", unchecked((int)0x80020009));
+		}
+
+		public void Quit(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
+		{
+			foreach (var d in Documents.List.ToList()) d.Close(SaveChanges);
+		}
+
+		internal void ActivateDocument(Document doc)
+		{
+			if (active == doc) return;
+			var old = active;
+			if (old != null) WindowDeactivate?.Invoke(old, old.Window);
+			active = doc;
+			DocumentChange?.Invoke();
+			WindowActivate?.Invoke(doc, doc.Window);
+		}
+
+		internal void CloseDocument(Document doc)
+		{
+			bool cancel = false;
+			DocumentBeforeClose?.Invoke(doc, ref cancel);
+			if (cancel) return;
+			Documents.List.Remove(doc);
+			if (active == doc)
+			{
+				active = null;
+				var next = Documents.List.LastOrDefault();
+				if (next != null) ActivateDocument(next); else DocumentChange?.Invoke();
+			}
+		}
+
+		internal void RaiseNewDocument(Document d) => NewDocument?.Invoke(d);
+		internal void RaiseDocumentOpen(Document d) => DocumentOpen?.Invoke(d);
+		internal void RaiseSelectionChange(Document d) { if (d == active) WindowSelectionChange?.Invoke(d.Window.Selection); }
+
+		public event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;
+		public event ApplicationEvents4_NewDocumentEventHandler NewDocument;
+		public event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
+		public event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+		public event ApplicationEvents4_WindowActivateEventHandler WindowActivate;
+		public event ApplicationEvents4_WindowDeactivateEventHandler WindowDeactivate;
+		public event ApplicationEvents4_WindowSelectionChangeEventHandler WindowSelectionChange;
+	}
+
+	internal static class WdUtil
+	{
+		internal static COMException Error(string message, int hr = unchecked((int)0x800A1066)) => new COMException(message, hr);
+
+		static readonly string[] builtin = { "Normal", "Heading 1", "Heading 2", "Heading 3", "Heading 4", "Heading 5", "Heading 6", "Heading 7", "Heading 8", "Heading 9" };
+
+		/// <summary>A style given by name, or by Word's built-in number (wdStyleNormal -1, wdStyleHeading1..9 -2..-10).</summary>
+		internal static string StyleName(object style)
+		{
+			if (style is string s) return s;
+			int n = Convert.ToInt32(style);
+			return n <= -1 && n >= -10 ? builtin[-n - 1] : throw Error("The requested member of the collection does not exist.");
+		}
+	}
+}

@@ -1,0 +1,140 @@
+// Stands in for the Word object model (Microsoft.Office.Interop.Word): Range and Selection over the document's text, with copy and paste.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.Word
+{
+	public class Range
+	{
+		internal readonly Document Doc;
+		int start, end;
+		internal Range(Document d, int s, int e) { Doc = d; start = Math.Max(0, Math.Min(s, d.Length)); end = Math.Max(start, Math.Min(e, d.Length)); }
+
+		public Document Document => Doc;
+		public Application Application => Doc.Application;
+		public int Start { get => start; set { start = value; if (end < start) end = start; } }
+		public int End { get => end; set { end = value; if (start > end) start = end; } }
+
+		/// <summary>Setting the text replaces this range's characters; the range then spans the new text.</summary>
+		public string Text
+		{
+			get => Doc.FullText.Substring(start, end - start);
+			set
+			{
+				Doc.Replace(start, end, value);
+				end = start + (value ?? "").Replace("\r\n", "\r").Length;
+			}
+		}
+
+		internal IEnumerable<WdPara> Paras() => Doc.ParasIn(start, end);
+		public Font Font => new Font(Paras);
+		public ParagraphFormat ParagraphFormat => new ParagraphFormat(Paras);
+		public Paragraphs Paragraphs => new Paragraphs(Doc, Doc.ParasIn(start, end));
+		public dynamic Style { get => ParagraphFormat.Style; set => ParagraphFormat.Style = value; }
+		public InlineShapes InlineShapes => Doc.InlineShapes;
+
+		public void InsertAfter(string Text) { Doc.Replace(end, end, Text); end += (Text ?? "").Replace("\r\n", "\r").Length; }
+		public void InsertBefore(string Text) { Doc.Replace(start, start, Text); end += (Text ?? "").Replace("\r\n", "\r").Length; }
+		public void InsertParagraphAfter() => InsertAfter("\r");
+		public dynamic Delete(object Unit = null, object Count = null) { int n = end - start; Doc.Replace(start, end, ""); end = start; return n; }
+		public void Collapse(object Direction = null) { if (Direction != null && Direction != Type.Missing && Convert.ToInt32(Direction) == (int)WdCollapseDirection.wdCollapseEnd) start = end; else end = start; }
+		public void SetRange(int Start, int End) { start = Start; end = Math.Max(Start, End); }
+
+		public void Select()
+		{
+			Doc.SelStart = start; Doc.SelEnd = end; Doc.SelectedObject = null;
+			Doc.Application.RaiseSelectionChange(Doc);
+		}
+
+		/// <summary>The text goes to the clipboard.</summary>
+		public void Copy() => Clipboard.SetDataObject(new DataObject(DataFormats.UnicodeText, Text.Replace("\r", "\r\n")), true);
+
+		public void Cut() { Copy(); Delete(); }
+
+		/// <summary>Replaces this range with the clipboard: text, a picture (inline), or the shapes of a GVML drawing.</summary>
+		public void Paste()
+		{
+			var data = Clipboard.GetDataObject();
+			if (data == null || data.GetFormats().Length == 0) throw WdUtil.Error("This method or property is not available because the Clipboard is empty or not valid.");
+			var gvml = Excel.XlClipboard.ReadBytes(data.GetData(Excel.XlClipboard.Gvml));
+			if (gvml != null)
+			{
+				var shapes = Excel.XlClipboard.ReadGvml(gvml);
+				Doc.Replace(start, end, "");
+				var drawing = Doc.InlineShapes.Add(null, start);
+				drawing.SetSize(shapes.Select(x => x.Item3).DefaultIfEmpty(72).Max(), shapes.Select(x => x.Item4).DefaultIfEmpty(72).Max());
+				end = start;
+				return;
+			}
+			var png = Excel.XlClipboard.ReadImage(data, out var size);
+			if (png != null)
+			{
+				Doc.Replace(start, end, "");
+				Doc.InlineShapes.Add(png, start).SetSize(size.Width, size.Height);
+				end = start;
+				return;
+			}
+			var text = data.GetData(DataFormats.UnicodeText) as string ?? data.GetData(DataFormats.Text) as string;
+			if (text == null) throw WdUtil.Error("This method or property is not available because the Clipboard is empty or not valid.");
+			Text = text;
+			start = end;
+		}
+	}
+
+	/// <summary>The window's selection: a stretch of text (or an insertion point), or a shape.</summary>
+	public class Selection
+	{
+		readonly Document doc;
+		internal Selection(Document d) { doc = d; }
+
+		public Document Document => doc;
+		public Application Application => doc.Application;
+		public int Start { get => doc.SelStart; set { doc.SelStart = value; if (doc.SelEnd < value) doc.SelEnd = value; } }
+		public int End { get => doc.SelEnd; set { doc.SelEnd = value; if (doc.SelStart > value) doc.SelStart = value; } }
+
+		public WdSelectionType Type => doc.SelectedObject is Shape ? WdSelectionType.wdSelectionShape : doc.SelectedObject is InlineShape ? WdSelectionType.wdSelectionInlineShape
+			: doc.SelStart == doc.SelEnd ? WdSelectionType.wdSelectionIP : WdSelectionType.wdSelectionNormal;
+
+		/// <summary>A range over the selected text; setting its Text replaces the selection, which then spans the new text.</summary>
+		public Range Range => new Range(doc, doc.SelStart, doc.SelEnd);
+		public string Text { get => Range.Text; set { var r = Range; r.Text = value; doc.SelStart = r.Start; doc.SelEnd = r.End; } }
+		public Font Font => Range.Font;
+		public ParagraphFormat ParagraphFormat => Range.ParagraphFormat;
+		public Paragraphs Paragraphs => Range.Paragraphs;
+		public InlineShapes InlineShapes => doc.InlineShapes;
+		public ShapeRange ShapeRange => new ShapeRange(doc.SelectedObject is Shape s ? new[] { s } : new Shape[0]);
+
+		/// <summary>Types over the selection; the insertion point ends after the text.</summary>
+		public void TypeText(string Text)
+		{
+			var r = Range;
+			r.Text = Text;
+			doc.SelStart = doc.SelEnd = r.End;
+			doc.SelectedObject = null;
+		}
+
+		public void TypeParagraph() => TypeText("\r");
+
+		public void Paste()
+		{
+			var r = Range;
+			doc.SelectedObject = null;
+			r.Paste();
+			doc.SelStart = doc.SelEnd = r.End;
+		}
+
+		public void Copy() => Range.Copy();
+		public void Delete(object Unit = null, object Count = null) => TypeText("");
+		public void SetRange(int Start, int End) => new Range(doc, Start, End).Select();
+		public void WholeStory() => new Range(doc, 0, doc.Length).Select();
+		public void Collapse(object Direction = null)
+		{
+			if (Direction != null && Direction != System.Type.Missing && Convert.ToInt32(Direction) == (int)WdCollapseDirection.wdCollapseEnd) doc.SelStart = doc.SelEnd;
+			else doc.SelEnd = doc.SelStart;
+		}
+	}
+}
