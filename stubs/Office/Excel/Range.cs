@@ -249,13 +249,14 @@ namespace Microsoft.Office.Interop.Excel
 
 		public dynamic ClearContents() { foreach (var (r, c) in CellPositionsClipped().ToList()) Sheet.SetInput(r, c, null); return true; }
 
-		/// <summary>Deletes the cells: whole rows and columns go, other cells are filled from below or from the right.</summary>
+		/// <summary>Deletes the cells: whole rows and columns go, other cells are filled from below or from the right
+		/// (without Shift, from below unless the range is taller than wide).</summary>
 		public dynamic Delete(object Shift = null)
 		{
 			foreach (var a in Blocks.OrderByDescending(x => x.R1).ThenByDescending(x => x.C1))
 			{
-				if (Kind == 1 || a.WholeRows) Sheet.DeleteRows(a.R1, a.R2);
-				else if (Kind == 2 || a.WholeCols) Sheet.DeleteCols(a.C1, a.C2);
+				if (a.WholeRows) Sheet.DeleteRows(a.R1, a.R2);
+				else if (a.WholeCols) Sheet.DeleteCols(a.C1, a.C2);
 				else
 				{
 					bool up = XlUtil.IsMissing(Shift) ? a.Rows <= a.Cols : Convert.ToInt32(Shift) == (int)XlDeleteShiftDirection.xlShiftUp;
@@ -269,8 +270,8 @@ namespace Microsoft.Office.Interop.Excel
 		public dynamic Insert(object Shift = null, object CopyOrigin = null)
 		{
 			var a = A;
-			if (Kind == 1 || a.WholeRows) Sheet.InsertRows(a.R1, a.Rows);
-			else if (Kind == 2 || a.WholeCols) Sheet.InsertCols(a.C1, a.Cols);
+			if (a.WholeRows) Sheet.InsertRows(a.R1, a.Rows);
+			else if (a.WholeCols) Sheet.InsertCols(a.C1, a.Cols);
 			else
 			{
 				bool down = XlUtil.IsMissing(Shift) ? a.Rows <= a.Cols : Convert.ToInt32(Shift) == (int)XlInsertShiftDirection.xlShiftDown;

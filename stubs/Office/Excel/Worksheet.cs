@@ -222,11 +222,25 @@ namespace Microsoft.Office.Interop.Excel
 			foreach (var kv in items) { if (by < 0 && kv.Key >= from && kv.Key <= delTo) continue; map[kv.Key >= from ? kv.Key + by : kv.Key] = kv.Value; }
 		}
 
+		static readonly System.Text.RegularExpressions.Regex formulaRef = new System.Text.RegularExpressions.Regex(@"(?<![A-Za-z0-9_.""!])(\$?)([A-Za-z]{1,3})(\$?)(\d+)(?![\d(A-Za-z])");
+
+		/// <summary>Moves the references in the sheet's formulas as whole rows or columns move; a reference to a deleted one becomes #REF!.</summary>
+		void MoveReferences(Func<int, int> row, Func<int, int> col)
+		{
+			foreach (var cell in Store.Values.Where(x => x.Formula != null))
+				cell.Formula = formulaRef.Replace(cell.Formula, m =>
+				{
+					int r = row(int.Parse(m.Groups[4].Value)), c = col(XlUtil.ColNumber(m.Groups[2].Value));
+					return r < 1 || c < 1 ? "#REF!" : m.Groups[1].Value + XlUtil.ColName(c) + m.Groups[3].Value + r;
+				});
+		}
+
 		internal void DeleteRows(int r1, int r2)
 		{
 			int n = r2 - r1 + 1;
 			Remap((r, c) => r < r1 ? (r, c) : r > r2 ? (r - n, c) : ((int, int)?)null);
 			ShiftSet(HiddenRows, r1, -n, r2); ShiftMap(RowHeights, r1, -n, r2);
+			MoveReferences(r => r < r1 ? r : r > r2 ? r - n : -1, c => c);
 		}
 
 		internal void DeleteCols(int c1, int c2)
@@ -234,18 +248,21 @@ namespace Microsoft.Office.Interop.Excel
 			int n = c2 - c1 + 1;
 			Remap((r, c) => c < c1 ? (r, c) : c > c2 ? (r, c - n) : ((int, int)?)null);
 			ShiftSet(HiddenCols, c1, -n, c2); ShiftMap(ColWidths, c1, -n, c2);
+			MoveReferences(r => r, c => c < c1 ? c : c > c2 ? c - n : -1);
 		}
 
 		internal void InsertRows(int at, int n)
 		{
 			Remap((r, c) => r >= at ? (r + n, c) : (r, c));
 			ShiftSet(HiddenRows, at, n, 0); ShiftMap(RowHeights, at, n, 0);
+			MoveReferences(r => r >= at ? r + n : r, c => c);
 		}
 
 		internal void InsertCols(int at, int n)
 		{
 			Remap((r, c) => c >= at ? (r, c + n) : (r, c));
 			ShiftSet(HiddenCols, at, n, 0); ShiftMap(ColWidths, at, n, 0);
+			MoveReferences(r => r, c => c >= at ? c + n : c);
 		}
 
 		/// <summary>Deletes (dir -1) or inserts (dir 1) the block's cells, moving its neighbours below (vertical) or to the right.</summary>
@@ -367,7 +384,7 @@ namespace Microsoft.Office.Interop.Excel
 		internal Shape Add(MsoShapeType type, string name, float left, float top, float width, float height, byte[] image = null)
 		{
 			int id = sheet.Parent.NextShapeId++;
-			var shape = new Shape(this, id, type, (name ?? (type == MsoShapeType.msoPicture ? "Picture" : "Shape")) + " " + id) { Left = left, Top = top, Width = width, Height = height, Image = image };
+			var shape = new Shape(this, id, type, name ?? (type == MsoShapeType.msoPicture ? "Picture " : "Shape ") + id) { Left = left, Top = top, Width = width, Height = height, Image = image };
 			List.Add(shape);
 			return shape;
 		}
@@ -382,7 +399,7 @@ namespace Microsoft.Office.Interop.Excel
 				if (Width < 0) Width = size.Width;
 				if (Height < 0) Height = size.Height;
 			}
-			return Add(MsoShapeType.msoPicture, "Picture", Left, Top, Width, Height, bytes);
+			return Add(MsoShapeType.msoPicture, null, Left, Top, Width, Height, bytes);
 		}
 
 		public IEnumerator GetEnumerator() => List.ToList().GetEnumerator();

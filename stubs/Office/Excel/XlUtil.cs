@@ -288,7 +288,7 @@ namespace Microsoft.Office.Interop.Excel
 			var png = ReadImage(data, out var size);
 			if (png != null)
 			{
-				sheet.Shapes.Add(MsoShapeType.msoPicture, "Picture", left, top, size.Width, size.Height, png).Select();
+				sheet.Shapes.Add(MsoShapeType.msoPicture, null, left, top, size.Width, size.Height, png).Select();
 				return;
 			}
 			var text = data.GetData(DataFormats.UnicodeText) as string ?? data.GetData(DataFormats.Text) as string;
@@ -362,9 +362,6 @@ namespace Microsoft.Office.Interop.Excel
 				}
 			}
 			return result;
-		}
-	}
-			catch (Exception) { return new System.Drawing.SizeF(72, 72); }
 		}
 	}
 }

@@ -294,7 +294,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 		internal static void ReadFill(Core.FillFormat f, XElement parent, GetImage getImage)
 		{
-			var e = parent.Elements().FirstOrDefault(x => x.Name.LocalName.EndsWith("Fill") && x.Name.LocalName != "grpFill" || x.Name.LocalName == "grpFill");
+			var e = parent.Elements().FirstOrDefault(x => x.Name.LocalName.EndsWith("Fill"));
 			if (e == null) return;
 			switch (e.Name.LocalName)
 			{
