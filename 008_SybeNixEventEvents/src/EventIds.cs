@@ -37,7 +37,7 @@ namespace SybeNix.Event.Events
         internal static readonly UInt32 EEventOnWin32WindowDestroy = 10013;
         internal static readonly UInt32 EEventOnQuerySaveState = 10014;
         internal static readonly UInt32 EEventOnSaveFileAs = 10015;
-		
+        internal static readonly UInt32 EEventPopNewPage = 10016;
 		internal static readonly UInt32 EEventOnFirstPptFrameCreated = 10017;
         internal static readonly UInt32 EEventOnAfterNewPresentation = 10018;
         internal static readonly UInt32 EEventOnAfterPresentationOpen = 10019;
@@ -65,6 +65,22 @@ namespace SybeNix.Event.Events
         /// it.
         /// </summary>
         internal static readonly UInt32 EventGiveVip = 10039;
+        // 10016, 10040-10053 and 20067-20072 are free numbers given to the messages that the code
+        // names without a number of their own.
+        internal static readonly UInt32 EEventDelPopNewPage = 10040;
+        internal static readonly UInt32 EEventJsBindOpenNewdoc2 = 10041;
+        internal static readonly UInt32 EEventOnExcelSideLeftCreated = 10042;
+        internal static readonly UInt32 EEventOnUpdateLeftSideRes = 10043;
+        internal static readonly UInt32 EEventRibbonMore2 = 10044;
+        internal static readonly UInt32 EEventRibbonHotword = 10045;
+        internal static readonly UInt32 EEventRibbonChatGpt = 10046;
+        internal static readonly UInt32 EEventRibbonMoreToolFuncs = 10047;
+        internal static readonly UInt32 EEventRibbonMoreLinerFuncs = 10048;
+        internal static readonly UInt32 EEventRibbonMoreToolClick = 10049;
+        internal static readonly UInt32 EEventRibbonMoreLinkClick = 10050;
+        internal static readonly UInt32 EEventRibbonSendLog = 10051;
+        internal static readonly UInt32 EEventRibbonOpenAiPptBuild = 10052;
+        internal static readonly UInt32 EEventOnAiNewPpt = 10053;
         
         /// <summary>
         /// Ids from 20000 belong to plugin features and document checks; the numbering runs without
@@ -149,6 +165,12 @@ namespace SybeNix.Event.Events
         internal static readonly UInt32 EEventOpenTrialModelNotify = 20064;
         internal static readonly UInt32 EEventExistExcelNotify = 20065;
         internal static readonly UInt32 EEventExistWordNotify = 20066;
+        internal static readonly UInt32 EEventInsertComm = 20067;
+        internal static readonly UInt32 EEventInsertModule = 20068;
+        internal static readonly UInt32 EEventReplaceInsertComm = 20069;
+        internal static readonly UInt32 EEventSelCommentSend = 20070;
+        internal static readonly UInt32 EEventNoSelCommentSend = 20071;
+        internal static readonly UInt32 EEventVBATip = 20072;
 
         /// <summary>
         /// Membership, loading-time and window-maximized messages each sit in their own block of

@@ -13,6 +13,8 @@ namespace SybeNix.Event.Events
             public string starttime { set; get; }
             public string duration { set; get; }
             public string endtime { set;get; }
+            public string processName { set; get; }
+            public string Officever { set; get; }
         }
         public TagData Data = new TagData();
     }

@@ -21,6 +21,8 @@ namespace SybeNix.Event.Events
             public UInt32 DocumentHwnd { get; set; }
             public UInt32 SideHwnd { get; set; }
             public string extdata { get; set; }
+            public UInt32 pid { get; set; }
+            public UInt32 cid { get; set; }
         }
     }
 }

@@ -136,6 +136,7 @@ namespace SybeNix.Event.Events
                 public string title { get; set; }
                 public long type { get; set; }
                 public long pid { get; set; }
+                public long cid { get; set; }
                 /// <summary>
                 /// icon and iconpath are separate lists and nothing here ties their lengths
                 /// together.
