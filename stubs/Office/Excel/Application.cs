@@ -46,13 +46,8 @@ namespace Microsoft.Office.Interop.Excel
 		public string Version { get; set; } = "16.0";
 		public string Name => "Microsoft Excel";
 		public string _Default => Name;
-		public string Path { get; set; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
 		public int Hwnd { get; }
 		public bool ScreenUpdating { get; set; } = true;
-		public bool DisplayAlerts { get; set; } = true;
-		public bool EnableEvents { get; set; } = true;
-		public bool Visible { get; set; } = true;
-		public object Parent => this;
 
 		public Workbook ActiveWorkbook => active;
 		public dynamic ActiveSheet => active?.ActiveSheetObj;
@@ -61,8 +56,6 @@ namespace Microsoft.Office.Interop.Excel
 		public Range ActiveCell => active == null ? null : ActiveCellOf(active);
 		public dynamic Selection => active == null ? null : SelectionOf(active);
 		public Range Cells => active?.ActiveSheetObj.Cells;
-		public Range Rows => active?.ActiveSheetObj.Rows;
-		public Range Columns => active?.ActiveSheetObj.Columns;
 
 		internal object SelectionOf(Workbook book)
 		{
@@ -87,13 +80,6 @@ namespace Microsoft.Office.Interop.Excel
 			foreach (var a in all.SelectMany(r => r.Blocks))
 				if (!areas.Any(x => x.R1 <= a.R1 && x.C1 <= a.C1 && x.R2 >= a.R2 && x.C2 >= a.C2)) areas.Add(a);
 			return new Range(Arg1.Sheet, areas.ToArray());
-		}
-
-		public Range Intersect(Range Arg1, Range Arg2, params object[] Args)
-		{
-			var a = Arg1.Blocks[0]; var b = Arg2.Blocks[0];
-			int r1 = Math.Max(a.R1, b.R1), c1 = Math.Max(a.C1, b.C1), r2 = Math.Min(a.R2, b.R2), c2 = Math.Min(a.C2, b.C2);
-			return r1 > r2 || c1 > c2 ? null : new Range(Arg1.Sheet, new XlArea(r1, c1, r2, c2));
 		}
 
 		/// <summary>Runs a macro "[Book!]Module.Sub" or "Sub" held in an open workbook's VBA project: the stand-in records the run.</summary>
@@ -160,7 +146,7 @@ namespace Microsoft.Office.Interop.Excel
 		internal void RaiseSheetSelectionChange(Worksheet s, Range r)
 		{
 			SelectedShape = null;
-			if (EnableEvents) SheetSelectionChange?.Invoke(s, r);
+			SheetSelectionChange?.Invoke(s, r);
 		}
 
 		public event AppEvents_SheetSelectionChangeEventHandler SheetSelectionChange;

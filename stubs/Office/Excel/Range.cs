@@ -43,7 +43,6 @@ namespace Microsoft.Office.Interop.Excel
 		public Range Columns => With(2);
 		public Range EntireRow => new Range(Sheet, Blocks.Select(a => new XlArea(a.R1, 1, a.R2, Worksheet.MaxCols)).ToArray(), 1);
 		public Range EntireColumn => new Range(Sheet, Blocks.Select(a => new XlArea(1, a.C1, Worksheet.MaxRows, a.C2)).ToArray(), 2);
-		public Areas Areas => new Areas(this);
 
 		/// <summary>The cell at (row, column) counted from the range's first cell, or the index-th cell, row or column.</summary>
 		public dynamic this[object RowIndex, object ColumnIndex = null]
@@ -156,12 +155,13 @@ namespace Microsoft.Office.Interop.Excel
 			}
 		}
 
-		public dynamic NumberFormat { get => GetFmt("NumberFormat") ?? "General"; set => SetFmt("NumberFormat", value); }
+		public dynamic NumberFormat { get => GetFmt("NumberFormat", "General"); set => SetFmt("NumberFormat", value); }
 
-		internal object GetFmt(string key)
+		/// <summary>The format the cells share (dflt where unset), or null when they differ.</summary>
+		internal object GetFmt(string key, object dflt)
 		{
-			var vals = CellPositionsClipped().Select(p => Sheet.Fmt(p.r, p.c, key)).Distinct().Take(2).ToList();
-			return vals.Count == 1 ? vals[0] : null;
+			var vals = CellPositionsClipped().Select(p => Sheet.Fmt(p.r, p.c, key) ?? dflt).Distinct().Take(2).ToList();
+			return vals.Count == 1 ? vals[0] : vals.Count == 0 ? dflt : null;
 		}
 
 		internal void SetFmt(string key, object value)
@@ -243,11 +243,7 @@ namespace Microsoft.Office.Interop.Excel
 			return true;
 		}
 
-		public dynamic Activate() => Select();
-
 		public dynamic Clear() { foreach (var (r, c) in CellPositionsClipped().ToList()) Sheet.Store.Remove(Worksheet.Key(r, c)); return true; }
-
-		public dynamic ClearContents() { foreach (var (r, c) in CellPositionsClipped().ToList()) Sheet.SetInput(r, c, null); return true; }
 
 		/// <summary>Deletes the cells: whole rows and columns go, other cells are filled from below or from the right
 		/// (without Shift, from below unless the range is taller than wide).</summary>
@@ -288,19 +284,6 @@ namespace Microsoft.Office.Interop.Excel
 			return true;
 		}
 
-		public dynamic Cut(object Destination = null)
-		{
-			if (Destination is Range dest) { Sheet.CopyCells(this, dest.Sheet, dest.Row, dest.Column); Clear(); return true; }
-			XlClipboard.SetRange(this);
-			return true;
-		}
-
-		public dynamic PasteSpecial(object Paste = null, object Operation = null, object SkipBlanks = null, object Transpose = null)
-		{
-			Sheet.Paste(this);
-			return true;
-		}
-
 		// ---- addresses ----------------------------------------------------------------------------------------------
 
 		public string get_Address(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1, object External = null, object RelativeTo = null)
@@ -316,8 +299,7 @@ namespace Microsoft.Office.Interop.Excel
 		public string get_AddressLocal(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1, object External = null, object RelativeTo = null)
 			=> get_Address(RowAbsolute, ColumnAbsolute, ReferenceStyle, External, RelativeTo);
 
-		public AddressProperty Address => new AddressProperty(this, false);
-		public AddressProperty AddressLocal => new AddressProperty(this, true);
+		public AddressProperty Address => new AddressProperty(this);
 		public OffsetProperty Offset => new OffsetProperty(this);
 		public ResizeProperty Resize => new ResizeProperty(this);
 
@@ -325,7 +307,7 @@ namespace Microsoft.Office.Interop.Excel
 		public class AddressProperty
 		{
 			readonly Range range;
-			internal AddressProperty(Range r, bool local) { range = r; }
+			internal AddressProperty(Range r) { range = r; }
 			public string this[object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1, object External = null, object RelativeTo = null]
 				=> range.get_Address(RowAbsolute, ColumnAbsolute, ReferenceStyle, External, RelativeTo);
 			public override string ToString() => range.get_Address();
@@ -368,23 +350,12 @@ namespace Microsoft.Office.Interop.Excel
 		public override string ToString() => get_Address();
 	}
 
-	public class Areas : IEnumerable
-	{
-		readonly Range range;
-		internal Areas(Range r) { range = r; }
-		public int Count => range.Blocks.Length;
-		public Range this[int Index] => new Range(range.Sheet, range.Blocks[Index - 1]);
-		public IEnumerator GetEnumerator() { for (int i = 1; i <= Count; i++) yield return this[i]; }
-	}
-
 	public class Interior
 	{
 		readonly Range range;
 		internal Interior(Range r) { range = r; }
 		public Range Parent => range;
-		public dynamic Color { get => range.GetFmt("Interior.Color") ?? 16777215d; set => range.SetFmt("Interior.Color", XlUtil.OleColor(value)); }
-		public dynamic ColorIndex { get => range.GetFmt("Interior.ColorIndex") ?? -4142; set => range.SetFmt("Interior.ColorIndex", value); }
-		public dynamic Pattern { get => range.GetFmt("Interior.Pattern") ?? -4142; set => range.SetFmt("Interior.Pattern", value); }
+		public dynamic Color { get => range.GetFmt("Interior.Color", 16777215d); set => range.SetFmt("Interior.Color", XlUtil.OleColor(value)); }
 	}
 
 	public class Font
@@ -392,11 +363,8 @@ namespace Microsoft.Office.Interop.Excel
 		readonly Range range;
 		internal Font(Range r) { range = r; }
 		public Range Parent => range;
-		public dynamic Bold { get => range.GetFmt("Font.Bold") ?? false; set => range.SetFmt("Font.Bold", Convert.ToBoolean(value)); }
-		public dynamic Italic { get => range.GetFmt("Font.Italic") ?? false; set => range.SetFmt("Font.Italic", Convert.ToBoolean(value)); }
-		public dynamic Color { get => range.GetFmt("Font.Color") ?? 0d; set => range.SetFmt("Font.Color", XlUtil.OleColor(value)); }
-		public dynamic Name { get => range.GetFmt("Font.Name") ?? "Calibri"; set => range.SetFmt("Font.Name", Convert.ToString(value)); }
-		public dynamic Size { get => range.GetFmt("Font.Size") ?? 11d; set => range.SetFmt("Font.Size", Convert.ToDouble(value)); }
+		public dynamic Bold { get => range.GetFmt("Font.Bold", false); set => range.SetFmt("Font.Bold", Convert.ToBoolean(value)); }
+		public dynamic Color { get => range.GetFmt("Font.Color", 0d); set => range.SetFmt("Font.Color", XlUtil.OleColor(value)); }
 	}
 
 	public class Borders
@@ -404,8 +372,7 @@ namespace Microsoft.Office.Interop.Excel
 		readonly Range range;
 		internal Borders(Range r) { range = r; }
 		public Range Parent => range;
-		public dynamic LineStyle { get => range.GetFmt("Borders.LineStyle") ?? (int)XlLineStyle.xlLineStyleNone; set => range.SetFmt("Borders.LineStyle", Convert.ToInt32(value)); }
-		public dynamic Color { get => range.GetFmt("Borders.Color") ?? 0d; set => range.SetFmt("Borders.Color", XlUtil.OleColor(value)); }
-		public dynamic Weight { get => range.GetFmt("Borders.Weight") ?? 2; set => range.SetFmt("Borders.Weight", Convert.ToInt32(value)); }
+		public dynamic LineStyle { get => range.GetFmt("Borders.LineStyle", (int)XlLineStyle.xlLineStyleNone); set => range.SetFmt("Borders.LineStyle", Convert.ToInt32(value)); }
+		public dynamic Color { get => range.GetFmt("Borders.Color", 0d); set => range.SetFmt("Borders.Color", XlUtil.OleColor(value)); }
 	}
 }

@@ -55,12 +55,10 @@ namespace Microsoft.Office.Interop.Excel
 		}
 
 		public Application Application { get; }
-		public Application Parent => Application;
 		public string Name { get; private set; }
 		public string Path { get; private set; } = "";
 		public string FullName => Path.Length == 0 ? Name : System.IO.Path.Combine(Path, Name);
 		public bool Saved { get; set; } = true;
-		public bool ReadOnly { get; internal set; }
 		public Sheets Worksheets { get; }
 		public Sheets Sheets => Worksheets;
 		public dynamic ActiveSheet => ActiveSheetObj;
@@ -79,8 +77,6 @@ namespace Microsoft.Office.Interop.Excel
 			SetFile(file);
 			Saved = true;
 		}
-
-		public void SaveCopyAs(object Filename = null) => XlsxFile.Save(this, System.IO.Path.GetFullPath((string)Filename), 0);
 
 		/// <summary>Writes a PDF (or XPS) with one blank page per sheet: the stand-in has no renderer.</summary>
 		public void ExportAsFixedFormat(XlFixedFormatType Type, object Filename = null, object Quality = null, object IncludeDocProperties = null, object IgnorePrintAreas = null, object From = null, object To = null, object OpenAfterPublish = null, object FixedFormatExtClassPtr = null)
@@ -113,8 +109,6 @@ namespace Microsoft.Office.Interop.Excel
 		internal Workbooks(Application a) { app = a; }
 
 		public int Count => List.Count;
-		public Application Application => app;
-		public Application Parent => app;
 
 		public Workbook this[object Index] => ItemAt(Index);
 
@@ -159,16 +153,10 @@ namespace Microsoft.Office.Interop.Excel
 			var book = new Workbook(app, System.IO.Path.GetFileName(full));
 			XlsxFile.Load(book, full);
 			book.SetFile(full);
-			book.ReadOnly = !XlUtil.IsMissing(ReadOnly) && Convert.ToBoolean(ReadOnly);
 			List.Add(book);
 			app.RaiseWorkbookOpen(book);
 			book.Activate();
 			return book;
-		}
-
-		public void Close()
-		{
-			foreach (var b in List.ToList()) b.Close(false);
 		}
 
 		public IEnumerator GetEnumerator() => List.ToList().GetEnumerator();
@@ -182,13 +170,6 @@ namespace Microsoft.Office.Interop.Excel
 		public Application Application => Book.Application;
 		public dynamic Parent => Book;
 		public dynamic Selection => Book.Application.SelectionOf(Book);
-		public dynamic ActiveSheet => Book.ActiveSheet;
-		public Range ActiveCell => Book.Application.ActiveCellOf(Book);
-		public string Caption => Book.Name;
-		public int Hwnd => Book.Application.Hwnd;
-		public int Index => 1;
-		public bool Visible { get; set; } = true;
-		public dynamic Activate() { Book.Activate(); return true; }
 	}
 
 	public class Windows : IEnumerable

@@ -39,9 +39,8 @@ namespace Microsoft.Office.Interop.Excel
 		public Application Application => Parent.Application;
 		public Shapes Shapes { get; }
 		public PageSetup PageSetup { get; }
-		public XlSheetVisibility Visible { get; set; } = XlSheetVisibility.xlSheetVisible;
-		public int Index => Parent.Worksheets.IndexOf(this);
-		public string CodeName { get; internal set; }
+		internal XlSheetVisibility Visible = XlSheetVisibility.xlSheetVisible;
+		internal string CodeName;
 
 		public string Name
 		{
@@ -96,14 +95,6 @@ namespace Microsoft.Office.Interop.Excel
 				Parent.ActiveSheetObj = this;
 				Application.RaiseSheetActivate(this);
 			}
-		}
-
-		public void Select(object Replace = null) => Activate();
-
-		public void Delete()
-		{
-			if (Parent.Worksheets.Count == 1) throw XlUtil.Error("A workbook must contain at least one visible worksheet.");
-			Parent.Worksheets.Remove(this);
 		}
 
 		/// <summary>Pastes the clipboard at Destination, or at the selection.</summary>
@@ -316,8 +307,6 @@ namespace Microsoft.Office.Interop.Excel
 		internal Sheets(Workbook b) { book = b; }
 
 		public int Count => List.Count;
-		public Application Application => book.Application;
-		public Workbook Parent => book;
 
 		public dynamic this[object Index] => ItemAt(Index);
 
@@ -345,15 +334,6 @@ namespace Microsoft.Office.Interop.Excel
 			return sheet;
 		}
 
-		internal int IndexOf(Worksheet s) => List.IndexOf(s) + 1;
-
-		internal void Remove(Worksheet s)
-		{
-			int i = List.IndexOf(s);
-			List.Remove(s);
-			if (book.ActiveSheetObj == s) book.ActiveSheetObj = List[Math.Min(i, List.Count - 1)];
-		}
-
 		public IEnumerator GetEnumerator() => List.ToList().GetEnumerator();
 	}
 
@@ -363,7 +343,6 @@ namespace Microsoft.Office.Interop.Excel
 		public dynamic FitToPagesTall { get; set; } = 1;
 		public dynamic Zoom { get; set; } = 100;
 		public string PrintArea { get; set; } = "";
-		public dynamic Orientation { get; set; } = 1;
 	}
 
 	public class Shapes : IEnumerable
@@ -414,14 +393,10 @@ namespace Microsoft.Office.Interop.Excel
 		public int ID { get; }
 		public string Name { get; set; }
 		public MsoShapeType Type { get; }
-		public float Left { get; set; }
-		public float Top { get; set; }
+		internal float Left, Top;
 		public float Width { get; set; }
 		public float Height { get; set; }
-		public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
 		public Worksheet Parent => owner.Parent;
-
-		public void Delete() => owner.List.Remove(this);
 
 		public void Select(object Replace = null)
 		{

@@ -14,7 +14,7 @@ namespace Microsoft.Vbe.Interop
 	{
 		internal VBProject(string name) { Name = name; VBComponents = new VBComponents(this); }
 
-		public string Name { get; set; }
+		internal string Name;
 		public VBComponents VBComponents { get; }
 
 		internal void AddDocument(string name) => VBComponents.List.Add(new VBComponent(VBComponents, name, vbext_ComponentType.vbext_ct_Document));
@@ -31,14 +31,7 @@ namespace Microsoft.Vbe.Interop
 	public class VBComponents : IEnumerable
 	{
 		internal readonly List<VBComponent> List = new List<VBComponent>();
-		internal VBComponents(VBProject p) { Parent = p; }
-
-		public VBProject Parent { get; }
-		public int Count => List.Count;
-
-		public VBComponent Item(object index) => index is string s
-			? List.FirstOrDefault(c => string.Equals(c.Name, s, StringComparison.OrdinalIgnoreCase)) ?? throw new COMException("Subscript out of range", unchecked((int)0x8002000B))
-			: List[Convert.ToInt32(index) - 1];
+		internal VBComponents(VBProject p) { }
 
 		/// <summary>Adds a standard module ("Module1", "Module2" ...) or a class module ("Class1" ...).</summary>
 		public VBComponent Add(vbext_ComponentType ComponentType)
@@ -51,8 +44,6 @@ namespace Microsoft.Vbe.Interop
 			return comp;
 		}
 
-		public void Remove(VBComponent VBComponent) => List.Remove(VBComponent);
-
 		public IEnumerator GetEnumerator() => List.ToList().GetEnumerator();
 	}
 
@@ -62,9 +53,8 @@ namespace Microsoft.Vbe.Interop
 		string name;
 		internal VBComponent(VBComponents o, string n, vbext_ComponentType t) { owner = o; name = n; Type = t; CodeModule = new CodeModule(this); }
 
-		public vbext_ComponentType Type { get; }
+		internal readonly vbext_ComponentType Type;
 		public CodeModule CodeModule { get; }
-		public VBComponents Collection => owner;
 
 		public string Name
 		{
@@ -81,19 +71,9 @@ namespace Microsoft.Vbe.Interop
 	public class CodeModule
 	{
 		readonly List<string> lines = new List<string>();
-		internal CodeModule(VBComponent p) { Parent = p; }
-
-		public VBComponent Parent { get; }
-		public string Name => Parent.Name;
-		public int CountOfLines => lines.Count;
-
-		public string get_Lines(int StartLine, int Count) => string.Join("\r\n", lines.Skip(StartLine - 1).Take(Count));
+		internal CodeModule(VBComponent p) { }
 
 		public void AddFromString(string String) => lines.AddRange(String.Replace("\r\n", "\n").Split('\n'));
-
-		public void InsertLines(int Line, string String) => lines.InsertRange(Math.Min(Line - 1, lines.Count), String.Replace("\r\n", "\n").Split('\n'));
-
-		public void DeleteLines(int StartLine, int Count = 1) => lines.RemoveRange(StartLine - 1, Math.Min(Count, lines.Count - StartLine + 1));
 
 		internal bool HasSub(string sub) => SubCount(sub) > 0;
 

@@ -20,7 +20,6 @@ namespace Microsoft.Office.Interop.Word
 	/// <summary>The Word application: an in-memory host that raises Word's events from its own actions.</summary>
 	public class Application : _Application
 	{
-		static int nextHwnd = 0x30000;
 		Document active;
 		/// <summary>Each macro run, as "document!module.sub".</summary>
 		public readonly List<string> MacrosRun = new List<string>();
@@ -28,24 +27,17 @@ namespace Microsoft.Office.Interop.Word
 		public Application()
 		{
 			Documents = new Documents(this);
-			Hwnd = nextHwnd += 0x10;
 			CommandBars.OnExecute = id => { if (id == "FileNewDefault") Documents.Add(); };
 		}
 
 		public Documents Documents { get; }
 		public CommandBars CommandBars { get; } = new CommandBars();
 		public string Version { get; set; } = "16.0";
-		public string Name => "Microsoft Word";
-		public string Path { get; set; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
-		public int Hwnd { get; }
-		public bool Visible { get; set; } = true;
-		public bool ScreenUpdating { get; set; } = true;
 
 		static COMException NoDocument() => WdUtil.Error("This command is not available because no document is open.", unchecked((int)0x800A1098));
 		public Document ActiveDocument => active ?? throw NoDocument();
 		public Window ActiveWindow => active?.Window ?? throw NoDocument();
 		public Selection Selection => active?.Window.Selection ?? throw NoDocument();
-		public Windows Windows => new Windows(Documents.List.Select(d => d.Window));
 
 		/// <summary>Runs a macro "Module.Sub" or "Sub" held in the active document's VBA project: the stand-in records the run.</summary>
 		public dynamic Run(string MacroName, params object[] Args)
@@ -60,11 +52,6 @@ namespace Microsoft.Office.Interop.Word
 				return null;
 			}
 			throw WdUtil.Error("Unable to run the specified macro", unchecked((int)0x80020009));
-		}
-
-		public void Quit(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
-		{
-			foreach (var d in Documents.List.ToList()) d.Close(SaveChanges);
 		}
 
 		internal void ActivateDocument(Document doc)

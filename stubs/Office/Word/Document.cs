@@ -29,27 +29,21 @@ namespace Microsoft.Office.Interop.Word
 			Application = app;
 			Name = name;
 			InlineShapes = new InlineShapes(this);
-			Shapes = new Shapes(this);
 			VBProject = new Microsoft.Vbe.Interop.VBProject("Project");
 			VBProject.AddDocument("ThisDocument");
 			Window = new Window(this);
 		}
 
 		public Application Application { get; }
-		public Application Parent => Application;
 		public string Name { get; private set; }
 		public string Path { get; private set; } = "";
 		public string FullName => Path.Length == 0 ? Name : System.IO.Path.Combine(Path, Name);
 		public bool Saved { get; set; } = true;
-		public bool ReadOnly { get; internal set; }
 		public InlineShapes InlineShapes { get; }
-		public Shapes Shapes { get; }
 		public Microsoft.Vbe.Interop.VBProject VBProject { get; }
 		public Window ActiveWindow => Window;
 		public PageSetup PageSetup { get; } = new PageSetup();
-		public Windows Windows => new Windows(new[] { Window });
 		public Paragraphs Paragraphs => new Paragraphs(this, Paras);
-		public Range Content => new Range(this, 0, Length);
 
 		public Range Range(object Start = null, object End = null)
 		{
@@ -190,7 +184,6 @@ namespace Microsoft.Office.Interop.Word
 			else DocxFile.Load(doc, full);
 			doc.SetFile(full);
 			doc.Saved = true;
-			doc.ReadOnly = ReadOnly != null && ReadOnly != Type.Missing && Convert.ToBoolean(ReadOnly);
 			List.Add(doc);
 			app.RaiseDocumentOpen(doc);
 			doc.Activate();
@@ -205,11 +198,6 @@ namespace Microsoft.Office.Interop.Word
 		internal Window(Document d) { Document = d; Selection = new Selection(d); }
 		public Document Document { get; }
 		public Selection Selection { get; }
-		public Application Application => Document.Application;
-		public string Caption => Document.Name;
-		public int Hwnd => Document.Application.Hwnd;
-		public bool Visible { get; set; } = true;
-		public void Activate() => Document.Activate();
 	}
 
 	/// <summary>Page size and margins in points (US Letter, Word's default margins).</summary>
@@ -223,15 +211,6 @@ namespace Microsoft.Office.Interop.Word
 		public float RightMargin { get; set; } = 90;
 	}
 
-	public class Windows : IEnumerable
-	{
-		readonly List<Window> list;
-		internal Windows(IEnumerable<Window> w) { list = w.ToList(); }
-		public int Count => list.Count;
-		public Window this[object Index] => list[Convert.ToInt32(Index) - 1];
-		public IEnumerator GetEnumerator() => list.GetEnumerator();
-	}
-
 	public class Paragraphs : IEnumerable
 	{
 		readonly Document doc;
@@ -241,9 +220,6 @@ namespace Microsoft.Office.Interop.Word
 		[System.Runtime.CompilerServices.IndexerName("_Default")]
 		public Paragraph this[int Index] => Item(Index);
 		public Paragraph Item(int Index) => Index >= 1 && Index <= list.Count ? new Paragraph(doc, list[Index - 1]) : throw WdUtil.Error("The requested member of the collection does not exist.");
-		public Paragraph First => Item(1);
-		public Paragraph Last => Item(list.Count);
-		public ParagraphFormat Format => new ParagraphFormat(() => list);
 		public IEnumerator GetEnumerator() => list.Select(p => new Paragraph(doc, p)).ToList().GetEnumerator();
 	}
 
@@ -266,12 +242,9 @@ namespace Microsoft.Office.Interop.Word
 		}
 
 		public ParagraphFormat Format { get => F; set => F.CopyFrom(value); }
-		public WdParagraphAlignment Alignment { get => F.Alignment; set => F.Alignment = value; }
 		public float CharacterUnitFirstLineIndent { get => F.CharacterUnitFirstLineIndent; set => F.CharacterUnitFirstLineIndent = value; }
 		public float LineUnitAfter { get => F.LineUnitAfter; set => F.LineUnitAfter = value; }
 		public float LineUnitBefore { get => F.LineUnitBefore; set => F.LineUnitBefore = value; }
-		public float SpaceAfter { get => F.SpaceAfter; set => F.SpaceAfter = value; }
-		public float SpaceBefore { get => F.SpaceBefore; set => F.SpaceBefore = value; }
 		public dynamic Style { get => F.Style; set => F.Style = value; }
 	}
 
@@ -297,12 +270,8 @@ namespace Microsoft.Office.Interop.Word
 
 		public WdParagraphAlignment Alignment { get => (WdParagraphAlignment)Convert.ToInt32(Get("Alignment", 0)); set => Set("Alignment", (int)value); }
 		public float CharacterUnitFirstLineIndent { get => Convert.ToSingle(Get("CharacterUnitFirstLineIndent", 0f)); set => Set("CharacterUnitFirstLineIndent", value); }
-		public float FirstLineIndent { get => Convert.ToSingle(Get("FirstLineIndent", 0f)); set => Set("FirstLineIndent", value); }
 		public float LineUnitAfter { get => Convert.ToSingle(Get("LineUnitAfter", 0f)); set => Set("LineUnitAfter", value); }
 		public float LineUnitBefore { get => Convert.ToSingle(Get("LineUnitBefore", 0f)); set => Set("LineUnitBefore", value); }
-		public float SpaceAfter { get => Convert.ToSingle(Get("SpaceAfter", 0f)); set => Set("SpaceAfter", value); }
-		public float SpaceBefore { get => Convert.ToSingle(Get("SpaceBefore", 0f)); set => Set("SpaceBefore", value); }
-		public float LineSpacing { get => Convert.ToSingle(Get("LineSpacing", 12f)); set => Set("LineSpacing", value); }
 		public dynamic Style { get => Get("Style", "Normal"); set => Set("Style", WdUtil.StyleName(value)); }
 	}
 
@@ -321,13 +290,8 @@ namespace Microsoft.Office.Interop.Word
 		void Set(string key, object value) { foreach (var p in paras()) p.Fmt[key] = value; }
 
 		public string Name { get => (string)Get("Font.Name", "Calibri") ?? ""; set => Set("Font.Name", value); }
-		public string NameFarEast { get => (string)Get("Font.NameFarEast", "SimSun") ?? ""; set => Set("Font.NameFarEast", value); }
-		public string NameAscii { get => Name; set => Name = value; }
 		public float Size { get => Get("Font.Size", 11f) is float f ? f : 9999999; set => Set("Font.Size", value); }
 		public int Bold { get => Get("Font.Bold", false) is bool b ? (b ? -1 : 0) : 9999999; set => Set("Font.Bold", value != 0); }
-		public int Italic { get => Get("Font.Italic", false) is bool b ? (b ? -1 : 0) : 9999999; set => Set("Font.Italic", value != 0); }
-		public int Underline { get => Get("Font.Underline", 0) is int u ? u : 9999999; set => Set("Font.Underline", value); }
-		public dynamic Color { get => Get("Font.Color", -16777216) ?? 9999999; set => Set("Font.Color", Convert.ToInt32(value)); }
 	}
 
 	public class InlineShapes : IEnumerable
@@ -368,82 +332,15 @@ namespace Microsoft.Office.Interop.Word
 		float width, height;
 		internal InlineShape(Document d) { doc = d; }
 
-		public WdInlineShapeType Type => WdInlineShapeType.wdInlineShapePicture;
-		public MsoTriState LockAspectRatio { get; set; } = MsoTriState.msoTrue;
-		public float Width { get => width; set { if (LockAspectRatio == MsoTriState.msoTrue && width > 0) height *= value / width; width = value; } }
-		public float Height { get => height; set { if (LockAspectRatio == MsoTriState.msoTrue && height > 0) width *= value / height; height = value; } }
-		public Range Range => new Range(doc, Pos, Pos);
-		public Document Parent => doc;
+		/// <summary>Width and Height keep the aspect ratio, as Word's locked ratio does.</summary>
+		public float Width { get => width; set { if (width > 0) height *= value / width; width = value; } }
+		public float Height { get => height; set { if (height > 0) width *= value / height; height = value; } }
 		internal void SetSize(float w, float h) { width = w; height = h; }
-		public void Delete() => doc.InlineShapes.List.Remove(this);
-		public void Select() { doc.SelStart = doc.SelEnd = Pos; doc.SelectedObject = this; doc.Application.RaiseSelectionChange(doc); }
-	}
-
-	public class Shapes : IEnumerable
-	{
-		readonly Document doc;
-		internal readonly List<Shape> List = new List<Shape>();
-		int nextId = 1;
-		internal Shapes(Document d) { doc = d; }
-
-		public int Count => List.Count;
-
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public Shape this[object Index] => Item(Index);
-
-		public Shape Item(object Index) => Index is string s ? List.FirstOrDefault(x => x.Name == s) ?? throw WdUtil.Error("The item with the specified name wasn't found.")
-			: Convert.ToInt32(Index) >= 1 && Convert.ToInt32(Index) <= List.Count ? List[Convert.ToInt32(Index) - 1] : throw WdUtil.Error("The index into the specified collection is out of bounds.");
-
-		internal Shape Add(MsoShapeType type, string name, float left, float top, float width, float height, byte[] image = null)
-		{
-			int id = nextId++;
-			var shape = new Shape(doc, id, type, name ?? ((type == MsoShapeType.msoPicture ? "Picture " : "Shape ") + id)) { Left = left, Top = top, Width = width, Height = height, Image = image };
-			List.Add(shape);
-			doc.Saved = false;
-			return shape;
-		}
-
-		public Shape AddPicture(string FileName, object LinkToFile = null, object SaveWithDocument = null, object Left = null, object Top = null, object Width = null, object Height = null, object Anchor = null)
-		{
-			var bytes = File.ReadAllBytes(FileName);
-			var size = Microsoft.Office.StandIn.Blank.PictureSize(bytes);
-			float F(object o, float d) => o == null || o == Type.Missing ? d : Convert.ToSingle(o);
-			return Add(MsoShapeType.msoPicture, null, F(Left, 0), F(Top, 0), F(Width, size.Width), F(Height, size.Height), bytes);
-		}
-
-		public IEnumerator GetEnumerator() => List.ToList().GetEnumerator();
-	}
-
-	public class Shape
-	{
-		readonly Document doc;
-		internal byte[] Image;
-		internal Shape(Document d, int id, MsoShapeType type, string name) { doc = d; ID = id; Type = type; Name = name; }
-
-		public int ID { get; }
-		public string Name { get; set; }
-		public MsoShapeType Type { get; }
-		public float Left { get; set; }
-		public float Top { get; set; }
-		public float Width { get; set; }
-		public float Height { get; set; }
-		public MsoTriState LockAspectRatio { get; set; } = MsoTriState.msoTrue;
-		public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
-		public Document Parent => doc;
-		public void Delete() { doc.Shapes.List.Remove(this); if (doc.SelectedObject == this) doc.SelectedObject = null; }
-		public void Select(object Replace = null) { doc.SelectedObject = this; doc.Application.RaiseSelectionChange(doc); }
 	}
 
 	public class ShapeRange : IEnumerable
 	{
-		readonly List<Shape> list;
-		internal ShapeRange(IEnumerable<Shape> l) { list = l.ToList(); }
-		public int Count => list.Count;
-		public Shape this[object Index] => list[Convert.ToInt32(Index) - 1];
-		public float Width { get => list.Count == 0 ? 0 : list[0].Width; set => list.ForEach(s => s.Width = value); }
-		public float Height { get => list.Count == 0 ? 0 : list[0].Height; set => list.ForEach(s => s.Height = value); }
-		public void Delete() => list.ForEach(s => s.Delete());
-		public void Select(object Replace = null) { if (list.Count > 0) list[0].Select(); }
-		public IEnumerator GetEnumerator() => list.GetEnumerator();
+		public int Count => 0;
+		public IEnumerator GetEnumerator() { yield break; }
 	}
 }

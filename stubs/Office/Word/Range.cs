@@ -15,7 +15,6 @@ namespace Microsoft.Office.Interop.Word
 		internal Range(Document d, int s, int e) { Doc = d; start = Math.Max(0, Math.Min(s, d.Length)); end = Math.Max(start, Math.Min(e, d.Length)); }
 
 		public Document Document => Doc;
-		public Application Application => Doc.Application;
 		public int Start { get => start; set { start = value; if (end < start) end = start; } }
 		public int End { get => end; set { end = value; if (start > end) start = end; } }
 
@@ -32,17 +31,6 @@ namespace Microsoft.Office.Interop.Word
 
 		internal IEnumerable<WdPara> Paras() => Doc.ParasIn(start, end);
 		public Font Font => new Font(Paras);
-		public ParagraphFormat ParagraphFormat => new ParagraphFormat(Paras);
-		public Paragraphs Paragraphs => new Paragraphs(Doc, Doc.ParasIn(start, end));
-		public dynamic Style { get => ParagraphFormat.Style; set => ParagraphFormat.Style = value; }
-		public InlineShapes InlineShapes => Doc.InlineShapes;
-
-		public void InsertAfter(string Text) { Doc.Replace(end, end, Text); end += (Text ?? "").Replace("\r\n", "\r").Length; }
-		public void InsertBefore(string Text) { Doc.Replace(start, start, Text); end += (Text ?? "").Replace("\r\n", "\r").Length; }
-		public void InsertParagraphAfter() => InsertAfter("\r");
-		public dynamic Delete(object Unit = null, object Count = null) { int n = end - start; Doc.Replace(start, end, ""); end = start; return n; }
-		public void Collapse(object Direction = null) { if (Direction != null && Direction != Type.Missing && Convert.ToInt32(Direction) == (int)WdCollapseDirection.wdCollapseEnd) start = end; else end = start; }
-		public void SetRange(int Start, int End) { start = Start; end = Math.Max(Start, End); }
 
 		public void Select()
 		{
@@ -52,8 +40,6 @@ namespace Microsoft.Office.Interop.Word
 
 		/// <summary>The text goes to the clipboard.</summary>
 		public void Copy() => Clipboard.SetDataObject(new DataObject(DataFormats.UnicodeText, Text.Replace("\r", "\r\n")), true);
-
-		public void Cut() { Copy(); Delete(); }
 
 		/// <summary>Replaces this range with the clipboard: text, a picture (inline), or the shapes of a GVML drawing.</summary>
 		public void Paste()
@@ -92,21 +78,17 @@ namespace Microsoft.Office.Interop.Word
 		internal Selection(Document d) { doc = d; }
 
 		public Document Document => doc;
-		public Application Application => doc.Application;
 		public int Start { get => doc.SelStart; set { doc.SelStart = value; if (doc.SelEnd < value) doc.SelEnd = value; } }
 		public int End { get => doc.SelEnd; set { doc.SelEnd = value; if (doc.SelStart > value) doc.SelStart = value; } }
 
-		public WdSelectionType Type => doc.SelectedObject is Shape ? WdSelectionType.wdSelectionShape : doc.SelectedObject is InlineShape ? WdSelectionType.wdSelectionInlineShape
+		public WdSelectionType Type => doc.SelectedObject is InlineShape ? WdSelectionType.wdSelectionInlineShape
 			: doc.SelStart == doc.SelEnd ? WdSelectionType.wdSelectionIP : WdSelectionType.wdSelectionNormal;
 
 		/// <summary>A range over the selected text; setting its Text replaces the selection, which then spans the new text.</summary>
 		public Range Range => new Range(doc, doc.SelStart, doc.SelEnd);
 		public string Text { get => Range.Text; set { var r = Range; r.Text = value; doc.SelStart = r.Start; doc.SelEnd = r.End; } }
-		public Font Font => Range.Font;
-		public ParagraphFormat ParagraphFormat => Range.ParagraphFormat;
-		public Paragraphs Paragraphs => Range.Paragraphs;
-		public InlineShapes InlineShapes => doc.InlineShapes;
-		public ShapeRange ShapeRange => new ShapeRange(doc.SelectedObject is Shape s ? new[] { s } : new Shape[0]);
+		/// <summary>The selected floating shapes: none, as the stand-in's documents hold only inline pictures.</summary>
+		public ShapeRange ShapeRange => new ShapeRange();
 
 		/// <summary>Types over the selection; the insertion point ends after the text.</summary>
 		public void TypeText(string Text)
@@ -117,8 +99,6 @@ namespace Microsoft.Office.Interop.Word
 			doc.SelectedObject = null;
 		}
 
-		public void TypeParagraph() => TypeText("\r");
-
 		public void Paste()
 		{
 			var r = Range;
@@ -127,14 +107,7 @@ namespace Microsoft.Office.Interop.Word
 			doc.SelStart = doc.SelEnd = r.End;
 		}
 
-		public void Copy() => Range.Copy();
-		public void Delete(object Unit = null, object Count = null) => TypeText("");
 		public void SetRange(int Start, int End) => new Range(doc, Start, End).Select();
 		public void WholeStory() => new Range(doc, 0, doc.Length).Select();
-		public void Collapse(object Direction = null)
-		{
-			if (Direction != null && Direction != System.Type.Missing && Convert.ToInt32(Direction) == (int)WdCollapseDirection.wdCollapseEnd) doc.SelStart = doc.SelEnd;
-			else doc.SelEnd = doc.SelStart;
-		}
 	}
 }
