@@ -21,7 +21,7 @@ namespace SybeNix.Component
         /// 释放一个Shape的Path
         /// </summary>
         /// <param name="shape">Shape</param>
-        internal static void ReleasePathInShape(Shape shape)
+        internal static void ReleasePathInShape(this Shape shape)
         {
             try
             {

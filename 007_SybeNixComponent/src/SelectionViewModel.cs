@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using SybeNix.Component.Views.Modules;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 
 namespace SybeNix.Component
 {

@@ -4,6 +4,7 @@ using SybeNix.Common;
 using SybeNix.Component.Views.Modules;
 using System;
 using System.Linq;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 
 namespace SybeNix.Component
 {
@@ -128,8 +129,7 @@ namespace SybeNix.Component
 
         void Exec()
         {
-            // isF blocks re-entry: setting SelectedAutoSizeType and IsWordWrap below writes back
-            // to the shapes, which can raise another ShapeRange change and lead here again.
+            // isF blocks re-entry while the panel's values are read from the selection.
             if (isF)
             {
                 return;
@@ -144,9 +144,9 @@ namespace SybeNix.Component
                 IsEnabled = top != null && top.HasTextFrame == MsoTriState.msoTrue;
                 if (IsEnabled)
                 {
-                    SelectedAutoSizeType = top.TextFrame2.AutoSize;
+                    SetProperty(ref selectedAutoSizeType, top.TextFrame2.AutoSize, nameof(SelectedAutoSizeType));
                     // Word wrap is read from TextFrame but written through TextFrame2.
-                    IsWordWrap = top.TextFrame.WordWrap == MsoTriState.msoTrue;
+                    SetProperty(ref isWordWrap, top.TextFrame.WordWrap == MsoTriState.msoTrue, nameof(IsWordWrap));
                     IsEnabled = true;
                 }
             }

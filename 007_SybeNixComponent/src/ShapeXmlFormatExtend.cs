@@ -19,7 +19,7 @@ namespace SybeNix.Component
 		/// Rewrites the drawing part of a copied clipboard package: the action edits the shape
 		/// tree, and a new stream positioned at zero is returned.
 		/// </summary>
-		internal static MemoryStream ReplaceDrawingStream(MemoryStream stream, Action<OpenXmlCompositeElement> action)
+		internal static MemoryStream ReplaceDrawingStream(this MemoryStream stream, Action<OpenXmlCompositeElement> action)
 		{
 			MemoryStream memoryStream_0;
 			using (var zipFile3 = ZipFile.Read(stream))

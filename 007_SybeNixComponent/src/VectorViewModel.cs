@@ -84,8 +84,7 @@ namespace SybeNix.Component
 
         private bool CanApplyReleaseCompoundPath()
         {
-            Parent.ShapeRange?[1].ReleasePathInShape();
-            return false;
+            return Parent.IsShapeSelected && Parent.ShapeRange[1].Type is Microsoft.Office.Core.MsoShapeType.msoAutoShape or Microsoft.Office.Core.MsoShapeType.msoFreeform;
         }
         #endregion
 

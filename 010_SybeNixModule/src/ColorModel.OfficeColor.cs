@@ -3,6 +3,7 @@ using ColorMine.ColorSpaces;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using DocumentFormat.OpenXml.Drawing;
+using Hsl = ColorMine.ColorSpaces.Hsl;
 using SybeNix.Common;
 using SybeNix.Common.ColorSpaces;
 
@@ -146,16 +147,15 @@ namespace SybeNix.Module
             if (color.HslColor != null)
             {
                 var hslColor = color.HslColor;
-                // Open XML hue is stored in 60000ths of a degree, so dividing by 6000 gives tenths
-                // of a degree, not degrees.
-                var h = hslColor.HueValue.Value/6000.0;
+                // Open XML hue is stored in 60000ths of a degree.
+                var h = hslColor.HueValue.Value/60000.0;
                 double s;
                 double l;
                 // If either percentage fails to parse, brush stays null and copyColorToBrush will
                 // throw.
                 if (double.TryParse(hslColor.SatValue.InnerText.TrimEnd('%'), out s) &&
                     double.TryParse(hslColor.LumValue.InnerText.TrimEnd('%'), out l))
-                    brush = new Hsl {H = h, S = s, L = l};
+                    brush = new Hsl {H = h, S = s/1000.0, L = l/1000.0}; // sat and lum are in 1000ths of a percent
             }
             else if (color.RgbColorModelHex != null)
             {
@@ -264,14 +264,14 @@ namespace SybeNix.Module
 
         internal override void ApplyTo(Microsoft.Office.Interop.PowerPoint.ColorFormat colorFormat)
         {
-            colorFormat.ObjectThemeColor = ObjectThemeColor;
+            colorFormat.ObjectThemeColor = (MsoThemeColorIndex)ObjectThemeColor;
             colorFormat.Brightness = (float) Brightness;
             colorFormat.TintAndShade = (float) TintAndShade;
         }
 
         internal override void ApplyTo(Microsoft.Office.Core.ColorFormat colorFormat)
         {
-            colorFormat.ObjectThemeColor = ObjectThemeColor;
+            colorFormat.ObjectThemeColor = (MsoThemeColorIndex)ObjectThemeColor;
             colorFormat.Brightness = (float) Brightness;
             colorFormat.TintAndShade = (float) TintAndShade;
         }

@@ -10,5 +10,8 @@ namespace SybeNix.Module.Enum
         Text,
         ThreeD,
         Shadow,
+        ThreeDEffect = ThreeD,
+        C3D = ThreeD,
+        Colors = 5,
     };
 }

@@ -7,7 +7,10 @@ namespace SybeNix.Module.Enum
     /// </summary>
     enum SlideSelectionTypeEnum
     {
-        Default, SlideAll, SlideSelction, SlidePart
+        Default, SlideAll, SlideSelction, SlidePart,
+        // Names used by the helper part.
+        No = Default, All = SlideAll, Selected = SlideSelction, SelectSlides = SlideSelction,
+        ExportSelectSlide = SlideSelction, Range = SlidePart, ExportNoHiddenSlide = SlidePart
     }
 
      /// <summary>
@@ -22,5 +25,8 @@ namespace SybeNix.Module.Enum
         UniformToWidth, // 统一宽度
         UniformToHeight,// 统一高度
         UniformToRect, // 统一到矩形
+        Void, // fit inside the centred square that covers the area
+        // Names used by the helper part.
+        Contains = Uniform, Covers = UniformToFill, Horizon = UniformToWidth, Vertical = UniformToHeight,
     }
 }

@@ -235,7 +235,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 	}
 
-	public class Master
+	public interface _Master { CustomLayouts CustomLayouts { get; } }
+	public class Master : _Master
 	{
 		internal Master(Design d)
 		{

@@ -5,12 +5,12 @@ using System.Linq;
 using ColorMine.ColorSpaces;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SybeNix.Common;
 using SybeNix.Common.ColorSpaces;
 using SybeNix.Module.Enum;
-using SybeNix.Module.Helper;
 using SybeNix.Module.Model;
 using SybeNix.Module.SmartArt.Bind;
 

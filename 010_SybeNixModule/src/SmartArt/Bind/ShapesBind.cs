@@ -1,7 +1,6 @@
 using Microsoft.Office.Interop.PowerPoint;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SybeNix.Module.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
