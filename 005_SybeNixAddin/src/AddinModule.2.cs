@@ -11,11 +11,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
-using SybeNix.Module.Tools;
 using System.IO;
-using SybeNix.Module.Ui.Forms;
-using SybeNix.Addin.App.Ui.Tabs;
-using SybeNix.Addin.App.Ui.Panes;
 using SybeNix.Common;
 
 namespace SybeNix.Addin

@@ -164,6 +164,85 @@ namespace SybeNix.Addin
             return true;
         }
 
+        /// <summary>
+        /// 插入xml clp文件: pastes the file's drawing (GVML clipboard format) at the selection and
+        /// fits the new pictures into a 100 (icon) or 300 point box.
+        /// </summary>
+        public bool WordInsertClp(Word.Application WordApp, string path, bool isIcon)
+        {
+            try
+            {
+                if (!System.IO.File.Exists(path))
+                {
+                    return false;
+                }
+                Word.Document doc = WordApp.ActiveDocument;
+                List<Word.InlineShape> oldShapes = new List<Word.InlineShape>();
+                foreach (Word.InlineShape pic in doc.InlineShapes)
+                {
+                    oldShapes.Add(pic);
+                }
+
+                using (System.IO.FileStream fileStream = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                {
+                    bool isClean = SybeNix.Common.Native.User32.EmptyClipboard();
+                    if (!isClean)
+                        System.Windows.Forms.Clipboard.Clear();
+                    SybeNix.Helper.Copy.ClipboardGeneralCopy.SetClipboardData("Art::GVML ClipFormat", fileStream);
+
+                    if (System.Windows.Forms.Clipboard.GetDataObject() != null)
+                        WordApp.Selection.Paste();
+
+                    foreach (Word.InlineShape pic in doc.InlineShapes)
+                    {
+                        if (!oldShapes.Contains(pic))
+                        {
+                            float nw = 0;
+                            float nh = 0;
+                            float box = isIcon ? 100 : 300;
+                            GetWordWH(box * 2, box * 2, pic.Width, pic.Height, ref nw, ref nh);
+                            pic.Width = nw;
+                            pic.Height = nh;
+                        }
+                    }
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                LoggerCommon.Instance.Error(e, "Insert Resource Failed");
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 插入图片: adds the picture as an inline shape at the selection (or at range) and keeps it
+        /// within half the page width. A null argument takes Word's default.
+        /// </summary>
+        public bool WordInsertPicture(Word.Application WordApp, string picturePath, object linkToFile, object saveWithDocument, object range)
+        {
+            try
+            {
+                if (!System.IO.File.Exists(picturePath))
+                {
+                    return false;
+                }
+                Word.Document doc = WordApp.ActiveDocument;
+                Word.InlineShape pic = doc.InlineShapes.AddPicture(picturePath, linkToFile ?? Type.Missing, saveWithDocument ?? Type.Missing, range ?? WordApp.Selection.Range);
+                float nw = 0;
+                float nh = 0;
+                GetWordWH(doc.PageSetup.PageWidth, doc.PageSetup.PageHeight, pic.Width, pic.Height, ref nw, ref nh);
+                pic.Width = nw;
+                pic.Height = nh;
+                return true;
+            }
+            catch (Exception e)
+            {
+                LoggerCommon.Instance.Error(e, "Failed To Insert Picture");
+                return false;
+            }
+        }
+
         public bool OpenWordFile(Word.Application WordApp, string path)
         {
             bool result;

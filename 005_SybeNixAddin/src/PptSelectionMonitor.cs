@@ -6,6 +6,9 @@ using Microsoft.Office.Interop.PowerPoint;
 
 namespace SybeNix.Addin
 {
+    public delegate void SelectionEndEventHandler(string selText);
+    public delegate void NoSelEventHandler();
+
     public class PptSelectionMonitor
     {
         public SelectionEndEventHandler SelectionEndEvent;

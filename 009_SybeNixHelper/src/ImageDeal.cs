@@ -21,8 +21,7 @@ namespace SybeNix.Helper
         internal delegate void TipNotify(string strTipInfo);
 
         /// <summary>
-        /// ImgDeal and VirtualBlur call this without a null check, so a subscriber must be attached
-        /// before those run or the first warning throws.
+        /// Raised by ImgDeal and VirtualBlur with each warning.
         /// </summary>
         internal event TipNotify updateNotify;
 
@@ -111,7 +110,7 @@ namespace SybeNix.Helper
             Microsoft.Office.Interop.PowerPoint.Selection selection = app.ActiveWindow.Selection;
             if (selection.Type != Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionShapes)
             {
-                this.updateNotify("请选中一张图片后,再重新操作");
+                this.updateNotify?.Invoke("请选中一张图片后,再重新操作");
                 return;
             }
             Microsoft.Office.Interop.PowerPoint.ShapeRange ranges = selection.ShapeRange;
@@ -383,7 +382,7 @@ namespace SybeNix.Helper
             Microsoft.Office.Interop.PowerPoint.Selection selection = app.ActiveWindow.Selection;
             if (selection.Type != Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionShapes)
             {
-                this.updateNotify("请选中一张图片后,再重新操作");
+                this.updateNotify?.Invoke("请选中一张图片后,再重新操作");
                 return;
             }
             Microsoft.Office.Interop.PowerPoint.Slide slide = app.ActiveWindow.View.Slide as Microsoft.Office.Interop.PowerPoint.Slide;
@@ -396,7 +395,7 @@ namespace SybeNix.Helper
                 Microsoft.Office.Core.MsoShapeType typeShape = pShape.Type;
                 if (typeShape != Microsoft.Office.Core.MsoShapeType.msoPicture)
                 {
-                    this.updateNotify("请选中一张图片后,再重新操作");
+                    this.updateNotify?.Invoke("请选中一张图片后,再重新操作");
                     return;
                 }
                 #region 虚化
@@ -448,7 +447,7 @@ namespace SybeNix.Helper
             if (!(selection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionShapes && (selection.ShapeRange.Count == 2)))
             {
 
-                this.updateNotify(strErrInfo);
+                this.updateNotify?.Invoke(strErrInfo);
                 return false;
             }
             Microsoft.Office.Interop.PowerPoint.Slide slide = app.ActiveWindow.View.Slide as Microsoft.Office.Interop.PowerPoint.Slide;
@@ -487,7 +486,7 @@ namespace SybeNix.Helper
                             }
                             catch (Exception)
                             {
-                                this.updateNotify(strErrInfo);
+                                this.updateNotify?.Invoke(strErrInfo);
                                 return false;
                             }
                             this.CutImg(app, ranges, strPreFolder, ranges[1], ranges[2]);
@@ -503,14 +502,14 @@ namespace SybeNix.Helper
                                 }
                                 catch (Exception)
                                 {
-                                    this.updateNotify(strErrInfo);
+                                    this.updateNotify?.Invoke(strErrInfo);
                                     return false;
                                 }
                                 this.CutImg(app, ranges, strPreFolder, ranges[2], ranges[1]);
                             }
                             else
                             {
-                                this.updateNotify(strErrInfo);
+                                this.updateNotify?.Invoke(strErrInfo);
                                 return false;
                             }
                         }

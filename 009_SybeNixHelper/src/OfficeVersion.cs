@@ -8,6 +8,7 @@ namespace SybeNix.Helper
 {
     internal static class OfficeVersion
     {
+        internal const OfficeVersionEnum Office2003 = OfficeVersionEnum.PowerPoint2003;
         /// <summary>
         /// Extension method that maps the host's Version string.
         /// </summary>

@@ -37,6 +37,8 @@ namespace SybeNix.Helper
                             switch (selection.Type)
                             {
                                 case PpSelectionType.ppSelectionSlides:
+                                case PpSelectionType.ppSelectionShapes:
+                                case PpSelectionType.ppSelectionText:
                                     slideRange = selection.SlideRange;
                                     break;
                                 case PpSelectionType.ppSelectionNone:

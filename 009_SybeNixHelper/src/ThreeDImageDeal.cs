@@ -12,14 +12,14 @@ namespace SybeNix.Helper
 
         /// <summary>
         /// Handles every shape in the current selection; anything other than a shape selection only
-        /// raises updateNotify, so a subscriber must be attached first.
+        /// raises updateNotify.
         /// </summary>
         internal void ThreeDImg(Application app)
         {
             Selection selection = app.ActiveWindow.Selection;
             if (selection.Type != PpSelectionType.ppSelectionShapes)
             {
-                updateNotify("请选择一张图片后，再重新操作");
+                updateNotify?.Invoke("请选择一张图片后，再重新操作");
             }
             else
             {

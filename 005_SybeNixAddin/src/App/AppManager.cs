@@ -1,5 +1,4 @@
 using AddinExpress.MSO;
-using SybeNix.Addin.AppFile.Frm;
 using SybeNix.Addin.Controller;
 using SybeNix.Addin.ExcelFile;
 using SybeNix.Addin.PPTFile;

@@ -4,15 +4,12 @@ namespace SybeNix.Addin.Controller
     using Microsoft.Office.Interop.PowerPoint;
     using SybeNix;
     using SybeNix.Addin;
-    using SybeNix.Addin.API;
-    using SybeNix.Addin.View;
     using SybeNix.Common;
     using SybeNix.Event;
     using SybeNix.Event.Events;
     using SybeNix.Helper;
     using SybeNix.Helper.Extend;
     using SybeNix.Helper.Insert;
-    using SybeNix.Helper.Misc;
     using SybeNix.Module;
     using System;
     using System.Collections.Generic;
@@ -57,7 +54,7 @@ namespace SybeNix.Addin.Controller
             // This is read before the host type is checked, so it may belong to an application
             // other than the active host; later branches must check the host type before using it.
             var currentApp = module.PptApp;
-            if (message.EventId == Events.EventIds.EEventApplyRes)
+            if (message.EventId == EventIds.EEventApplyRes)
             {
                 result = true;
                 var eventData = new EventApplyRes();
@@ -358,7 +355,7 @@ namespace SybeNix.Addin.Controller
                 // branch ran.
                 eventData.SendResponse();
             }
-            else if (message.EventId == Events.EventIds.EEventInsertModule)
+            else if (message.EventId == EventIds.EEventInsertModule)
             {
                 // This event sends no response after a successful parse.
                 var eventData = new EventInsertModuleFile();
@@ -427,7 +424,7 @@ namespace SybeNix.Addin.Controller
                     importdata.ImportMarkdownData(strContent);
                 }             
             }
-            else if (message.EventId == Events.EventIds.EEventInsertComm)
+            else if (message.EventId == EventIds.EEventInsertComm)
             {
                 var eventData = new EventInsertComm();
                 if (!eventData.FromEventData(message))
@@ -492,7 +489,7 @@ namespace SybeNix.Addin.Controller
                 }
 
             }
-            else if (message.EventId == Events.EventIds.EEventReplaceInsertComm)
+            else if (message.EventId == EventIds.EEventReplaceInsertComm)
             {
                 var eventData = new EventReplaceInsertComm();
                 if (!eventData.FromEventData(message))
@@ -506,7 +503,7 @@ namespace SybeNix.Addin.Controller
                 // response.
                 ClipboardInsert.InsertTxt2(currentApp, "", strcomm);
             }
-            else if (message.EventId == Events.EventIds.EEventApplyShopFile)
+            else if (message.EventId == EventIds.EEventApplyShopFile)
             {
                 // When the message cannot be parsed, no response is sent, unlike the other events.
                 var eventData = new EventApplyShopFile();
@@ -560,7 +557,7 @@ namespace SybeNix.Addin.Controller
                     eventData.SendResponse();
                 }
             }
-            else if(message.EventId == Events.EventIds.EEventOnInsertPicFromPhone)
+            else if(message.EventId == EventIds.EEventOnInsertPicFromPhone)
             {
                 var eventData = new EventOnInsertPicFromPhone();
                 if (eventData.FromEventData(message))

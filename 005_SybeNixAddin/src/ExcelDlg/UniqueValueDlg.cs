@@ -20,6 +20,14 @@ namespace SybeNix.Addin.ExcelDlg
         private System.Windows.Forms.Button okBtn;
         private System.Windows.Forms.Button cancelBtn;
 
+        public UniqueValueDlg(Microsoft.Office.Interop.Excel.Application excelApp)
+        {
+            InitializeComponent();
+            _excelApp = excelApp;
+            _excelApp.SheetSelectionChange += SheetSelectionChange;
+            Closing += Form1_Closing;
+        }
+
         private void Form1_Closing(object sender, CancelEventArgs e)
         {
             // Cancelling the close and hiding instead keeps this instance and its fields alive for

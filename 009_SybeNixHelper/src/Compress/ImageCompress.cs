@@ -98,9 +98,7 @@ namespace SybeNix.Helper.Compress
             catch (Exception e)
             {
                 SybeNix.Common.LoggerCommon.Instance.Error(e, $"图片压缩失败！");
-                // Raising with no subscriber throws NullReferenceException out of the catch, so a
-                // listener must be attached first.
-                updateNotify("失败");
+                updateNotify?.Invoke("失败");
 
             }
 

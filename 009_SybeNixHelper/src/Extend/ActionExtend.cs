@@ -42,11 +42,11 @@ namespace SybeNix.Helper.Extend
                     {
                         if (async)
                         {
-                            dispatcher.BeginInvoke(action);
+                            dispatcher.BeginInvoke(DispatcherPriority.Normal, action);
                         }
                         else
                         {
-                            dispatcher.Invoke(action);
+                            dispatcher.Invoke(DispatcherPriority.Normal, action);
                         }
                     }
                 };

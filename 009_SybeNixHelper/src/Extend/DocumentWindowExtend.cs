@@ -14,7 +14,7 @@ namespace SybeNix.Helper.Extend
             try
             {
                 var s = window?.View.Slide;
-                return s is Master ? s.GetObject<Master>("Shapes", true).Parent : s;
+                return s is Master ? s.GetObject<Shapes>("Shapes", true).Parent : s;
             }
             catch
             {

@@ -66,8 +66,8 @@ namespace SybeNix.Helper.Insert
             }
             try
             {
-                slide.Select();
                 var txtRg = selection.TextRange;
+                slide.Select();
                 txtRg.Text = strTxt;
             }
             catch (Exception ex)
@@ -84,7 +84,7 @@ namespace SybeNix.Helper.Insert
         /// </summary>
         internal static bool InsertTxt(Microsoft.Office.Interop.PowerPoint.Application app, string filepath, string strTxt)
         {
-            System.Windows.Clipboard.SetDataObject(strTxt);
+            System.Windows.Forms.Clipboard.SetDataObject(strTxt);
 
             var selection = app.ActiveWindow.Selection;
             Slide slide = null;
@@ -96,7 +96,7 @@ namespace SybeNix.Helper.Insert
             {
                 // The last slide in the selection range decides the insert point, so a new slide
                 // follows the selection, e.g. selected slides 3 to 5 gives a new slide 6.
-                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideNumber;
+                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideIndex;
                 slide = app.ActivePresentation.Slides.Add(nPageSel + 1, PpSlideLayout.ppLayoutBlank);
             }
 
@@ -111,11 +111,11 @@ namespace SybeNix.Helper.Insert
             }
             catch (Exception ex)
             {
-                System.Windows.Clipboard.Clear();
+                System.Windows.Forms.Clipboard.Clear();
                 return false;
             }
 
-            System.Windows.Clipboard.Clear();
+            System.Windows.Forms.Clipboard.Clear();
             return true;
         }
 
@@ -134,7 +134,7 @@ namespace SybeNix.Helper.Insert
             }
             else
             {
-                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideNumber;
+                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideIndex;
                 slide = app.ActivePresentation.Slides.Add(nPageSel + 1, PpSlideLayout.ppLayoutBlank);
             }
 
@@ -161,10 +161,10 @@ namespace SybeNix.Helper.Insert
                 {
                     // The clipboard is only touched when no "Text0" shape exists, so the user's
                     // clipboard survives the replace path.
-                    System.Windows.Clipboard.SetDataObject(strTxt);
+                    System.Windows.Forms.Clipboard.SetDataObject(strTxt);
                     slide.Select(); ;
                     slide.Shapes.Paste();
-                    System.Windows.Clipboard.Clear();
+                    System.Windows.Forms.Clipboard.Clear();
                 }
             }
             catch (Exception ex)
@@ -186,7 +186,7 @@ namespace SybeNix.Helper.Insert
             // when nothing is selected, before any check runs.
             var selection = app.ActiveWindow.Selection;
             Slide slide = null;
-            int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideNumber;
+            int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideIndex;
             slide = app.ActiveWindow.GetViewSlide() as Slide;
 
             if (slide == null)
@@ -265,7 +265,7 @@ namespace SybeNix.Helper.Insert
             Slide slide = null;
             if (bInsertNew)
             {
-                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideNumber;
+                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideIndex;
                 slide = app.ActivePresentation.Slides.Add(nPageSel + 1, PpSlideLayout.ppLayoutBlank);
                 slide.Select();
             }
@@ -307,7 +307,7 @@ namespace SybeNix.Helper.Insert
             Slide slide = null;
             if (bInsertNew)
             {
-                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideNumber;
+                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideIndex;
                 slide = app.ActivePresentation.Slides.Add(nPageSel + 1, PpSlideLayout.ppLayoutBlank);
                 slide.Select();
             }
@@ -378,13 +378,13 @@ namespace SybeNix.Helper.Insert
         /// <param name="outH"></param>
         static internal void GetQProportionWH(float srcw, float srch, float srcw1, float srch1, ref float outW, ref float outH)
         {
-            // The longer side of the object picks the rate, e.g. bounds 480x270 and object 960x400
+            // The side that overflows its bound most picks the rate, e.g. bounds 480x270 and object 960x400
             // give rate 0.5 and 480x200. With strict comparisons, an object equal to a bound on
             // one side leaves outW and outH unchanged.
             if (srcw1 > srcw && srch1 > srch)
             {
                 float rate = 0;
-                if (srcw1 > srch1)
+                if (srcw1 * srch > srch1 * srcw)
                 {
                     rate = srcw / srcw1;
                 }
@@ -398,7 +398,7 @@ namespace SybeNix.Helper.Insert
             else if (srcw1 > srcw && srch1 < srch)
             {
                 float rate = 0;
-                if (srcw1 > srch1)
+                if (srcw1 * srch > srch1 * srcw)
                 {
                     rate = srcw / srcw1;
                 }
@@ -412,7 +412,7 @@ namespace SybeNix.Helper.Insert
             else if (srcw1 < srcw && srch1 > srch)
             {
                 float rate = 0;
-                if (srcw1 > srch1)
+                if (srcw1 * srch > srch1 * srcw)
                 {
                     rate = srcw / srcw1;
                 }

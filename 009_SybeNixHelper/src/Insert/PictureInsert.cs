@@ -25,7 +25,7 @@ namespace SybeNix.Helper.Insert
             Slide slide = null;
             if (bInsertNew)
             {
-                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideNumber;
+                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideIndex;
                 slide = app.ActivePresentation.Slides.Add(nPageSel + 1, PpSlideLayout.ppLayoutBlank);
                 slide.Select();
             }
@@ -60,7 +60,7 @@ namespace SybeNix.Helper.Insert
             if (srcw1 >= srcw && srch1 >= srch)
             {
                 float rate = 0;
-                if (srcw1 > srch1)
+                if (srcw1 * srch > srch1 * srcw)
                 {
                     rate = srcw / srcw1;
                 }
@@ -74,7 +74,7 @@ namespace SybeNix.Helper.Insert
             else if (srcw1 >= srcw && srch1 <= srch)
             {
                 float rate = 0;
-                if (srcw1 > srch1)
+                if (srcw1 * srch > srch1 * srcw)
                 {
                     rate = srcw / srcw1;
                 }
@@ -88,7 +88,7 @@ namespace SybeNix.Helper.Insert
             else if (srcw1 <= srcw && srch1 >= srch)
             {
                 float rate = 0;
-                if (srcw1 > srch1)
+                if (srcw1 * srch > srch1 * srcw)
                 {
                     rate = srcw / srcw1;
                 }

@@ -83,7 +83,7 @@ namespace MyAddin
                 PPT.Selection selection = app.ActiveWindow.Selection;
                 // Takes the last slide of the selection; when there is no slide selection, the
                 // catch falls back to the slide count.
-                curSlidepos = ((PPT.Slide)selection.SlideRange[selection.SlideRange.Count]).SlideNumber;
+                curSlidepos = ((PPT.Slide)selection.SlideRange[selection.SlideRange.Count]).SlideIndex;
             }
             catch
             {
@@ -174,7 +174,7 @@ namespace MyAddin
             }
 
             // 清除剪切板内容
-            Clipboard.Clear();
+            System.Windows.Forms.Clipboard.Clear();
 
             // 关通外部文件
             ClosePresentation(ssPath, strPath);

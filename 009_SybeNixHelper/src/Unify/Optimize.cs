@@ -2,7 +2,6 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using SybeNix.Common;
 using SybeNix.Helper.Format;
-using SybeNix.Helper.SourceInsight;
 using SybeNix.Module;
 using SybeNix.Module.Enum;
 using SybeNix.Module.Format;

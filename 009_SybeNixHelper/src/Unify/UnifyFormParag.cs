@@ -66,9 +66,9 @@ namespace SybeNix.Helper.Unify
                         {
                             ParagraphFormat pf = slide.Shapes[i].TextFrame.TextRange.ParagraphFormat;
                             spWithIn = pf.SpaceWithin;
-                            if (pf.LineRuleAfter == MsoTriState.msoFalse) { spAfter = pf.SpaceAfter; spAfter = spAfter / 10; }
+                            if (pf.LineRuleAfter == MsoTriState.msoFalse) { spAfter = pf.SpaceAfter; }
                             else { spAfter = pf.SpaceAfter; }
-                            if (pf.LineRuleBefore == MsoTriState.msoFalse) { spBefore = pf.SpaceBefore; spBefore = spBefore / 10; }
+                            if (pf.LineRuleBefore == MsoTriState.msoFalse) { spBefore = pf.SpaceBefore; }
                             else { spBefore = pf.SpaceBefore; }
                             return true;
                         }
@@ -106,11 +106,9 @@ namespace SybeNix.Helper.Unify
             // LineRule false makes SpaceAfter and SpaceBefore points rather than lines, so the
             // values written must be point values.
             pf.LineRuleAfter = MsoTriState.msoFalse;
-            // SpaceAfter takes FpDisBefore and SpaceBefore takes FpDisAfter, exactly as assigned
-            // here.
-            pf.SpaceAfter = _unifyParaParam.FpDisBefore;
+            pf.SpaceAfter = _unifyParaParam.FpDisAfter;
             pf.LineRuleBefore = MsoTriState.msoFalse;
-            pf.SpaceBefore = _unifyParaParam.FpDisAfter;
+            pf.SpaceBefore = _unifyParaParam.FpDisBefore;
         }
     }
 }

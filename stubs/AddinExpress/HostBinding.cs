@@ -1,0 +1,82 @@
+// Stand-in for how Add-in Express binds to each Office host: host kind, version, window and the application events.
+using System;
+using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+using Word = Microsoft.Office.Interop.Word;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace AddinExpress.MSO
+{
+	internal static class HostBinding
+	{
+		internal static ADXOfficeHostApp HostTypeOf(object app)
+		{
+			if (app is PowerPoint.Application) return ADXOfficeHostApp.ohaPowerPoint;
+			if (app is Word.Application) return ADXOfficeHostApp.ohaWord;
+			if (app is Excel.Application) return ADXOfficeHostApp.ohaExcel;
+			throw new ArgumentException("not an Office application: " + app);
+		}
+
+		internal static string VersionOf(object app)
+		{
+			if (app is PowerPoint.Application p) return p.Version;
+			if (app is Word.Application w) return w.Version;
+			return ((Excel.Application)app).Version;
+		}
+
+		/// <summary>The window a task pane docks in: the active document window, else the main window.</summary>
+		internal static IntPtr WindowOf(object app)
+		{
+			if (app is PowerPoint.Application p)
+				return p.Windows.Count > 0 ? (IntPtr)p.ActiveWindow.HWND : (IntPtr)p.HWND;
+			if (app is Word.Application)
+				return IntPtr.Zero; // the Word stand-in's windows have no handles
+			return (IntPtr)((Excel.Application)app).Hwnd;
+		}
+	}
+
+	public partial class ADXPowerPointAppEvents
+	{
+		internal override bool Connect(object hostApplication)
+		{
+			PowerPoint.Application app = hostApplication as PowerPoint.Application;
+			if (app == null)
+				return false;
+			app.WindowSelectionChange += sel => WindowSelectionChange?.Invoke(this, sel);
+			app.WindowActivate += (pres, wn) => WindowActivate?.Invoke(this, pres, wn);
+			app.AfterNewPresentation += pres => AfterNewPresentation?.Invoke(this, pres);
+			app.AfterPresentationOpen += pres => AfterPresentationOpen?.Invoke(this, pres);
+			app.PresentationCloseFinal += pres => PresentationCloseFinal?.Invoke(this, pres);
+			return true;
+		}
+	}
+
+	public partial class ADXWordAppEvents
+	{
+		internal override bool Connect(object hostApplication)
+		{
+			Word.Application app = hostApplication as Word.Application;
+			if (app == null)
+				return false;
+			app.DocumentOpen += doc => DocumentOpen?.Invoke(this, doc);
+			app.NewDocument += doc => NewDocument?.Invoke(this, doc);
+			app.WindowActivate += (doc, wn) => WindowActivate?.Invoke(this, doc, wn);
+			app.WindowSelectionChange += sel => WindowSelectionChange?.Invoke(this, sel);
+			return true;
+		}
+	}
+
+	public partial class ADXExcelAppEvents
+	{
+		internal override bool Connect(object hostApplication)
+		{
+			Excel.Application app = hostApplication as Excel.Application;
+			if (app == null)
+				return false;
+			app.NewWorkbook += wb => NewWorkbook?.Invoke(this, wb);
+			app.WorkbookOpen += wb => WorkbookOpen?.Invoke(this, wb);
+			app.WindowActivate += (wb, wn) => WindowActivate?.Invoke(this, wb, wn);
+			app.SheetSelectionChange += (sh, target) => SheetSelectionChange?.Invoke(this, sh, target);
+			return true;
+		}
+	}
+}
