@@ -14,7 +14,8 @@ namespace SybeNix.App
     /// pipe with EventServer, answers Ping, pings every few seconds (the add-in kills a silent
     /// companion after 60 s), writes every EventData it receives as one JSON line to stdout and to
     /// SybeNix.App.log beside the exe, and sends each client that connects the events of the file
-    /// named by SYBENIX_APP_SCRIPT (one event a line, in the event classes' JSON). As the services
+    /// named by SYBENIX_APP_SCRIPT (one event a line, in the event classes' JSON), then each line
+    /// appended to it. As the services
     /// it stands in for would for a user who has not paid, login and user-info events go out with
     /// member_vip_status 0 and shop-file events with trial true, whatever the script says. It ends
     /// when the process that started it is gone.
@@ -111,28 +112,37 @@ namespace SybeNix.App
             string path = Environment.GetEnvironmentVariable(ScriptVariable);
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
                 return;
-            foreach (string line in File.ReadAllLines(path))
+            // Lines appended to the script later are sent as they come (a user or a test drives the add-in so).
+            for (int sent = 0; ; Thread.Sleep(200))
             {
-                if (line.Trim().Length == 0)
-                    continue;
-                try
-                {
-                    JObject evt = JObject.Parse(line);
-                    if (!(evt["Msg"] is JObject))
-                        evt["Msg"] = new JObject();
-                    JObject msg = (JObject)evt["Msg"];
-                    msg["Id"] = EventFactory.GetInstance().GetEventId();
-                    uint eventId = (uint)msg["EventId"];
-                    if (eventId == EventIds.EEventLogined || eventId == EventIds.EEventUpdateUserInfo)
-                        evt["Data"] = Force(evt["Data"], "member_vip_status", 0);
-                    else if (eventId == EventIds.EEventApplyShopFile)
-                        evt["Data"] = Force(evt["Data"], "trial", true);
-                    push(new EventData { Id = (uint)msg["Id"], EventId = eventId, Msg = evt.ToString(Formatting.None) });
-                }
-                catch (Exception e)
-                {
-                    Console.Error.WriteLine("SybeNix.App: script line skipped (" + e.Message + "): " + line);
-                }
+                string text = File.ReadAllText(path);
+                string[] lines = text.Substring(0, text.LastIndexOf('\n') + 1).Split('\n');
+                for (; sent < lines.Length - 1; sent++)
+                    SendLine(lines[sent].TrimEnd('\r'), push);
+            }
+        }
+
+        private static void SendLine(string line, Action<EventData> push)
+        {
+            if (line.Trim().Length == 0)
+                return;
+            try
+            {
+                JObject evt = JObject.Parse(line);
+                if (!(evt["Msg"] is JObject))
+                    evt["Msg"] = new JObject();
+                JObject msg = (JObject)evt["Msg"];
+                msg["Id"] = EventFactory.GetInstance().GetEventId();
+                uint eventId = (uint)msg["EventId"];
+                if (eventId == EventIds.EEventLogined || eventId == EventIds.EEventUpdateUserInfo)
+                    evt["Data"] = Force(evt["Data"], "member_vip_status", 0);
+                else if (eventId == EventIds.EEventApplyShopFile)
+                    evt["Data"] = Force(evt["Data"], "trial", true);
+                push(new EventData { Id = (uint)msg["Id"], EventId = eventId, Msg = evt.ToString(Formatting.None) });
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("SybeNix.App: script line skipped (" + e.Message + "): " + line);
             }
         }
 
