@@ -483,12 +483,9 @@ namespace SybeNix.Addin
             SearchByKey(Control, text);
         }
 
-        /// <summary>
-        /// This reads the Word search box, not an Excel one.
-        /// </summary>
         private void RibbonBtn_Search_Excel_OnClick(object sender, IRibbonControl control, bool pressed)
         {
-            string strKey = RibbonEdit_Search_Word.Text;
+            string strKey = RibbonEdit_Search_Excel.Text;
             SearchByKey(control, strKey);
         }
 

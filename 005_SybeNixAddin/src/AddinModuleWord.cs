@@ -185,9 +185,7 @@ namespace SybeNix.Addin
 
                 using (System.IO.FileStream fileStream = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
-                    bool isClean = SybeNix.Common.Native.User32.EmptyClipboard();
-                    if (!isClean)
-                        System.Windows.Forms.Clipboard.Clear();
+                    System.Windows.Forms.Clipboard.Clear();
                     SybeNix.Helper.Copy.ClipboardGeneralCopy.SetClipboardData("Art::GVML ClipFormat", fileStream);
 
                     if (System.Windows.Forms.Clipboard.GetDataObject() != null)

@@ -805,8 +805,7 @@ namespace SybeNix.Addin
 
             if (this.pptPresentation != null)
             {
-                // TempFolder is concatenated here without a separator, so it must end with one.
-                string tmpFileName = AppConfig.TempFolder + this.GenerateRandomString(16) + ".pptx";
+                string tmpFileName = Path.Combine(AppConfig.TempFolder, this.GenerateRandomString(16) + ".pptx");
                 // The hidden working deck is saved to a temporary file, then reopened with a
                 // window so the user sees the result. The hidden copy stays open.
                 this.pptPresentation.SaveAs(tmpFileName, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);

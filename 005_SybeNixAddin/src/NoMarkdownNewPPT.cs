@@ -341,7 +341,7 @@ namespace SybeNix.Addin
                 m_index++;
             }
 
-            string pptName = AppConfig.TempFolder + this.GenerateRandomString(16) + ".pptx";
+            string pptName = System.IO.Path.Combine(AppConfig.TempFolder, this.GenerateRandomString(16) + ".pptx");
             this.pptPresentation.SaveAs(pptName, PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
             pptApp.Presentations.Open(
                 pptName,

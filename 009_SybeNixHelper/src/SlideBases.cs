@@ -54,7 +54,7 @@ namespace SybeNix.Helper
                             string strSlideNum = slidesModel.StrSlideNum;
                             if (!string.IsNullOrWhiteSpace(strSlideNum))
                             {
-                                string[] strs = strSlideNum.Split(':');
+                                foreach (string[] strs in strSlideNum.Split(',').Select(x => x.Split(':')))
                                 if (strs.Count() == 2)
                                 {
                                     // An "a:b" form becomes every number from a to b. Example:

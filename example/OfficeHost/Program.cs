@@ -22,6 +22,8 @@ namespace OfficeHost
   label <id>               the label Office shows for a control (asks the add-in's callback)
   select ...               powerpoint: slides <n>.. | shapes <name>.. | text <shape> | none
                            word: paragraph <n> | none;  excel: <range such as A1:B3>
+  answer <file> | cancel    answer the next file dialog with that file, or cancel it
+                           (message boxes are printed as ""message: ..."" and closed)
   open <file> | new | close | save [file]
   state                    print the document's state
   wait <ms>                run the message loop for a while
@@ -43,16 +45,17 @@ namespace OfficeHost
                 Console.Error.WriteLine("unknown host " + args[0]);
                 return 2;
             }
+            Type moduleType = Type.GetType(AddinProgId, true);
+            ADXLoader.Register(moduleType);
+            ADXAddinModule module = ADXLoader.Load(moduleType, host.Application);
+            // As Office does, the document named on the command line opens once the add-ins are loaded.
             if (args.Length == 2)
             {
                 host.Open(args[1]);
             }
-
-            Type moduleType = Type.GetType(AddinProgId, true);
-            ADXLoader.Register(moduleType);
-            ADXAddinModule module = ADXLoader.Load(moduleType, host.Application);
             Console.WriteLine("loaded " + module.AddinName + " into " + module.HostType + " " + module.HostVersion);
 
+            Dialogs.Start();
             BlockingCollection<string> lines = new BlockingCollection<string>();
             Thread reader = new Thread(() =>
             {
@@ -108,6 +111,8 @@ namespace OfficeHost
                 case "type": ADXLoader.Type(module, Arg(w, 1), Rest(line, 2)); break;
                 case "tick": ADXLoader.Tick(module, Arg(w, 1), Arg(w, 2) == "on"); break;
                 case "label": Console.WriteLine(ADXLoader.RibbonOf(module).GetLabel(Arg(w, 1))); break;
+                case "answer": Dialogs.Answer(Path.GetFullPath(Rest(line, 1))); break;
+                case "cancel": Dialogs.Answer(null); break;
                 case "select": host.Select(w.Skip(1).ToArray()); break;
                 case "open": host.Open(Rest(line, 1)); break;
                 case "new": host.New(); break;

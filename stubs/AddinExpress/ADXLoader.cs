@@ -48,6 +48,19 @@ namespace AddinExpress.MSO
 
 			Guard(module, module.DoHostApplicationInitialized);
 
+			// Office gives each document window its own task panes: those of the windows open now are
+			// made after the ribbon loads, a new window's as it first activates (before the add-in hears of it).
+			HashSet<IntPtr> paned = new HashSet<IntPtr>();
+			bool loadedUp = false;
+			Action<IntPtr> createPanes = window =>
+			{
+				if (!loadedUp || !paned.Add(window))
+					return;
+				foreach (Component c in Components<Component>(module))
+					foreach (ADXTaskPanesCollectionItemBase item in TaskPaneItems(c) ?? Enumerable.Empty<ADXTaskPanesCollectionItemBase>())
+						Guard(module, () => item.CreatePane(module, window));
+			};
+			HostBinding.OnWindowActivate(hostApplication, createPanes);
 			foreach (ADXAppEvents events in Components<ADXAppEvents>(module))
 				events.Connect(hostApplication);
 
@@ -60,15 +73,9 @@ namespace AddinExpress.MSO
 			Guard(module, () => module.DoRibbonLoaded(ui));
 			Guard(module, module.DoStartupComplete);
 
-			IntPtr window = HostBinding.WindowOf(hostApplication);
-			foreach (Component c in Components<Component>(module))
-			{
-				IEnumerable<ADXTaskPanesCollectionItemBase> items = TaskPaneItems(c);
-				if (items == null)
-					continue;
-				foreach (ADXTaskPanesCollectionItemBase item in items)
-					Guard(module, () => item.CreatePane(module, window));
-			}
+			loadedUp = true;
+			foreach (IntPtr window in HostBinding.WindowsOf(hostApplication))
+				createPanes(window);
 			return module;
 		}
 

@@ -1,5 +1,7 @@
 // Stand-in for how Add-in Express binds to each Office host: host kind, version, window and the application events.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using Word = Microsoft.Office.Interop.Word;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -23,14 +25,21 @@ namespace AddinExpress.MSO
 			return ((Excel.Application)app).Version;
 		}
 
-		/// <summary>The window a task pane docks in: the active document window, else the main window.</summary>
-		internal static IntPtr WindowOf(object app)
+		/// <summary>The windows task panes dock in: each PowerPoint document window, else the main window.</summary>
+		internal static IEnumerable<IntPtr> WindowsOf(object app)
 		{
 			if (app is PowerPoint.Application p)
-				return p.Windows.Count > 0 ? (IntPtr)p.ActiveWindow.HWND : (IntPtr)p.HWND;
+				return p.Windows.Cast<PowerPoint.DocumentWindow>().Select(w => (IntPtr)w.HWND).ToList();
 			if (app is Word.Application)
-				return IntPtr.Zero; // the Word stand-in's windows have no handles
-			return (IntPtr)((Excel.Application)app).Hwnd;
+				return new[] { IntPtr.Zero }; // the Word stand-in's windows have no handles
+			return new[] { (IntPtr)((Excel.Application)app).Hwnd };
+		}
+
+		/// <summary>Calls back with the handle of each PowerPoint document window that activates.</summary>
+		internal static void OnWindowActivate(object app, Action<IntPtr> activated)
+		{
+			if (app is PowerPoint.Application p)
+				p.WindowActivate += (pres, wn) => activated((IntPtr)wn.HWND);
 		}
 	}
 

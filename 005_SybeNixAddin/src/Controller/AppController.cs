@@ -1533,7 +1533,7 @@ namespace SybeNix.Addin.Controller
                         // The group id for link and tool clicks comes from the second menu
                         // configuration (_ribbonMore2), not from the liner or tool list that
                         // supplies the entry.
-                        _eventLink.Data.groupid = _ribbonMore2.Data.id;
+                        _eventLink.Data.groupid = _ribbonMore2 == null ? 0 : _ribbonMore2.Data.id;
                         _eventLink.Data.id = data.id;
                         _eventLink.Data.popup_title = data.title;
                         _eventLink.Data.popup_link = data.url;
@@ -1552,7 +1552,7 @@ namespace SybeNix.Addin.Controller
                         EventMoreLinerFuncs.TagData._Data data = _ribbonMoreLinersFuncs.Data.data[index];
 
                         EventRibbonMoreLinkClick _eventLink = new EventRibbonMoreLinkClick();
-                        _eventLink.Data.groupid = _ribbonMore2.Data.id;
+                        _eventLink.Data.groupid = _ribbonMore2 == null ? 0 : _ribbonMore2.Data.id;
                         _eventLink.Data.id = data.id;
                         _eventLink.Data.popup_title = data.title;
                         _eventLink.Data.popup_link = data.url;
@@ -1571,7 +1571,7 @@ namespace SybeNix.Addin.Controller
                         EventMoreLinerFuncs.TagData._Data data = _ribbonMoreLinersFuncs.Data.data[index];
 
                         EventRibbonMoreLinkClick _eventLink = new EventRibbonMoreLinkClick();
-                        _eventLink.Data.groupid = _ribbonMore2.Data.id;
+                        _eventLink.Data.groupid = _ribbonMore2 == null ? 0 : _ribbonMore2.Data.id;
                         _eventLink.Data.id = data.id;
                         _eventLink.Data.popup_title = data.title;
                         _eventLink.Data.popup_link = data.url;
@@ -1591,7 +1591,7 @@ namespace SybeNix.Addin.Controller
                         EventMoreLinerFuncs.TagData._Data data = _ribbonMoreLinersFuncs.Data.data[index];
 
                         EventRibbonMoreLinkClick _eventLink = new EventRibbonMoreLinkClick();
-                        _eventLink.Data.groupid = _ribbonMore2.Data.id;
+                        _eventLink.Data.groupid = _ribbonMore2 == null ? 0 : _ribbonMore2.Data.id;
                         _eventLink.Data.id = data.id;
                         _eventLink.Data.popup_title = data.title;
                         _eventLink.Data.popup_link = data.url;
@@ -1610,7 +1610,7 @@ namespace SybeNix.Addin.Controller
                         EventMoreLinerFuncs.TagData._Data data = _ribbonMoreLinersFuncs.Data.data[index];
 
                         EventRibbonMoreLinkClick _eventLink = new EventRibbonMoreLinkClick();
-                        _eventLink.Data.groupid = _ribbonMore2.Data.id;
+                        _eventLink.Data.groupid = _ribbonMore2 == null ? 0 : _ribbonMore2.Data.id;
                         _eventLink.Data.id = data.id;
                         _eventLink.Data.popup_title = data.title;
                         _eventLink.Data.popup_link = data.url;
@@ -1630,7 +1630,7 @@ namespace SybeNix.Addin.Controller
                         EventMoreToolsFuncs.TagData._Data data = _ribbonMoreToolsFuncs.Data.data[index];
 
                         EventRibbonMoreToolsClick _eventLink = new EventRibbonMoreToolsClick();
-                        _eventLink.Data.groupid = _ribbonMore2.Data.id;
+                        _eventLink.Data.groupid = _ribbonMore2 == null ? 0 : _ribbonMore2.Data.id;
                         _eventLink.Data.id = data.id;
                         _eventLink.Data.popup_title = data.runpath;
                         _eventLink.Data.popup_link = data.packurl;
@@ -1650,7 +1650,7 @@ namespace SybeNix.Addin.Controller
                         EventMoreToolsFuncs.TagData._Data data = _ribbonMoreToolsFuncs.Data.data[index];
 
                         EventRibbonMoreToolsClick _eventLink = new EventRibbonMoreToolsClick();
-                        _eventLink.Data.groupid = _ribbonMore2.Data.id;
+                        _eventLink.Data.groupid = _ribbonMore2 == null ? 0 : _ribbonMore2.Data.id;
                         _eventLink.Data.id = data.id;
                         _eventLink.Data.popup_title = data.runpath;
                         _eventLink.Data.popup_link = data.packurl;
@@ -1670,7 +1670,7 @@ namespace SybeNix.Addin.Controller
                         EventMoreToolsFuncs.TagData._Data data = _ribbonMoreToolsFuncs.Data.data[index];
 
                         EventRibbonMoreToolsClick _eventLink = new EventRibbonMoreToolsClick();
-                        _eventLink.Data.groupid = _ribbonMore2.Data.id;
+                        _eventLink.Data.groupid = _ribbonMore2 == null ? 0 : _ribbonMore2.Data.id;
                         _eventLink.Data.id = data.id;
                         _eventLink.Data.popup_title = data.runpath;
                         _eventLink.Data.popup_link = data.packurl;
@@ -1709,10 +1709,8 @@ namespace SybeNix.Addin.Controller
             {
                 if (_ribbonMore2 != null)
                 {
-                    if (_ribbonMore2.Data.data != null)
+                    if (_ribbonMore2.Data.data != null && _ribbonMore2.Data.data.Count > 0)
                     {
-                        // Only a null check guards this access, so an empty data list reaches
-                        // index 0.
                         EventRibbonMore2.TagData._Data data = _ribbonMore2.Data.data[0];
 
                         EventRibbonMoreClick _eventMore = new EventRibbonMoreClick();
@@ -1751,7 +1749,7 @@ namespace SybeNix.Addin.Controller
             {
                 if (_ribbonMore2 != null)
                 {
-                    if (_ribbonMore2.Data.data != null)
+                    if (_ribbonMore2.Data.data != null && _ribbonMore2.Data.data.Count > 0)
                     {
                         EventRibbonMore2.TagData._Data data = _ribbonMore2.Data.data[0];
 
@@ -1791,7 +1789,7 @@ namespace SybeNix.Addin.Controller
             {
                 if (_ribbonMore2 != null)
                 {
-                    if (_ribbonMore2.Data.data != null)
+                    if (_ribbonMore2.Data.data != null && _ribbonMore2.Data.data.Count > 0)
                     {
                         EventRibbonMore2.TagData._Data data = _ribbonMore2.Data.data[0];
 
@@ -1856,7 +1854,15 @@ namespace SybeNix.Addin.Controller
                 // The wParam packs WA_CLICKACTIVE in the low word and 1 in the high word.
                 // WndProcDelegateCall reads the low word as nState and a non-zero high word as
                 // bMinimized.
-                Native.User32.SendMessage(_directhWnd, (int)Native.WMessages.WM_ACTIVATE, (1 << 16) + (int)Native.WAParameters.WA_CLICKACTIVE, IntPtr.Zero);
+                // Where user32 is missing (Mono) the failure is logged, so the ribbon update that called this goes on.
+                try
+                {
+                    Native.User32.SendMessage(_directhWnd, (int)Native.WMessages.WM_ACTIVATE, (1 << 16) + (int)Native.WAParameters.WA_CLICKACTIVE, IntPtr.Zero);
+                }
+                catch (Exception ex)
+                {
+                    LoggerCommon.Instance.Error(ex, "[AppController] SendRibbonActive");
+                }
             }
         }
 

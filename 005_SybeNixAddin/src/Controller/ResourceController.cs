@@ -188,9 +188,9 @@ namespace SybeNix.Addin.Controller
                         {
                             try
                             {
-                                // This flag is true only when resType is 5.
+                                // The flag passes on insertNew, as PowerPoint's branch does.
                                 bool bRet = ClipboardInsert.InsertWordFromFile(this.module.WordApp, eventData.Data.path,
-                                    eventData.Data.resType == 5);
+                                    eventData.Data.insertNew);
 
                                 eventData.Response.errcode = bRet ? 0 : 1;
                             }
@@ -596,7 +596,7 @@ namespace SybeNix.Addin.Controller
                             }
 
                             // errcode is overwritten for each picture, so it reflects only the
-                            // last path tried. No response is sent from this handler.
+                            // last path tried.
                             eventData.Response.errcode = bRet? 0 : 1;
                         }
                         catch (Exception e)
@@ -605,6 +605,7 @@ namespace SybeNix.Addin.Controller
                             LoggerCommon.Instance.Error(e, "PictureInsert InsertFromFile fail!");
                         }
                     }
+                    eventData.SendResponse();
                 }
             }
 

@@ -411,6 +411,10 @@ namespace SybeNix.Addin.Controller
                 }
 
             }
+            else
+            {
+                ret = OnPluginMessage(message);
+            }
             return ret;
         }
 

@@ -64,8 +64,8 @@ namespace SybeNix.Addin.ExcelDlg
                 var sheet = (Microsoft.Office.Interop.Excel.Worksheet)_excelApp.ActiveSheet;
                 if (sheet == null)
                     return;
-                // Cells is the whole sheet grid, so every row and column of the sheet is checked.
-                range = sheet.Cells;
+                // UsedRange holds every row and column of the sheet that has content.
+                range = sheet.UsedRange;
                 DelHiddenRowCol(range, nHidden);
             }
             if (rBtn_CurSheet.Checked)
@@ -76,7 +76,7 @@ namespace SybeNix.Addin.ExcelDlg
                 // This option covers every sheet of the active workbook.
                 foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in book.Sheets)
                 {
-                    range = sheet.Cells;
+                    range = sheet.UsedRange;
                     DelHiddenRowCol(range, nHidden);
                 }
             }
@@ -86,7 +86,7 @@ namespace SybeNix.Addin.ExcelDlg
                 {
                     foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in book.Sheets)
                     {
-                        range = sheet.Cells;
+                        range = sheet.UsedRange;
                         DelHiddenRowCol(range, nHidden);
                     }
                 }
@@ -114,7 +114,7 @@ namespace SybeNix.Addin.ExcelDlg
                     {
                         if (range.Rows[i].Hidden)
                         {
-                            range.Rows[i].Delete();
+                            range.Rows[i].EntireRow.Delete();
                         }
                     }
                     catch (Exception)
@@ -133,7 +133,7 @@ namespace SybeNix.Addin.ExcelDlg
                     try
                     {
                         if (range.Columns[j].Hidden)
-                            range.Columns[j].Delete();
+                            range.Columns[j].EntireColumn.Delete();
                     }
                     catch (Exception)
                     {

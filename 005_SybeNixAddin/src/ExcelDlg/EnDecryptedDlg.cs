@@ -68,7 +68,7 @@ namespace SybeNix.Addin.ExcelDlg
                 for (int col = 1; col <= cols; col++)
                 {
                     Microsoft.Office.Interop.Excel.Range cell = range.Cells[row, col] as Microsoft.Office.Interop.Excel.Range;
-                    if (cell != null && !(cell.Value == null || cell.Value == ""))
+                    if (cell != null && !(cell.Value == null || cell.Value.ToString() == ""))
                     {
                         string strValue = cell.Value2.ToString();
                         if (encrypted)
@@ -76,7 +76,7 @@ namespace SybeNix.Addin.ExcelDlg
                             cell.Value = this.EnCrypted(strValue, key);
                             if (needColor)
                             {
-                                cell.Interior.Color = Color.Yellow;
+                                cell.Interior.Color = ColorTranslator.ToOle(Color.Yellow);
                             }
                         }
                         else

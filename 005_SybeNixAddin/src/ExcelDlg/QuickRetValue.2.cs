@@ -17,7 +17,7 @@ namespace SybeNix.Addin.ExcelDlg
             // This opens a separate, hidden Excel instance, so the user's open workbooks are not
             // touched.
             Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-            string directoryPath = @"D:\test\test"; // 设置Excel文件所在的目录 
+            string directoryPath = _excelApp.ActiveWorkbook.Path; // 设置Excel文件所在的目录 
             string[] excelFiles = Directory.GetFiles(directoryPath, "*.xlsx"); // 获取目录下所有的Excel文件 
             foreach (string file in excelFiles)
             {
@@ -125,7 +125,7 @@ namespace SybeNix.Addin.ExcelDlg
 
                                 label.Value = "=SUM(" + strSum + ")";
 
-                                label.Interior.Color = ColorTranslator.FromHtml("#FFFF0000");
+                                label.Interior.Color = ColorTranslator.ToOle(ColorTranslator.FromHtml("#FFFF0000"));
                                 // Stops after the grand total, so nothing below it is filled.
                                 break;
                             }
@@ -152,7 +152,7 @@ namespace SybeNix.Addin.ExcelDlg
 
                                     label.Value = "=SUM(" + strSum + ")";
 
-                                    label.Interior.Color = ColorTranslator.FromHtml("#FFFF0000");
+                                    label.Interior.Color = ColorTranslator.ToOle(ColorTranslator.FromHtml("#FFFF0000"));
 
                                     strSum = string.Format("${0}${1}", colName, label.Row);
 
@@ -245,7 +245,7 @@ namespace SybeNix.Addin.ExcelDlg
 
                                     label.Value = "=SUM(" + strSum + ")";
 
-                                    label.Interior.Color = ColorTranslator.FromHtml("#FFFF0000");
+                                    label.Interior.Color = ColorTranslator.ToOle(ColorTranslator.FromHtml("#FFFF0000"));
 
                                     break;
                                 }
@@ -266,7 +266,7 @@ namespace SybeNix.Addin.ExcelDlg
 
                                     label.Value = "=SUM(" + strSum + ")";
 
-                                    label.Interior.Color = ColorTranslator.FromHtml("#FFFF0000");
+                                    label.Interior.Color = ColorTranslator.ToOle(ColorTranslator.FromHtml("#FFFF0000"));
 
                                     strSum = string.Format("${0}${1}", colName, label.Row);
 
@@ -412,7 +412,7 @@ namespace SybeNix.Addin.ExcelDlg
             if (!(_excelApp.Selection is Range oSelect)) return;
 
             oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null)
-                .ToList().ForEach(cell => cell.Value = RemoveMiddleSpaces(cell.Value));
+                .ToList().ForEach(cell => cell.Value = RemoveMiddleSpaces(cell.Value.ToString()));
         }
 
         internal void DelTailSpace()
@@ -429,7 +429,7 @@ namespace SybeNix.Addin.ExcelDlg
             if (!(_excelApp.Selection is Range oSelect)) return;
 
             oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null)
-                .ToList().ForEach(cell => cell.Value= RemoveInvisibleCharacters(cell.Value));
+                .ToList().ForEach(cell => cell.Value= RemoveInvisibleCharacters(cell.Value.ToString()));
 
         }
 

@@ -93,7 +93,7 @@ namespace SybeNix.Addin.ExcelDlg
                             {
                                 // Header values are read from the original selection, which stays
                                 // at the top because every insert happens below it.
-                                string value = rg.Cells[1, i].Value;
+                                var value = rg.Cells[1, i].Value;
                                 var pastePos = newRgAddRef.Cells[1, i];
                                 pastePos.Value = value;
                             }

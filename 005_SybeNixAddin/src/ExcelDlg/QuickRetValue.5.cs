@@ -201,7 +201,10 @@ namespace SybeNix.Addin.ExcelDlg
                 Worksheet activeSheet = _excelApp.ActiveSheet;
                 // The image is handed over through the clipboard and pasted, so any clipboard
                 // content the user had is replaced by the image.
-                Clipboard.SetDataObject(tempBmp, true);
+                DataObject clipData = new DataObject(tempBmp);
+                // Mono's clipboard keeps no Bitmap, so the picture goes as PNG as well (Excel pastes either).
+                clipData.SetData("PNG", tempMem);
+                Clipboard.SetDataObject(clipData, true);
                 activeSheet.Paste(targetRange);
                 // Converts pixels to Excel units: column width is in character widths (about 7.5
                 // px each here), row height in points (96 dpi gives 1.3333 px per point). A 100 px
@@ -232,6 +235,7 @@ namespace SybeNix.Addin.ExcelDlg
                 PageSetup pageSetup = sheet.PageSetup;
                 // FitToPages only takes effect when Zoom is false. Setting both values to 1 asks
                 // for one page wide and one page tall.
+                pageSetup.Zoom = false;
                 pageSetup.FitToPagesWide = 1;
                 pageSetup.FitToPagesTall = 1;
                 // The print area is fixed to the used range as it is now, before the autofit.

@@ -49,7 +49,7 @@ namespace SybeNix.Addin.ExcelDlg
                     Range range = _excelApp.Cells[iFirstRow, k];
                     if (null != range.Value)
                     {
-                        listColumnName.Add(range.Value2);
+                        listColumnName.Add(range.Value2.ToString());
                     }
                 }
 

@@ -15,6 +15,13 @@ namespace SybeNix.Addin.ExcelDlg
         private Button okBtn;
         private Button cancelBtn;
 
+        public RetAddresDlg(Excel.Application excelApp)
+        {
+            InitializeComponent();
+            _excelApp = excelApp;
+            _excelApp.SheetSelectionChange += SheetSelectionChange;
+        }
+
         private void RetAddresDlg_Load(object sender, EventArgs e)
         {
             TopMost = true;

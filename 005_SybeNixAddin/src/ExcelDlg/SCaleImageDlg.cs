@@ -59,7 +59,7 @@ namespace SybeNix.Addin.ExcelDlg
             {
                 scaleVal = Index[index];
             }
-            string outputFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\ResizedImagessize";
+            string outputFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "ResizedImagessize");
             OpenFileDialog ofDlg = new OpenFileDialog();
             ofDlg.Multiselect = true;
             // Any file can be picked. Image.FromFile throws on files GDI+ cannot read, which ends

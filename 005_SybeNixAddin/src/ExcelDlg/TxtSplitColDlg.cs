@@ -60,7 +60,7 @@ namespace SybeNix.Addin.ExcelDlg
                         // Only the first character of the separator is used. E.g. "a,b,c" in C2
                         // with "," writes a, b and c into D2, E2 and F2. The source cell keeps its
                         // text, and cells to the right are overwritten.
-                        var strArray = ((string)cell.Value).Split(new[] { strSysbol[0] });
+                        var strArray = (cell.Value.ToString()).Split(new[] { strSysbol[0] });
                         var colIndex = cell.Column + 1;
                         foreach (string str in strArray)
                         {

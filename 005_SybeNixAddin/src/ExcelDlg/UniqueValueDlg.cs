@@ -155,7 +155,7 @@ namespace SybeNix.Addin.ExcelDlg
                             // repeated value gets its colour, the first one included.
                             if (map.ContainsKey(objRangeTemp.Value.ToString()))
                             {
-                                objRangeTemp.Interior.Color = map[objRangeTemp.Value.ToString()];
+                                objRangeTemp.Interior.Color = ColorTranslator.ToOle(map[objRangeTemp.Value.ToString()]);
                             }
                         }
                     }
@@ -257,23 +257,23 @@ namespace SybeNix.Addin.ExcelDlg
             {
                 Microsoft.Office.Interop.Excel.Range objRangecCellTemp = objRange.Cells[1, i] as Microsoft.Office.Interop.Excel.Range;
                 objRangecCellTemp.Value = emgText[i - 1];
-                objRangecCellTemp.Interior.Color = System.Drawing.ColorTranslator.FromHtml("#00B0F0");
+                objRangecCellTemp.Interior.Color = ColorTranslator.ToOle(System.Drawing.ColorTranslator.FromHtml("#00B0F0"));
                 objRangecCellTemp.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
-                objRangecCellTemp.Borders.Color = Color.Black;
+                objRangecCellTemp.Borders.Color = ColorTranslator.ToOle(Color.Black);
             }
             for (int i = 0; i < values.Count; i++)
             {
                 Microsoft.Office.Interop.Excel.Range objRangecCellTemp = objRange.Cells[i + 2, 1] as Microsoft.Office.Interop.Excel.Range;
                 objRangecCellTemp.Value = values[i];
                 objRangecCellTemp.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
-                objRangecCellTemp.Borders.Color = Color.Black;
+                objRangecCellTemp.Borders.Color = ColorTranslator.ToOle(Color.Black);
                 Microsoft.Office.Interop.Excel.Range objRangecCellTemp1 = objRange.Cells[i + 2, 2] as Microsoft.Office.Interop.Excel.Range;
                 // Every entry in values was added together with its key in mapTemp, so this lookup
                 // cannot miss.
                 int nCount = mapTemp[values[i]];
                 objRangecCellTemp1.Value = nCount;
                 objRangecCellTemp1.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
-                objRangecCellTemp1.Borders.Color = Color.Black;
+                objRangecCellTemp1.Borders.Color = ColorTranslator.ToOle(Color.Black);
             }
             Hide();
         }

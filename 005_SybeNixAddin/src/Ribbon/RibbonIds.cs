@@ -234,6 +234,49 @@ namespace SybeNix.Addin.Ribbon
         public const uint Ribbon_Excel_MoreLink3 = 562;
         public const uint Ribbon_Excel_MoreLink4 = 563;
         public const uint Ribbon_Excel_MoreLink5 = 564;
+
+        // Excel tool buttons whose work the companion does (no code of theirs in the add-in)
+        public const uint adxRBtn_Add_Sub = 600;
+        public const uint adxRBtn_BatchChageRH = 601;
+        public const uint adxRBtn_CellCumtonFormat = 602;
+        public const uint adxRBtn_CpyFormula = 603;
+        public const uint adxRBtn_DelMidTxt = 604;
+        public const uint adxRBtn_DelStartTxt = 605;
+        public const uint adxRBtn_DelTailTxt = 606;
+        public const uint adxRBtn_Extract_CardID = 607;
+        public const uint adxRBtn_Extract_Date = 608;
+        public const uint adxRBtn_Extract_EMail = 609;
+        public const uint adxRBtn_Extract_HyperLInk = 610;
+        public const uint adxRBtn_Extract_NumValue = 611;
+        public const uint adxRBtn_Extract_Phone = 612;
+        public const uint adxRBtn_Extract_Url = 613;
+        public const uint adxRBtn_FindPos = 614;
+        public const uint adxRBtn_FormatedCpy = 615;
+        public const uint adxRBtn_HorConvVor = 616;
+        public const uint adxRBtn_InsertTxtToMid = 617;
+        public const uint adxRBtn_InsertTxtToStart = 618;
+        public const uint adxRBtn_InsertTxtToTail = 619;
+        public const uint adxRBtn_InterceptMidTxt = 620;
+        public const uint adxRBtn_InterceptStartTxt = 621;
+        public const uint adxRBtn_InterceptTailTxt = 622;
+        public const uint adxRBtn_MergeCellAndTotal = 623;
+        public const uint adxRBtn_Repeat_NoRepeat = 624;
+        public const uint adxRBtn_Sep_InsertRow = 625;
+        public const uint adxRBtn_TxtProcess = 626;
+        public const uint adxRibbonBtn_Batch_Import_Pic = 627;
+        public const uint adxRibbonBtn_Find_Indication = 628;
+        public const uint adxRibbonButton_Conv_Img_format = 629;
+        public const uint adxRibbonButton_ImgTogether = 630;
+        public const uint adxRibbonButton_Img_AddWatering = 631;
+        public const uint adxRibbonButton_Standar_PicSize = 632;
+        public const uint adxRibbonButton_bacth_DownFile = 633;
+        public const uint afxRBtn_BatchBuild2dCode = 634;
+        public const uint afxRBtn_CondiValue = 635;
+        public const uint rbtn_Conv_AcountSize = 636;
+        public const uint rbtn_RetLetters = 637;
+        public const uint rbtn_RetPointNumber = 638;
+        public const uint rbtn_retNumber = 639;
+        public const uint rbtn_retTxt = 640;
         /// <summary>
         /// Control Ids that stand for the command of another constant: the Word and Excel PDF
         /// buttons share the PowerPoint one, the "Ribbon2" slots are the seventh "more" slot.

@@ -1,6 +1,7 @@
 namespace SybeNix.Helper.Compress
 {
     using Microsoft.Office.Interop.PowerPoint;
+    using System.Linq;
 
     /// <summary>
     /// Removes every custom layout of a design, then the design itself once nothing is left.
@@ -39,7 +40,7 @@ namespace SybeNix.Helper.Compress
 
         internal override int Count<T>(T element)
         {
-            return IsValid(element) ? ((Design)(object)element).SlideMaster.CustomLayouts.Count : 0;
+            return IsValid(element) ? ((Design)(object)element).SlideMaster.CustomLayouts.OfType<CustomLayout>().Count(l => !((Design)(object)element).Parent.Slides.OfType<Slide>().Any(s => s.CustomLayout == l)) : 0;
         }
     }
 }

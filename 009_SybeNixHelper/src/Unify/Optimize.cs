@@ -34,7 +34,7 @@ namespace SybeNix.Helper.Unify
 
         public string m_path;
 
-        public readonly string TempPath = System.Environment.GetEnvironmentVariable("TEMP");
+        public readonly string TempPath = System.Environment.GetEnvironmentVariable("TEMP") ?? Path.GetTempPath();
         private Application m_app = null;
 
         public bool Enable { get; set; }

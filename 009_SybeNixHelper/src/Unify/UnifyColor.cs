@@ -232,10 +232,9 @@ namespace SybeNix.Helper.Unify
                 cfItem =>
             {
                 object obj = cfItem.ShapeModel.Parent;
-                // In SelectSlides mode, master and layout colours stay in the list and only the
-                // colour-kind switches filter it; in every other mode only colours whose parent is
-                // a slide in the current range are kept.
-                if (_unifyColorPara.SlideSelectionType == SlideSelectionTypeEnum.SelectSlides)
+                // The colour-kind switches filter the list in every mode; in SelectSlides mode
+                // master and layout colours stay in it, in every other mode only colours whose
+                // parent is a slide in the current range are kept.
                 {
                     bool b = true;
                     if (cfItem.ClrKind == ColorKindEnum.Fill && _unifyColorPara.BFill == false)
@@ -258,9 +257,8 @@ namespace SybeNix.Helper.Unify
                     {
                         b = false;
                     }
-                    return b;
+                    if (!b || _unifyColorPara.SlideSelectionType == SlideSelectionTypeEnum.SelectSlides) return b;
                 }
-                else
                 {
                     Slide parentSlide = obj as Slide;
                     // Slides are matched by SlideID rather than by reference, because two COM

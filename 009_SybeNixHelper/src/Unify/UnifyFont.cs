@@ -138,10 +138,10 @@ namespace SybeNix.Helper.Unify
             {
                 var scheme = slide.Master.Theme.ThemeFontScheme.MajorFont;
                 var count = scheme.Count;
-                for (int i = 1; i <= count; i++)
+                for (int i = count; i >= 1; i--)
                 {
-                    // Language slots are walked by index from 1 to Count, and the first slot with
-                    // a name ends the search on that slide.
+                    // Language slots are walked from the East Asian one (the last) down, and the
+                    // first slot with a name ends the search on that slide.
                     var scheme2 = scheme.Item((MsoFontLanguageIndex)i);
                     if (scheme2.Name != "")
                     {

@@ -219,18 +219,26 @@ namespace Microsoft.Office.Interop.Excel
 		/// <summary>Columns get the width of their longest text, rows the height of their tallest cell.</summary>
 		public dynamic AutoFit()
 		{
+			// Measured once for the sheet's cells, so that fitting whole rows or columns stays quick; an empty one gets the standard size.
+			var cells = Sheet.Store.Keys.Select(k => (r: (int)(k >> 20), c: (int)(k & 0xFFFFF))).ToList();
 			if (Kind == 2 || ColMode)
+			{
+				var lens = cells.GroupBy(p => p.c).ToDictionary(g => g.Key, g => g.Max(p => XlUtil.Format(Sheet.ValueAt(p.r, p.c), null).Length));
 				foreach (var c in ColNumbers())
 				{
-					int len = Sheet.Store.Where(kv => (int)(kv.Key & 0xFFFFF) == c).Select(kv => XlUtil.Format(Sheet.ValueAt((int)(kv.Key >> 20), c), null).Length).DefaultIfEmpty(0).Max();
-					Sheet.ColWidths[c] = len == 0 ? Worksheet.StandardWidth : len + 0.71;
+					if (lens.TryGetValue(c, out int len) && len > 0) Sheet.ColWidths[c] = len + 0.71;
+					else Sheet.ColWidths.Remove(c);
 				}
+			}
 			else
+			{
+				var lines = cells.GroupBy(p => p.r).ToDictionary(g => g.Key, g => g.Max(p => XlUtil.Format(Sheet.ValueAt(p.r, p.c), null).Split('\n').Length));
 				foreach (var r in RowNumbers())
 				{
-					int lines = Sheet.Store.Where(kv => (int)(kv.Key >> 20) == r).Select(kv => XlUtil.Format(Sheet.ValueAt(r, (int)(kv.Key & 0xFFFFF)), null).Split('\n').Length).DefaultIfEmpty(1).Max();
-					Sheet.RowHeights[r] = lines * Worksheet.StandardHeight;
+					if (lines.TryGetValue(r, out int n) && n > 1) Sheet.RowHeights[r] = n * Worksheet.StandardHeight;
+					else Sheet.RowHeights.Remove(r);
 				}
+			}
 			return true;
 		}
 

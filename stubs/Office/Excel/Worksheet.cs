@@ -105,6 +105,8 @@ namespace Microsoft.Office.Interop.Excel
 		public object PrintOut(object From = null, object To = null, object Copies = null, object Preview = null, object ActivePrinter = null, object PrintToFile = null, object Collate = null, object PrToFileName = null, object IgnorePrintAreas = null)
 		{
 			Application.Printed.Add(Parent.Name + "!" + Name);
+			// The stand-in's printer: one line a printed sheet, with the page setup it is printed with.
+			Console.WriteLine("printer: " + Parent.Name + "!" + Name + " zoom " + PageSetup.Zoom + ", fit " + PageSetup.FitToPagesWide + "x" + PageSetup.FitToPagesTall + ", area " + (PageSetup.PrintArea == "" ? UsedRange.get_Address() : PageSetup.PrintArea));
 			return true;
 		}
 

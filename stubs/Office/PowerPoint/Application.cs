@@ -37,7 +37,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 		{
 			Presentations = new Presentations(this);
 			Windows = new DocumentWindows(this);
-			HWND = nextHwnd += 0x10;
+			hwnd = nextHwnd += 0x10;
+			CommandBars.OnExecute = id => { if (id == "FileNewDefault") Presentations.Add(); };
 		}
 
 		public Presentations Presentations { get; }
@@ -48,7 +49,9 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public string Name => "Microsoft PowerPoint";
 		public string Caption { get; set; } = "PowerPoint";
 		public string Path { get; set; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
-		public int HWND { get; }
+		readonly int hwnd;
+		/// <summary>The frame of the active window (each document window is a frame of its own, as since PowerPoint 2013).</summary>
+		public int HWND => active?.HWND ?? hwnd;
 		public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
 		public PpWindowState WindowState { get; set; } = PpWindowState.ppWindowMaximized;
 		public float Left { get; set; }

@@ -67,7 +67,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 		public SlideRange Range(object Index = null)
 		{
-			if (Index == null) return new SlideRange(Parent, Items.ToList());
+			if (Index == null || Index is System.Reflection.Missing) return new SlideRange(Parent, Items.ToList());
 			if (Index is Array a) return new SlideRange(Parent, a.Cast<object>().Select(Item).ToList());
 			return new SlideRange(Parent, new List<Slide> { Item(Index) });
 		}

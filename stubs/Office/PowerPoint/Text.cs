@@ -15,7 +15,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 		internal TextFrame(Shape s) { Shape = s; }
 		public Shape Parent => Shape;
 		public MsoTriState HasText => Data.Text.Length > 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse;
-		public TextRange TextRange => new TextRange(this, 0, Data.Text.Length);
+		/// <summary>The frame's whole text, as live as Office's: it grows with what is inserted through its sub-ranges.</summary>
+		public TextRange TextRange => new TextRange(this, 0, Data.Text.Length) { whole = true };
 		public PpAutoSize AutoSize { get { return (PpAutoSize)Data.AutoSize; } set { Data.AutoSize = (int)value; } }
 		public MsoTriState WordWrap { get { return Data.WordWrap; } set { Data.WordWrap = value; } }
 		public MsoTextOrientation Orientation { get { return Data.Orientation; } set { Data.Orientation = value; } }
@@ -48,7 +49,9 @@ namespace Microsoft.Office.Interop.PowerPoint
 	public class TextRange : IEnumerable
 	{
 		internal readonly TextFrame Frame;
-		internal int start, length;
+		internal int start, len;
+		internal bool whole;
+		internal int length { get { return whole ? Data.Text.Length : len; } set { len = value; } }
 		internal TextUnit unit;
 		internal TextRange(TextFrame f, int start, int length, TextUnit unit = TextUnit.None) { Frame = f; this.start = start; this.length = length; this.unit = unit; }
 		TextData Data => Frame.Data;
