@@ -15,7 +15,7 @@ namespace SybeNix.Helper
             var rect = Rect.Empty;
             foreach (var shape in shapeRange.OfType<Shape>())
             {
-                rect.Union(shape.GetRect());
+                rect = rect.IsEmpty ? shape.GetRect() : Rect.Union(rect, shape.GetRect());
             }
             return rect;
         }
