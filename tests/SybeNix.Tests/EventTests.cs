@@ -1,18 +1,31 @@
 using Newtonsoft.Json.Linq;
+using SybeNix.Common;
 using SybeNix.Event;
 using SybeNix.Event.Events;
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 
 namespace SybeNix.Tests
 {
-    public class EventTests
+    public class EventTests : IDisposable
     {
         private const int Wait = 10000;
+
+        // Each test builds an EventFactory of its own; the add-in loaded in this process by other
+        // tests (PowerPointHost) gets its factory and its companion's script back afterwards.
+        private readonly EventFactory previous = EventFactory.GetInstance();
+        private readonly string previousScript = Environment.GetEnvironmentVariable("SYBENIX_APP_SCRIPT");
+
+        public void Dispose()
+        {
+            typeof(Singleton<EventFactory>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, previous);
+            Environment.SetEnvironmentVariable("SYBENIX_APP_SCRIPT", previousScript);
+        }
 
         private class Sender : IEventSender
         {
