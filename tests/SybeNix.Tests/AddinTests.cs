@@ -2,17 +2,9 @@ using AddinExpress.MSO;
 using Newtonsoft.Json.Linq;
 using SybeNix.Addin;
 using SybeNix.Addin.Ribbon;
-using SybeNix.Common;
 using SybeNix.Event.Events;
 using SybeNix.Module.Enum;
-using System;
-using System.Collections.Concurrent;
-using System.Diagnostics;
-using System.IO;
-using System.Linq;
-using System.Threading;
 using Xunit;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace SybeNix.Tests
 {
