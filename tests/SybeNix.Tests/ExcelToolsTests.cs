@@ -70,7 +70,11 @@ namespace SybeNix.Tests
 
         private static void Press(Form form, string handler)
         {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            // A handler may stand in a base dialog (SpecifyAreaDlg is a RetAddresDlg).
+            Type type = form.GetType();
+            while (type.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+                type = type.BaseType;
+            type.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
         [Fact]

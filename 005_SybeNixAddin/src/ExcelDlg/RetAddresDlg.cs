@@ -11,7 +11,7 @@ namespace SybeNix.Addin.ExcelDlg
         public CalceEventHandler cancelEventHandler;
         private System.ComponentModel.IContainer components;
         private Label label_txt;
-        private TextBox textBox1;
+        protected TextBox textBox1;
         private Button okBtn;
         private Button cancelBtn;
 
@@ -27,7 +27,7 @@ namespace SybeNix.Addin.ExcelDlg
             TopMost = true;
         }
 
-        private void SheetSelectionChange(object Sh, Excel.Range Target)
+        protected void SheetSelectionChange(object Sh, Excel.Range Target)
         {
             // Shows the picked cell as an absolute A1 address, e.g. $B$3 for B3.
             textBox1.Text = Target.Address[1, 1, Excel.XlReferenceStyle.xlA1];
