@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
@@ -11,25 +10,12 @@ namespace SybeNix.Common
 	public static class ReflexExt
 	{
 		/// <summary>
-		/// The property's value when it is a <typeparamref name="T"/>, else default(T). For a non-COM
-		/// object a property that does not exist gives default(T) without a call.
+		/// The property's value when it is a <typeparamref name="T"/>, else default(T): InvokeExtend's
+		/// InvokeGetProperty under the name the Helper part calls.
 		/// </summary>
 		public static T GetObject<T>(this object obj, string propertyName, bool isComObject = true)
 		{
-			try
-			{
-				var type = obj.GetType();
-				if (!isComObject && type.GetProperties().All(x => x.Name != propertyName))
-					return default(T);
-
-				var result = type.InvokeMember(propertyName, BindingFlags.GetProperty, null, obj, new object[0]);
-				return result is T ? (T)result : default(T);
-			}
-			catch (Exception e)
-			{
-				LoggerCommon.Instance.Error(e, "GetObject " + propertyName);
-				return default(T);
-			}
+			return obj.InvokeGetProperty<T>(propertyName, isComObject);
 		}
 
 		/// <summary>
@@ -56,21 +42,6 @@ namespace SybeNix.Common
 			{
 				LoggerCommon.Instance.Error(e, "SetProperty " + propertyName);
 			}
-		}
-
-		/// <summary>
-		/// The nearest object of type <typeparamref name="T"/> up the Parent chain, or default(T).
-		/// </summary>
-		public static T ParentOf<T>(this object obj)
-		{
-			var parent = obj;
-			while ((parent = parent.GetObject<object>("Parent")) != null)
-			{
-				if (parent is T)
-					return (T)parent;
-			}
-
-			return default(T);
 		}
 	}
 }

@@ -2,12 +2,12 @@ using SybeNix.Common;
 using System;
 using System.Linq;
 
-namespace SybeNix.Component
+namespace SybeNix.Common
 {
     /// <summary>
     /// 反射扩展函数
     /// </summary>
-    internal static class InvokeExtend
+    public static class InvokeExtend
     {
         /// <summary>
         /// 获取指定属性的值
@@ -17,7 +17,7 @@ namespace SybeNix.Component
         /// <param name="propertyName">属性名称</param>
         /// <param name="isComObject">是否是com对象</param>
         /// <returns>T</returns>
-        internal static T InvokeGetProperty<T>(this object obj, string propertyName, bool isComObject = true)
+        public static T InvokeGetProperty<T>(this object obj, string propertyName, bool isComObject = true)
         {
             try
             {
@@ -49,7 +49,7 @@ namespace SybeNix.Component
         /// <typeparam name="T">指定父对象的类型</typeparam>
         /// <param name="obj">对象</param>
         /// <returns>指定类型的父对象</returns>
-        internal static T ParentOf<T>(this object obj)
+        public static T ParentOf<T>(this object obj)
         {
             var parent = obj;
 
