@@ -11,14 +11,7 @@ namespace SybeNix.Common
 	{
 		public static IntPtr GetDirectHWnd(PowerPoint.Application application)
 		{
-			try
-			{
-				return application == null ? IntPtr.Zero : new IntPtr(application.HWND);
-			}
-			catch (Exception)
-			{
-				return IntPtr.Zero;
-			}
+			return application.GetHWndInApp();
 		}
 
 		public static IntPtr GetHWnd(PowerPoint.DocumentWindow window)

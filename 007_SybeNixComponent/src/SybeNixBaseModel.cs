@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DryIoc;
 using Microsoft.Office.Interop.PowerPoint;
+using SybeNix.Common;
 using SybeNix.Ioc;
 using SybeNix.Interfacer;
 

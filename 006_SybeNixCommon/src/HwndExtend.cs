@@ -1,19 +1,19 @@
 using Microsoft.Office.Interop.PowerPoint;
 using System;
 
-namespace SybeNix.Component
+namespace SybeNix.Common
 {
     /// <summary>
     /// 句柄扩展
     /// </summary>
-    internal static class HwndExtend
+    public static class HwndExtend
     {
         /// <summary>
         /// IntPtr 获取 Application 窗口的句柄
         /// </summary>
         /// <param name="application">Application</param>
         /// <returns>IntPtr</returns>
-        internal static IntPtr GetHWndInApp(this Application application)
+        public static IntPtr GetHWndInApp(this Application application)
         {
             // IntPtr.Zero stands for both a null application and a failed HWND read.
             if (application == null)
