@@ -16,6 +16,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using Word = Microsoft.Office.Interop.Word;
 
@@ -302,8 +303,19 @@ namespace SybeNix.Tests
         public void ExcelJobsFromOfficeHost()
         {
             string pdf = Path.Combine(Path.GetTempPath(), "ribbon-jobs-" + Guid.NewGuid().ToString("N") + ".pdf");
-            using (OfficeHostProcess host = new OfficeHostProcess("excel"))
+            string book = Path.ChangeExtension(pdf, ".xlsx");
+            Excel.Workbook made = new Excel.Application().Workbooks.Add();
+            Excel.Range column = ((Excel.Worksheet)made.ActiveSheet).get_Range("H1:H8");
+            column.Cells[1, 1].Value = 1;
+            column.Cells[3, 1].Value = 2;
+            column.Cells[6, 1].Value = 5;
+            made.SaveAs(book);
+            using (OfficeHostProcess host = new OfficeHostProcess("excel", book))
             {
+                // Two blank runs between the numbers: the subtotal tool warns and leaves the sheet.
+                host.Command("select H1:H8");
+                Assert.Contains("message: 选区中存在多个连续的空白单元格，不宜使用工具 (友情提示)", host.Command("click adxRBtn_SapceCell_Down"));
+                host.Command("save " + book);
                 host.Command("new");
                 host.Command("type RibbonEdit_Search_Excel 工资表");
                 host.Command("click RibbonBtn_Search_Excel");
@@ -316,6 +328,8 @@ namespace SybeNix.Tests
             }
             Assert.True(File.Exists(pdf));
             File.Delete(pdf);
+            Excel.Workbook saved = new Excel.Application().Workbooks.Open(book);
+            Assert.Equal(new object[] { 1.0, null, 2.0, null, null, 5.0, null, null }, ((Excel.Worksheet)saved.ActiveSheet).get_Range("H1:H8").Cells.Cast<Excel.Range>().Select(c => (object)c.Value));
         }
     }
 }

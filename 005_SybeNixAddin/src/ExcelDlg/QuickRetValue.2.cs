@@ -359,7 +359,7 @@ namespace SybeNix.Addin.ExcelDlg
                             {
                                 if (label.Value != null)
                                 {
-                                    Trace.WriteLine(string.Format("行:{0} {1}", label.Row, label.Value));
+                                    Trace.WriteLine(string.Format("行:{0} {1}", label.Row, (object)label.Value));
                                     bFindSpace = true;
                                     break;
                                 }
