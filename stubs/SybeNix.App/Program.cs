@@ -134,23 +134,38 @@ namespace SybeNix.App
                 JObject msg = (JObject)evt["Msg"];
                 msg["Id"] = EventFactory.GetInstance().GetEventId();
                 uint eventId = (uint)msg["EventId"];
-                if (eventId == EventIds.EEventLogined || eventId == EventIds.EEventUpdateUserInfo)
-                    evt["Data"] = Force(evt["Data"], "member_vip_status", 0);
+                EventData data = new EventData { Id = (uint)msg["Id"], EventId = eventId, Msg = evt.ToString(Formatting.None) };
+                // Read as the add-in reads it (the event's own class), so no spelling of a name gets past.
+                if (eventId == EventIds.EEventLogined)
+                {
+                    EventLogined login = new EventLogined();
+                    if (!login.FromEventData(data))
+                        throw new FormatException("not a login event");
+                    login.Data.member_vip_status = 0;
+                    login.ToEventData(ref data);
+                }
+                else if (eventId == EventIds.EEventUpdateUserInfo)
+                {
+                    EventUpdateUserInfo info = new EventUpdateUserInfo();
+                    if (!info.FromEventData(data))
+                        throw new FormatException("not a user-info event");
+                    info.Data.member_vip_status = 0;
+                    info.ToEventData(ref data);
+                }
                 else if (eventId == EventIds.EEventApplyShopFile)
-                    evt["Data"] = Force(evt["Data"], "trial", true);
-                push(new EventData { Id = (uint)msg["Id"], EventId = eventId, Msg = evt.ToString(Formatting.None) });
+                {
+                    EventApplyShopFile shop = new EventApplyShopFile();
+                    if (!shop.FromEventData(data))
+                        throw new FormatException("not a shop-file event");
+                    shop.Data.trial = true;
+                    shop.ToEventData(ref data);
+                }
+                push(data);
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine("SybeNix.App: script line skipped (" + e.Message + "): " + line);
             }
-        }
-
-        private static JObject Force(JToken data, string name, JToken value)
-        {
-            JObject forced = data as JObject ?? new JObject();
-            forced[name] = value;
-            return forced;
         }
 
         private static int ParentProcessId()

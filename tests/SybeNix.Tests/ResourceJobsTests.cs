@@ -218,8 +218,11 @@ namespace SybeNix.Tests
             OnDeck(0, deck =>
             {
                 string tpl = ResourceFiles.Of("tpl.pptx");
-                // The companion stand-in sends every shop file as a trial: answered 0, nothing applied.
-                Assert.Equal(0, Ask(PowerPointHost.Send, EventIds.EEventApplyShopFile, new { filePath = tpl, trial = false }));
+                // The companion stand-in sends every shop file as a trial, however a script line spells the
+                // flag (the add-in reads names without regard to case): answered 0, nothing applied.
+                string head = "{\"Msg\":{\"EventId\":" + EventIds.EEventApplyShopFile + ",\"Sync\":true},\"Data\":{\"filePath\":" + Newtonsoft.Json.JsonConvert.ToString(tpl);
+                foreach (string line in new[] { head + ",\"trial\":false,\"Trial\":false}}", head + "},\"data\":{\"trial\":false}}" })
+                    Assert.Equal(0, Ask(_ => PowerPointHost.Send(line), EventIds.EEventApplyShopFile, new { }));
                 PowerPointHost.Do(() => Assert.Equal(0, deck.Slides.Count));
                 // A paid event of this test's own, handed to the add-in's pipe handler.
                 long from = Companion.LogLength;
