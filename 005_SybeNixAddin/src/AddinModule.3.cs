@@ -495,6 +495,11 @@ namespace SybeNix.Addin
         /// the manager. Closing, window and selection events still go through.
         /// </summary>
         public string displayShow { get; set; } = "";
+        private void AddinModule_AddinStartupComplete(object sender, EventArgs e)
+        {
+            _appManager.OnAddinStartupComplete(sender, e);
+        }
+
         private void PowerPointAppEvents_AfterNewPresentation(object sender, object hostObj)
         {
             if (string.IsNullOrEmpty(displayShow))

@@ -935,6 +935,10 @@ namespace SybeNix.Addin
             this.ExcelAppEvents.WorkbookOpen += new AddinExpress.MSO.ADXHostActiveObject_EventHandler(this.ExcelAppEvents_WorkbookOpen);
             this.ExcelAppEvents.WindowActivate += new AddinExpress.MSO.ADXHostWindow_EventHandler(this.ExcelAppEvents_WindowActivate);
             // 
+            // AddinModule,插件启动完成
+            // 
+            this.AddinStartupComplete += new System.EventHandler(this.AddinModule_AddinStartupComplete);
+            // 
             // ExcelTaskPanesManager，更多可停靠窗体
             // 
             this.ExcelTaskPanesManager.Items.Add(this.FrmExcelResourceTaskPanes);
