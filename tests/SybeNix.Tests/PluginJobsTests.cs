@@ -148,8 +148,15 @@ namespace SybeNix.Tests
                 Assert.Equal(0, images.Slides[1].Shapes.Count);
                 Assert.Equal(MsoFillType.msoFillPicture, images.Slides[1].Background.Fill.Type);
                 images.Close();
-                deck.Close();
             });
+
+            // The video of the deck, made by the host in the background.
+            Assert.StartsWith("Presentation", (string)Ask(EventIds.EEventExportAllPptInit, new { id = 1 }, "slideName")["slideName"]);
+            Assert.StartsWith("Presentation", (string)Ask(EventIds.EEventExportVideoInit, new { id = 1 }, "slideName")["slideName"]);
+            string video = Path.Combine(dir, "deck.mp4");
+            Ask(EventIds.EEventExportVideo, new { path = video, btime = false, nHigh = 360, nFrame = 24, nQuali = 60, nPageSec = 2 }, "nRet");
+            Assert.True(new FileInfo(video).Length > 0);
+            PowerPointHost.Do(() => deck.Close());
         }
 
         [Fact]
@@ -218,7 +225,7 @@ namespace SybeNix.Tests
         {
             PowerPoint.Presentation deck = Deck(2, d =>
             {
-                Box(d.Slides[1], "Plain", 10, "plain");
+                Box(d.Slides[1], "Plain", 10, "plain").TextFrame.TextRange.Font.Color.RGB = 0x1020E0;
                 Box(d.Slides[2], "Spaced", 10, "spaced").TextFrame.TextRange.ParagraphFormat.SpaceAfter = 20;
             });
             long from = Companion.LogLength;
@@ -234,7 +241,29 @@ namespace SybeNix.Tests
             JObject fixedSpacing = Ask(EventIds.EEventDocOptiPara, new { tagSlideDatas = new[] { new { nSlideID = spaced, paraInfo = new { nHandJu = 1, nDuanJu1 = 0, nDuanJu2 = 0 } } } }, "nGradeNum");
             Assert.Equal(14, (int)fixedSpacing["nGradeNum"]);
             PowerPointHost.Do(() => Assert.Equal(0f, deck.Slides[2].Shapes[1].TextFrame.TextRange.ParagraphFormat.SpaceAfter));
+
+            // Slide 1's text takes the font chosen in the dialog, and its red moves to a theme colour.
+            int plain = 0, plainShape = 0;
+            PowerPointHost.Do(() => { plain = deck.Slides[1].SlideID; plainShape = deck.Slides[1].Shapes[1].Id; });
+            JObject fixedFont = Ask(EventIds.EEventDocOptiFont, new { tagSlideDatas = new[] { new { nSlideID = plain, tagEleDatas = new[] { new { nEleID = plainShape, strCnFontName = "KaiTi", strEnFontName = "Georgia" } } } } }, "nGradeNum");
+            Assert.Equal(new[] { 0, 21 }, new[] { (int)fixedFont["code"], (int)fixedFont["nGradeNum"] });
+            JObject fixedColour = Ask(EventIds.EEventDocOptiColor, new { slidesData = new[] { new { nSlideID = plain, strXmlPath = (string)init["strXmlPath"] } } }, "nGradeNum");
+            Assert.Equal(new[] { 0, 21 }, new[] { (int)fixedColour["code"], (int)fixedColour["nGradeNum"] });
+            PowerPointHost.Do(() =>
+            {
+                PowerPoint.Shape shape = deck.Slides[1].Shapes[1];
+                Assert.Equal("KaiTi", shape.TextFrame.TextRange.Font.NameFarEast);
+                Assert.NotEqual(MsoThemeColorIndex.msoNotThemeColor, shape.TextFrame.TextRange.Font.Color.ObjectThemeColor);
+            });
             Ask(EventIds.EEventCloseNotify, new { DirectHwnd = 0 }, "code");
+
+            // Without the dialog: a running count after each of the three checks, then the finish notice.
+            from = Companion.LogLength;
+            Ask(EventIds.EEventDocSendCheckNoDlg, new { DirectHwnd = 0 }, "code");
+            Companion.WaitForEvent(from, EventIds.EEventDocCheckFinishNoDlg);
+            int checks = 0, found = -1;
+            Companion.WaitForEvent(from, EventIds.EEventDocCheckNoDlg, e => { Assert.True((int)e["Data"]["nGradeNum"] >= found); found = (int)e["Data"]["nGradeNum"]; return ++checks == 3; });
+            Assert.True(found > 0);
             PowerPointHost.Do(() => deck.Close());
         }
 
