@@ -122,6 +122,8 @@ namespace SybeNix.Tests
 
             Assert.Equal(0, (int)Ask(EventIds.EEventExportZipPicComp, new { quality = 50, strPath = copy }, "nRet")["nRet"]);
             Assert.InRange(new FileInfo(copy).Length, 1, new FileInfo(photo).Length / 2);
+            // A copy that cannot be written answers 1.
+            Assert.Equal(1, (int)Ask(EventIds.EEventExportZipPicComp, new { quality = 50, strPath = "" }, "nRet")["nRet"]);
             PowerPointHost.Do(() => deck.Close());
         }
 

@@ -33,232 +33,471 @@ namespace SybeNix.Addin.Controller
         /// </summary>
         private Optimize optimize = null;
 
-        private Dictionary<uint, Func<EventData, bool>> plugins = null;
-
+        /// <summary>
+        /// Each event is parsed, the work runs with its data, and a sync request is answered. A
+        /// failing work is logged, and the answer keeps the failure code the work set before it failed.
+        /// </summary>
         private bool OnPluginMessage(EventData message)
         {
-            Application app = module.PptApp;
-            if (app == null)
-                return false;
-            if (plugins == null)
-                plugins = PluginHandlers();
-            Func<EventData, bool> handler;
-            return plugins.TryGetValue(message.EventId, out handler) && handler(message);
-        }
+            bool ret = false;
+            Application pptApp = module.PptApp;
+            if (pptApp == null)
+                return ret;
 
-        /// <summary>
-        /// Parses the event, runs the work and answers when the request was sent sync. A failing
-        /// work is logged, and the answer keeps the failure code the work set before it failed.
-        /// </summary>
-        private static bool Handle<T>(EventData message, Action<T> work) where T : EventSyncTpl, new()
-        {
-            T evt = new T();
-            if (!evt.FromEventData(message))
-                return true;
-            try
+            // 1 slimming
+            if (message.EventId == EventIds.EEventExportZipPptInit)
             {
-                work(evt);
-            }
-            catch (Exception ex)
-            {
-                LoggerCommon.Instance.Error(ex, typeof(T).Name + " 异常");
-            }
-            evt.SendResponse();
-            return true;
-        }
-
-        private Dictionary<uint, Func<EventData, bool>> PluginHandlers()
-        {
-            Func<Application> App = () => module.PptApp;
-            Func<string> DeckName = () => Path.GetFileNameWithoutExtension(App().ActivePresentation.Name);
-            return new Dictionary<uint, Func<EventData, bool>>
-            {
-                // 1 slimming
-                { EventIds.EEventExportZipPptInit, m => Handle<EventZipPptInit>(m, e =>
+                EventZipPptInit sendData = new EventZipPptInit();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
-                        Dictionary<string, int> counts = Compresses.Instance.GetCount(App());
-                        e.Response.fileName = App().ActivePresentation.Name;
-                        e.Response.anmitNum = counts["anmitNum"];
-                        e.Response.postilNum = counts["postilNum"];
-                        e.Response.noDisCommNum = counts["noDisCommNum"];
-                        e.Response.remarkNum = counts["remarkNum"];
-                        e.Response.slideOutNum = counts["slideOutNum"];
-                        e.Response.noLayoutNum = counts["noLayoutNum"];
-                    }) },
-                { EventIds.EEventExportZipPpt, m => Handle<EventZipPpt>(m, e =>
+                        Dictionary<string, int> counts = Compresses.Instance.GetCount(pptApp);
+                        sendData.Response.fileName = pptApp.ActivePresentation.Name;
+                        sendData.Response.anmitNum = counts["anmitNum"];
+                        sendData.Response.postilNum = counts["postilNum"];
+                        sendData.Response.noDisCommNum = counts["noDisCommNum"];
+                        sendData.Response.remarkNum = counts["remarkNum"];
+                        sendData.Response.slideOutNum = counts["slideOutNum"];
+                        sendData.Response.noLayoutNum = counts["noLayoutNum"];
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventExportZipPptInit 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventExportZipPpt)
+            {
+                EventZipPpt sendData = new EventZipPpt();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
                         // The answer counts what went: the counts before less the counts after.
-                        Dictionary<string, int> before = Compresses.Instance.GetCount(App());
-                        SlidesModel range = SlideRange(new SlidesModel(), App(), (int)e.Data.nSlideRange, e.Data.strSlideNo, e.Data.bContain);
-                        Compresses.Instance.Slimming(App(), range, new bool[] { e.Data.Anmit, e.Data.Postil, e.Data.NoDisComm, e.Data.Remark, e.Data.SlideOutComm, e.Data.NoLayout });
-                        Dictionary<string, int> after = Compresses.Instance.GetCount(App());
-                        e.Response.anmitNum = before["anmitNum"] - after["anmitNum"];
-                        e.Response.postilNum = before["postilNum"] - after["postilNum"];
-                        e.Response.noDisCommNum = before["noDisCommNum"] - after["noDisCommNum"];
-                        e.Response.remarkNum = before["remarkNum"] - after["remarkNum"];
-                        e.Response.slideOutNum = before["slideOutNum"] - after["slideOutNum"];
-                        e.Response.noLayoutNum = before["noLayoutNum"] - after["noLayoutNum"];
-                        e.Response.optiNum = before.Values.Sum() - after.Values.Sum();
-                    }) },
-                // 2 picture compression: a compressed copy at strPath
-                { EventIds.EEventExportZipPicComp, m => Handle<EventPicCompre>(m, e =>
+                        Dictionary<string, int> before = Compresses.Instance.GetCount(pptApp);
+                        SlidesModel range = SlideRange(new SlidesModel(), pptApp, (int)sendData.Data.nSlideRange, sendData.Data.strSlideNo, sendData.Data.bContain);
+                        Compresses.Instance.Slimming(pptApp, range, new bool[] { sendData.Data.Anmit, sendData.Data.Postil, sendData.Data.NoDisComm, sendData.Data.Remark, sendData.Data.SlideOutComm, sendData.Data.NoLayout });
+                        Dictionary<string, int> after = Compresses.Instance.GetCount(pptApp);
+                        sendData.Response.anmitNum = before["anmitNum"] - after["anmitNum"];
+                        sendData.Response.postilNum = before["postilNum"] - after["postilNum"];
+                        sendData.Response.noDisCommNum = before["noDisCommNum"] - after["noDisCommNum"];
+                        sendData.Response.remarkNum = before["remarkNum"] - after["remarkNum"];
+                        sendData.Response.slideOutNum = before["slideOutNum"] - after["slideOutNum"];
+                        sendData.Response.noLayoutNum = before["noLayoutNum"] - after["noLayoutNum"];
+                        sendData.Response.optiNum = before.Values.Sum() - after.Values.Sum();
+                    }
+                    catch (Exception ex)
                     {
-                        ImageCompress.TipNotify failed = tip => e.Response.nRet = 1;
-                        ImageCompress.updateNotify += failed;
-                        try
-                        {
-                            ImageCompress.CompressImg(App(), e.Data.strPath, e.Data.quality);
-                        }
-                        finally
-                        {
-                            ImageCompress.updateNotify -= failed;
-                        }
-                    }) },
-                // 3 export; each init answers the deck's name
-                { EventIds.EEventExportPicInit, m => Handle<EventExportPicInit>(m, e => e.Response.slideName = DeckName()) },
-                { EventIds.EEventExportVideoInit, m => Handle<EventExportVideoInit>(m, e => e.Response.slideName = DeckName()) },
-                { EventIds.EEventExportAllPptInit, m => Handle<EventExportAllPPTInit>(m, e => e.Response.slideName = DeckName()) },
-                { EventIds.EEventExportOnlyReadPptInit, m => Handle<EventExportOnlyReadPPTInit>(m, e => e.Response.slideName = DeckName()) },
-                { EventIds.EEventExportPic, m => Handle<EventExportPic>(m, e =>
+                        LoggerCommon.Instance.Error(ex, "EEventExportZipPpt 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            // 2 picture compression: a compressed copy at strPath
+            else if (message.EventId == EventIds.EEventExportZipPicComp)
+            {
+                EventPicCompre sendData = new EventPicCompre();
+                if (sendData.FromEventData(message))
+                {
+                    // 1 until the copy is written; the compression tells of its own failure by a tip.
+                    bool failed = false;
+                    ImageCompress.TipNotify tip = info => failed = true;
+                    ImageCompress.updateNotify += tip;
+                    try
                     {
-                        e.Response.nRet = 1;
-                        ExportPicModel model = SlideRange(new ExportPicModel { StrFilePath = e.Data.picPath }, App(), e.Data.nSlideRange, e.Data.strSlideNo, e.Data.bContain);
-                        if (e.Data.picWidth > 0)
-                            model.IntWidth = e.Data.picWidth;
-                        new ExportPic().ExportImgClick(App(), model);
-                        e.Response.nRet = 0;
-                    }) },
-                { EventIds.EEventExportVideo, m => Handle<EventExportVideo>(m, e =>
+                        sendData.Response.nRet = 1;
+                        ImageCompress.CompressImg(pptApp, sendData.Data.strPath, sendData.Data.quality);
+                        sendData.Response.nRet = failed ? 1 : 0;
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventExportZipPicComp 异常");
+                    }
+                    finally
+                    {
+                        ImageCompress.updateNotify -= tip;
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            // 3 export; each init answers the deck's name
+            else if (message.EventId == EventIds.EEventExportPicInit)
+            {
+                EventExportPicInit sendData = new EventExportPicInit();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.slideName = Path.GetFileNameWithoutExtension(pptApp.ActivePresentation.Name);
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventExportPicInit 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventExportVideoInit)
+            {
+                EventExportVideoInit sendData = new EventExportVideoInit();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.slideName = Path.GetFileNameWithoutExtension(pptApp.ActivePresentation.Name);
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventExportVideoInit 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventExportAllPptInit)
+            {
+                EventExportAllPPTInit sendData = new EventExportAllPPTInit();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.slideName = Path.GetFileNameWithoutExtension(pptApp.ActivePresentation.Name);
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventExportAllPptInit 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventExportPic)
+            {
+                EventExportPic sendData = new EventExportPic();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.nRet = 1;
+                        ExportPicModel model = SlideRange(new ExportPicModel { StrFilePath = sendData.Data.picPath }, pptApp, sendData.Data.nSlideRange, sendData.Data.strSlideNo, sendData.Data.bContain);
+                        if (sendData.Data.picWidth > 0)
+                            model.IntWidth = sendData.Data.picWidth;
+                        new ExportPic().ExportImgClick(pptApp, model);
+                        sendData.Response.nRet = 0;
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventExportPic 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventExportVideo)
+            {
+                EventExportVideo sendData = new EventExportVideo();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
                         // The video is made in the background; its watcher opens the file when done.
-                        new ExportVideo().VideoClick(App(), new ExportVideoModel
+                        new ExportVideo().VideoClick(pptApp, new ExportVideoModel
                         {
-                            StrFilePath = e.Data.path,
-                            BTime = e.Data.btime,
-                            IntHigh = e.Data.nHigh,
-                            IntFramesPerSecond = e.Data.nFrame,
-                            IntQuality = e.Data.nQuali,
-                            IntSlideDuration = e.Data.nPageSec,
+                            StrFilePath = sendData.Data.path,
+                            BTime = sendData.Data.btime,
+                            IntHigh = sendData.Data.nHigh,
+                            IntFramesPerSecond = sendData.Data.nFrame,
+                            IntQuality = sendData.Data.nQuali,
+                            IntSlideDuration = sendData.Data.nPageSec,
                         });
-                    }) },
-                { EventIds.EEventExportAllPpt, m => Handle<EventExportAllPPT>(m, e =>
+                    }
+                    catch (Exception ex)
                     {
-                        e.Response.nRet = 1;
-                        ExportAllPPTModel model = SlideRange(new ExportAllPPTModel { StrExportPath = e.Data.path }, App(), (int)e.Data.slideType, e.Data.slideNO, e.Data.bContain);
-                        new ExportAllPpt().AllPPTClick(App(), model);
-                        e.Response.nRet = 0;
-                    }) },
-                // 4 unify font, paragraphs and colours
-                { EventIds.EEventUnfiyFontInit, m => Handle<EventUnifyFontInit>(m, e =>
+                        LoggerCommon.Instance.Error(ex, "EEventExportVideo 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventExportAllPpt)
+            {
+                EventExportAllPPT sendData = new EventExportAllPPT();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.nRet = 1;
+                        ExportAllPPTModel model = SlideRange(new ExportAllPPTModel { StrExportPath = sendData.Data.path }, pptApp, (int)sendData.Data.slideType, sendData.Data.slideNO, sendData.Data.bContain);
+                        new ExportAllPpt().AllPPTClick(pptApp, model);
+                        sendData.Response.nRet = 0;
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventExportAllPpt 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            // 4 unify font, paragraphs and colours
+            else if (message.EventId == EventIds.EEventUnfiyFontInit)
+            {
+                EventUnifyFontInit sendData = new EventUnifyFontInit();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
                         UnifyFont unify = new UnifyFont();
                         string cnFontName = "";
                         string enFontName = "";
-                        unify.GetCurFont(App(), new UnifyFontModel(), ref cnFontName, ref enFontName);
-                        e.Response.cnFontName = cnFontName;
-                        e.Response.enFontName = enFontName;
-                        e.Response.fontNames = unify.GetFontsName().ToArray();
-                    }) },
-                { EventIds.EEventUnifyFont, m => Handle<EventUnifyFont>(m, e =>
+                        unify.GetCurFont(pptApp, new UnifyFontModel(), ref cnFontName, ref enFontName);
+                        sendData.Response.cnFontName = cnFontName;
+                        sendData.Response.enFontName = enFontName;
+                        sendData.Response.fontNames = unify.GetFontsName().ToArray();
+                    }
+                    catch (Exception ex)
                     {
-                        e.Response.code = 1;
+                        LoggerCommon.Instance.Error(ex, "EEventUnfiyFontInit 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventUnifyFont)
+            {
+                EventUnifyFont sendData = new EventUnifyFont();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.code = 1;
                         UnifyFontModel model = SlideRange(new UnifyFontModel
                         {
-                            StrChFontName = e.Data.bSelCnFont != 0 ? e.Data.strCnFontName ?? "" : "",
-                            StrEnFontName = e.Data.bSelEnFont != 0 ? e.Data.strEnFontName ?? "" : "",
-                            BTheme = e.Data.bTheme != 0,
-                        }, App(), e.Data.nSlideRange, e.Data.strSlideNo, e.Data.bContain);
-                        new UnifyFont().SetUnifyFont(App(), model);
-                        e.Response.code = 0;
-                    }) },
-                { EventIds.EEventUnfiyParagInit, m => Handle<EventUnifyParagInit>(m, e =>
+                            StrChFontName = sendData.Data.bSelCnFont != 0 ? sendData.Data.strCnFontName ?? "" : "",
+                            StrEnFontName = sendData.Data.bSelEnFont != 0 ? sendData.Data.strEnFontName ?? "" : "",
+                            BTheme = sendData.Data.bTheme != 0,
+                        }, pptApp, sendData.Data.nSlideRange, sendData.Data.strSlideNo, sendData.Data.bContain);
+                        new UnifyFont().SetUnifyFont(pptApp, model);
+                        sendData.Response.code = 0;
+                    }
+                    catch (Exception ex)
                     {
-                        new UnifyFormParag().GetLineInfoData(App(), ref e.Response.spWithIn, ref e.Response.spAfter, ref e.Response.spBefore);
-                    }) },
-                { EventIds.EEventUnfiyParag, m => Handle<EventUnifyParag>(m, e =>
+                        LoggerCommon.Instance.Error(ex, "EEventUnifyFont 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventUnfiyParagInit)
+            {
+                EventUnifyParagInit sendData = new EventUnifyParagInit();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
-                        e.Response.nRet = 1;
+                        new UnifyFormParag().GetLineInfoData(pptApp, ref sendData.Response.spWithIn, ref sendData.Response.spAfter, ref sendData.Response.spBefore);
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventUnfiyParagInit 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventUnfiyParag)
+            {
+                EventUnifyParag sendData = new EventUnifyParag();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.nRet = 1;
                         UnifyFormParagModel model = SlideRange(new UnifyFormParagModel
                         {
-                            Fh = e.Data.rowledge,
-                            FpDisAfter = e.Data.DisAfter,
-                            FpDisBefore = e.Data.DisBefore,
-                        }, App(), e.Data.nSlideRange, e.Data.strSlideNo, e.Data.bContain);
-                        new UnifyFormParag().UnifyPara(App(), model);
-                        e.Response.nRet = 0;
-                    }) },
-                { EventIds.EEventUnifyColorInit, m => Handle<EventUnifyColorInit>(m, e =>
+                            Fh = sendData.Data.rowledge,
+                            FpDisAfter = sendData.Data.DisAfter,
+                            FpDisBefore = sendData.Data.DisBefore,
+                        }, pptApp, sendData.Data.nSlideRange, sendData.Data.strSlideNo, sendData.Data.bContain);
+                        new UnifyFormParag().UnifyPara(pptApp, model);
+                        sendData.Response.nRet = 0;
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventUnfiyParag 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventUnifyColorInit)
+            {
+                EventUnifyColorInit sendData = new EventUnifyColorInit();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
                         // Theme colours answered; the deck's colours (all slides) sent as a notice.
                         unifyColor = new UnifyColor();
-                        e.Response.colors = unifyColor.GetThemeColor(App()).ToArray();
-                        unifyColor.GetUsedColor1(App(), new UnifyColorModel());
-                        SendUsedColors(e.Data.ppthWnd, new EventUnifyColor().Data);
-                    }) },
-                { EventIds.EEventUnfiyColor, m => Handle<EventUnifyColor>(m, e =>
+                        sendData.Response.colors = unifyColor.GetThemeColor(pptApp).ToArray();
+                        unifyColor.GetUsedColor1(pptApp, new UnifyColorModel());
+                        SendUsedColors(sendData.Data.ppthWnd, new EventUnifyColor().Data);
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventUnifyColorInit 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventUnfiyColor)
+            {
+                EventUnifyColor sendData = new EventUnifyColor();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
                         // Collects again with the dialog's kinds and range, and sends the colours.
                         UnifyColorModel model = SlideRange(new UnifyColorModel
                         {
-                            BFill = e.Data.bfill,
-                            BLine = e.Data.bline,
-                            BText = e.Data.btext,
-                            BThreeD = e.Data.bthreeD,
-                            BShadow = e.Data.bshade,
-                        }, App(), e.Data.nSlideRange, e.Data.strSlideNo, e.Data.bContain);
+                            BFill = sendData.Data.bfill,
+                            BLine = sendData.Data.bline,
+                            BText = sendData.Data.btext,
+                            BThreeD = sendData.Data.bthreeD,
+                            BShadow = sendData.Data.bshade,
+                        }, pptApp, sendData.Data.nSlideRange, sendData.Data.strSlideNo, sendData.Data.bContain);
                         unifyColor = new UnifyColor();
-                        unifyColor.GetThemeColor(App());
-                        unifyColor.GetUsedColor1(App(), model);
-                        SendUsedColors(e.Data.DirectHwnd, e.Data);
-                    }) },
-                { EventIds.EEventUnifyColorNotify, m => Handle<EventUnifyColorNotify>(m, e =>
+                        unifyColor.GetThemeColor(pptApp);
+                        unifyColor.GetUsedColor1(pptApp, model);
+                        SendUsedColors(sendData.Data.DirectHwnd, sendData.Data);
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventUnfiyColor 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventUnifyColorNotify)
+            {
+                EventUnifyColorNotify sendData = new EventUnifyColorNotify();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
                         // Each colour with its new value; ModiColor takes those that are theme colours.
-                        e.Response.id = 1;
-                        if (unifyColor == null)
-                            return;
-                        List<ColorInfoModel> colorInfos = (e.Data.colorInfos ?? new EventUnifyColorNotify.ColorInfo1[0]).Select(c => new ColorInfoModel
+                        sendData.Response.id = 1;
+                        if (unifyColor != null)
                         {
-                            IntColorValue = c.colorValue,
-                            IntNewColorValue = c.nNewColorValue,
-                            BThmemColor = c.bThmemColor,
-                            ColorItemList = (c.colorItems ?? new EventUnifyColorNotify.ColorItem1[0]).Where(i => i != null).Select(i => new ColorItemModel
+                            List<ColorInfoModel> colorInfos = (sendData.Data.colorInfos ?? new EventUnifyColorNotify.ColorInfo1[0]).Select(c => new ColorInfoModel
                             {
-                                ColorKindType = (ColorKindEnum)i.colorType,
-                                StrName = i.strname,
-                                StrParentName = i.strParentName,
-                                IntSlideIndex = i.nSlideIndex,
-                                IntColorValue = i.colorValue,
-                            }).ToList(),
-                        }).ToList();
-                        unifyColor.ModiColor(colorInfos);
-                        e.Response.id = 0;
-                    }) },
-                { EventIds.EEventUnifyColorProPos, m => Handle<EventUnifyColorProPos>(m, e =>
+                                IntColorValue = c.colorValue,
+                                IntNewColorValue = c.nNewColorValue,
+                                BThmemColor = c.bThmemColor,
+                                ColorItemList = (c.colorItems ?? new EventUnifyColorNotify.ColorItem1[0]).Where(i => i != null).Select(i => new ColorItemModel
+                                {
+                                    ColorKindType = (ColorKindEnum)i.colorType,
+                                    StrName = i.strname,
+                                    StrParentName = i.strParentName,
+                                    IntSlideIndex = i.nSlideIndex,
+                                    IntColorValue = i.colorValue,
+                                }).ToList(),
+                            }).ToList();
+                            unifyColor.ModiColor(colorInfos);
+                            sendData.Response.id = 0;
+                        }
+                    }
+                    catch (Exception ex)
                     {
-                        e.Response.code = -1;
-                        if (unifyColor == null)
-                            return;
-                        e.Response.code = -2;
-                        unifyColor.ColorPos(App(), e.Data.nSlideNo, e.Data.nType, e.Data.nColor);
-                        e.Response.code = 0;
-                    }) },
-                // 5 document check and optimise
-                { EventIds.EEventDocCheckInit, m => Handle<EventDocCheckInit>(m, e => DocCheckInit(App(), e)) && DocCheck(App(), false) },
-                { EventIds.EEventDocSendCheckNoDlg, m => Handle<CEventDocSendCheckNoDlg>(m, e =>
+                        LoggerCommon.Instance.Error(ex, "EEventUnifyColorNotify 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventUnifyColorProPos)
+            {
+                EventUnifyColorProPos sendData = new EventUnifyColorProPos();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.code = -1;
+                        if (unifyColor != null)
+                        {
+                            sendData.Response.code = -2;
+                            unifyColor.ColorPos(pptApp, sendData.Data.nSlideNo, sendData.Data.nType, sendData.Data.nColor);
+                            sendData.Response.code = 0;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventUnifyColorProPos 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            // 5 document check and optimise
+            else if (message.EventId == EventIds.EEventDocCheckInit)
+            {
+                EventDocCheckInit sendData = new EventDocCheckInit();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        DocCheckInit(pptApp, sendData);
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "EEventDocCheckInit 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                DocCheck(pptApp, false);
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventDocSendCheckNoDlg)
+            {
+                CEventDocSendCheckNoDlg sendData = new CEventDocSendCheckNoDlg();
+                if (sendData.FromEventData(message))
+                {
+                    try
                     {
                         if (optimize == null)
-                            optimize = new Optimize(App()) { Enable = true };
-                    }) && DocCheck(App(), true) },
-                { EventIds.EEventDocOptiFont, m => Handle<EventDocOptiFont>(m, e =>
+                            optimize = new Optimize(pptApp) { Enable = true };
+                    }
+                    catch (Exception ex)
                     {
-                        e.Response.code = 1;
-                        Optimize check = optimize ?? (optimize = new Optimize(App()));
+                        LoggerCommon.Instance.Error(ex, "EEventDocSendCheckNoDlg 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                DocCheck(pptApp, true);
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventDocOptiFont)
+            {
+                EventDocOptiFont sendData = new EventDocOptiFont();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.code = 1;
+                        Optimize check = optimize ?? (optimize = new Optimize(pptApp));
                         Dictionary<int, List<int>> slides = new Dictionary<int, List<int>>();
-                        foreach (EventDocOptiFont.TagSlideData slide in e.Data.tagSlideDatas ?? new EventDocOptiFont.TagSlideData[0])
+                        foreach (EventDocOptiFont.TagSlideData slide in sendData.Data.tagSlideDatas ?? new EventDocOptiFont.TagSlideData[0])
                         {
                             EventDocOptiFont.TagEleData[] eles = slide.tagEleDatas ?? new EventDocOptiFont.TagEleData[0];
-                            slides[App().ActivePresentation.Slides.FindBySlideID(slide.nSlideID).SlideIndex] = eles.Select(x => x.nEleID).ToList();
+                            slides[pptApp.ActivePresentation.Slides.FindBySlideID(slide.nSlideID).SlideIndex] = eles.Select(x => x.nEleID).ToList();
                             // The fonts chosen in the dialog replace the theme fonts found at init.
                             foreach (EventDocOptiFont.TagEleData ele in eles)
                             {
@@ -267,64 +506,127 @@ namespace SybeNix.Addin.Controller
                             }
                         }
                         check.OptimizeFont(slides);
-                        e.Response.nGradeNum = check.OptimizeFontScore;
-                        e.Response.code = 0;
-                    }) },
-                { EventIds.EEventDocOptiPara, m => Handle<EventDocOptiPara>(m, e =>
+                        sendData.Response.nGradeNum = check.OptimizeFontScore;
+                        sendData.Response.code = 0;
+                    }
+                    catch (Exception ex)
                     {
-                        e.Response.code = 1;
-                        Optimize check = optimize ?? (optimize = new Optimize(App()));
+                        LoggerCommon.Instance.Error(ex, "EEventDocOptiFont 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventDocOptiPara)
+            {
+                EventDocOptiPara sendData = new EventDocOptiPara();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.code = 1;
+                        Optimize check = optimize ?? (optimize = new Optimize(pptApp));
                         List<int> slides = new List<int>();
-                        foreach (EventDocOptiPara.TagEleData slide in e.Data.tagSlideDatas ?? new EventDocOptiPara.TagEleData[0])
+                        foreach (EventDocOptiPara.TagEleData slide in sendData.Data.tagSlideDatas ?? new EventDocOptiPara.TagEleData[0])
                         {
-                            slides.Add(App().ActivePresentation.Slides.FindBySlideID(slide.nSlideID).SlideIndex);
+                            slides.Add(pptApp.ActivePresentation.Slides.FindBySlideID(slide.nSlideID).SlideIndex);
                             SetParagraph(check, slide.paraInfo?.nHandJu, slide.paraInfo?.nDuanJu1, slide.paraInfo?.nDuanJu2);
                         }
                         check.OptimizeGaragraph(slides);
-                        e.Response.nGradeNum = check.OptimizeGaragraphScore;
-                        e.Response.code = 0;
-                    }) },
-                { EventIds.EEventDocOptiColor, m => Handle<EventDocOptiColor>(m, e =>
+                        sendData.Response.nGradeNum = check.OptimizeGaragraphScore;
+                        sendData.Response.code = 0;
+                    }
+                    catch (Exception ex)
                     {
-                        e.Response.code = 1;
-                        Optimize check = optimize ?? (optimize = new Optimize(App()));
-                        EventDocOptiColor.TagSlideData[] datas = e.Data.slidesData ?? new EventDocOptiColor.TagSlideData[0];
-                        List<int> slides = datas.Select(x => App().ActivePresentation.Slides.FindBySlideID(x.nSlideID).SlideIndex).ToList();
+                        LoggerCommon.Instance.Error(ex, "EEventDocOptiPara 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventDocOptiColor)
+            {
+                EventDocOptiColor sendData = new EventDocOptiColor();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.code = 1;
+                        Optimize check = optimize ?? (optimize = new Optimize(pptApp));
+                        EventDocOptiColor.TagSlideData[] datas = sendData.Data.slidesData ?? new EventDocOptiColor.TagSlideData[0];
+                        List<int> slides = datas.Select(x => pptApp.ActivePresentation.Slides.FindBySlideID(x.nSlideID).SlideIndex).ToList();
                         string xmlPath = datas.Select(x => x.strXmlPath).FirstOrDefault(x => !string.IsNullOrEmpty(x)) ?? check.ColorPath;
                         check.OptimizeColors(slides, xmlPath);
-                        e.Response.nGradeNum = check.OptimizeColorScore;
-                        e.Response.code = 0;
-                    }) },
-                { EventIds.EEventCloseNotify, m => Handle<CEventCloseNotify>(m, e =>
+                        sendData.Response.nGradeNum = check.OptimizeColorScore;
+                        sendData.Response.code = 0;
+                    }
+                    catch (Exception ex)
                     {
-                        if (optimize != null)
-                            optimize.QuitCheck = true;
-                        optimize = null;
-                    }) },
-                // 6 picture effects
-                { EventIds.EEventPaussianBlue, m => Handle<EventPaussianBlue>(m, e =>
+                        LoggerCommon.Instance.Error(ex, "EEventDocOptiColor 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            else if (message.EventId == EventIds.EEventCloseNotify)
+            {
+                CEventCloseNotify sendData = new CEventCloseNotify();
+                if (sendData.FromEventData(message))
+                {
+                    if (optimize != null)
+                        optimize.QuitCheck = true;
+                    optimize = null;
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            // 6 picture effects
+            else if (message.EventId == EventIds.EEventPaussianBlue)
+            {
+                EventPaussianBlue sendData = new EventPaussianBlue();
+                if (sendData.FromEventData(message))
+                {
+                    if (imageDeal == null)
+                        imageDeal = new SybeNix.Helper.ImageDeal();
+                    ImageDeal.TipNotify tip = info => { sendData.Response.nRet = 1; TipNotify(info); };
+                    imageDeal.updateNotify += tip;
+                    try
                     {
-                        if (imageDeal == null)
-                            imageDeal = new SybeNix.Helper.ImageDeal();
-                        ImageDeal.TipNotify tip = info => { e.Response.nRet = 1; TipNotify(info); };
-                        imageDeal.updateNotify += tip;
-                        try
-                        {
-                            imageDeal.VirtualBlur(App(), e.Data.xuhuaValue);
-                        }
-                        finally
-                        {
-                            imageDeal.updateNotify -= tip;
-                        }
-                    }) },
-                // 7 deleting a recent-file entry from the registry
-                { EventIds.EEventDelRegeditItemNotify, m => Handle<CEventDelRegeditItemNotify>(m, e =>
+                        imageDeal.VirtualBlur(pptApp, sendData.Data.xuhuaValue);
+                    }
+                    catch (Exception ex)
                     {
-                        e.Response.code = 1;
-                        new FileHistoryHelper().DelRegItem(e.Data.strregpath, e.Data.strregitem);
-                        e.Response.code = 0;
-                    }) },
-            };
+                        LoggerCommon.Instance.Error(ex, "EEventPaussianBlue 异常");
+                    }
+                    finally
+                    {
+                        imageDeal.updateNotify -= tip;
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            // 7 deleting a recent-file entry from the registry
+            else if (message.EventId == EventIds.EEventDelRegeditItemNotify)
+            {
+                CEventDelRegeditItemNotify sendData = new CEventDelRegeditItemNotify();
+                if (sendData.FromEventData(message))
+                {
+                    try
+                    {
+                        sendData.Response.code = 1;
+                        new FileHistoryHelper().DelRegItem(sendData.Data.strregpath, sendData.Data.strregitem);
+                        sendData.Response.code = 0;
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerCommon.Instance.Error(ex, "CEventDelRegeditItemNotify 异常");
+                    }
+                    sendData.SendResponse();
+                }
+                ret = true;
+            }
+            return ret;
         }
 
         /// <summary>
@@ -424,11 +726,11 @@ namespace SybeNix.Addin.Controller
         /// Runs the font, paragraph and colour checks and sends their results (nGradeNum: the number
         /// of slides found), then the finish notice; without the dialog only the running count.
         /// </summary>
-        private bool DocCheck(Application app, bool noDialog)
+        private void DocCheck(Application app, bool noDialog)
         {
             Optimize check = optimize;
             if (check == null)
-                return true;
+                return;
             int hwnd = (int)HwndCommon.GetHWnd(app.ActiveWindow);
             int found = 0;
             try
@@ -485,7 +787,6 @@ namespace SybeNix.Addin.Controller
                 new CEventDocFinishNoDlg { Data = { DirectHwnd = hwnd } }.Send();
             else
                 new CEventCheckFinish { Data = { DirectHwnd = hwnd } }.Send();
-            return true;
         }
     }
 }
