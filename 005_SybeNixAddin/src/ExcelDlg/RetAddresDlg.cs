@@ -6,7 +6,7 @@ namespace SybeNix.Addin.ExcelDlg
 {
     public class RetAddresDlg : Form
     {
-        private Excel.Application _excelApp;
+        protected Excel.Application _excelApp;
         public stringEventHandler stringEvent;
         public CalceEventHandler cancelEventHandler;
         private System.ComponentModel.IContainer components;
@@ -27,7 +27,7 @@ namespace SybeNix.Addin.ExcelDlg
             TopMost = true;
         }
 
-        protected void SheetSelectionChange(object Sh, Excel.Range Target)
+        private void SheetSelectionChange(object Sh, Excel.Range Target)
         {
             // Shows the picked cell as an absolute A1 address, e.g. $B$3 for B3.
             textBox1.Text = Target.Address[1, 1, Excel.XlReferenceStyle.xlA1];

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SybeNix.Addin.ExcelDlg
@@ -6,19 +5,14 @@ namespace SybeNix.Addin.ExcelDlg
     /// <summary>
     /// 指定区域: the area picker that RandomNumberGenDlg opens, RetAddresDlg with its own title and
     /// prompt, starting from the current selection. OK hands the address to stringEvent, Cancel
-    /// raises CancelEvent; both hide the dialog, and closing it by the title bar counts as Cancel, so
-    /// that it can be shown again.
+    /// raises CancelEvent; both hide the dialog.
     /// </summary>
     public class SpecifyAreaDlg : RetAddresDlg
     {
-        private readonly Excel.Application _excelApp;
-
         public SpecifyAreaDlg(Excel.Application excelApp) : base(excelApp)
         {
-            _excelApp = excelApp;
             SetTitle("指定区域");
             SetTxt("请选择区域");
-            FormClosing += SpecifyAreaDlg_FormClosing;
         }
 
         public event CalceEventHandler CancelEvent
@@ -34,25 +28,6 @@ namespace SybeNix.Addin.ExcelDlg
         {
             Excel.Range rng = _excelApp.Selection as Excel.Range;
             textBox1.Text = rng == null ? "" : rng.Address[1, 1, Excel.XlReferenceStyle.xlA1];
-        }
-
-        private void SpecifyAreaDlg_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                cancelEventHandler?.Invoke();
-                Hide();
-            }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                _excelApp.SheetSelectionChange -= SheetSelectionChange;
-            }
-            base.Dispose(disposing);
         }
     }
 }

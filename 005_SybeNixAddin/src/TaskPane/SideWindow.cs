@@ -1,7 +1,7 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SybeNix.Common;
+using SybeNix.Common.Native;
 
 namespace SybeNix.Addin
 {
@@ -11,12 +11,6 @@ namespace SybeNix.Addin
     /// </summary>
     internal class SideWindow
     {
-        [DllImport("user32.dll")]
-        static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
-
-        [DllImport("user32.dll")]
-        static extern bool MoveWindow(IntPtr hWnd, int x, int y, int width, int height, bool repaint);
-
         readonly Control _pane;
 
         /// <summary>
@@ -39,7 +33,7 @@ namespace SybeNix.Addin
             }
             try
             {
-                SetParent(Hwnd, _pane.Handle);
+                User32.SetParent(Hwnd, _pane.Handle);
                 Fit();
             }
             catch (Exception ex)
@@ -56,7 +50,7 @@ namespace SybeNix.Addin
             }
             try
             {
-                MoveWindow(Hwnd, 0, 0, _pane.ClientSize.Width, _pane.ClientSize.Height, true);
+                User32.MoveWindow(Hwnd, 0, 0, _pane.ClientSize.Width, _pane.ClientSize.Height, true);
             }
             catch (Exception ex)
             {

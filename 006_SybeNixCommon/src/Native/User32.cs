@@ -63,11 +63,17 @@ namespace SybeNix.Common.Native
 		[DllImport("user32.dll")]
 		public static extern bool IsWindowVisible(IntPtr hWnd);
 
+		[DllImport("user32.dll")]
+		public static extern bool MoveWindow(IntPtr hWnd, int x, int y, int width, int height, bool repaint);
+
 		[DllImport("user32.dll", CharSet = CharSet.Unicode)]
 		public static extern bool PostMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
 
 		[DllImport("user32.dll", CharSet = CharSet.Unicode)]
 		public static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
+
+		[DllImport("user32.dll")]
+		public static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
 
 		[DllImport("user32.dll", EntryPoint = "SetWindowLong")]
 		private static extern IntPtr SetWindowLong32(IntPtr hWnd, int nIndex, WndProcDelegate newProc);

@@ -84,7 +84,7 @@ namespace SybeNix.Ipc
                 first = false;
 
                 ManualResetEvent ended = new ManualResetEvent(false);
-                NamedPipeConnection<T, T> connection = new NamedPipeConnection<T, T>(_pipeName, stream);
+                NamedPipeConnection<T, T> connection = new NamedPipeConnection<T, T>(stream);
                 connection.ReceiveMessage += (c, message) => ServerMessage?.Invoke(c, message);
                 connection.Disconnected += c =>
                 {

@@ -43,22 +43,20 @@ namespace SybeNix.Ipc
         private readonly BlockingCollection<TWrite> _writeQueue = new BlockingCollection<TWrite>();
         private int _closed;
 
-        public string Name { get; }
         public bool IsConnected => _closed == 0 && _stream.IsConnected;
 
         internal event ConnectionEventHandler<TRead, TWrite> Disconnected;
         internal event ConnectionMessageEventHandler<TRead, TWrite> ReceiveMessage;
 
-        internal NamedPipeConnection(string name, PipeStream stream)
+        internal NamedPipeConnection(PipeStream stream)
         {
-            Name = name;
             _stream = stream;
         }
 
         internal void Open()
         {
-            new Thread(ReadLoop) { IsBackground = true, Name = "pipe read " + Name }.Start();
-            new Thread(WriteLoop) { IsBackground = true, Name = "pipe write " + Name }.Start();
+            new Thread(ReadLoop) { IsBackground = true, Name = "pipe read" }.Start();
+            new Thread(WriteLoop) { IsBackground = true, Name = "pipe write" }.Start();
         }
 
         public void PushMessage(TWrite message)

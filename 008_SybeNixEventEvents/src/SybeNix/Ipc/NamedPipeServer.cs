@@ -7,7 +7,7 @@ namespace SybeNix.Ipc
 {
     /// <summary>
     /// Server end of a named pipe: after Start it accepts any number of clients on a worker thread,
-    /// raises ClientConnected, ClientMessage and ClientDisconnected on the pipe's own threads, and
+    /// raises ClientConnected and ClientMessage on the pipe's own threads, and
     /// PushMessage sends a message to every connected client. Stop closes the pipe and all clients.
     /// </summary>
     public class NamedPipeServer<T> where T : class
@@ -18,7 +18,6 @@ namespace SybeNix.Ipc
         private Thread _acceptThread;
 
         public event ConnectionEventHandler<T, T> ClientConnected;
-        public event ConnectionEventHandler<T, T> ClientDisconnected;
         public event ConnectionMessageEventHandler<T, T> ClientMessage;
 
         public NamedPipeServer(string pipeName)
@@ -91,14 +90,12 @@ namespace SybeNix.Ipc
                     break;
                 }
 
-                NamedPipeConnection<T, T> connection = new NamedPipeConnection<T, T>(_pipeName, stream);
+                NamedPipeConnection<T, T> connection = new NamedPipeConnection<T, T>(stream);
                 connection.ReceiveMessage += (c, message) => ClientMessage?.Invoke(c, message);
                 connection.Disconnected += c =>
                 {
                     lock (_connections)
                         _connections.Remove(c);
-                    // Close may come from Stop's caller: the event is raised off that thread.
-                    ThreadPool.QueueUserWorkItem(_ => PipeEvent.Raise(() => ClientDisconnected?.Invoke(c)));
                 };
                 lock (_connections)
                     _connections.Add(connection);
