@@ -188,9 +188,9 @@ namespace SybeNix.Addin.Controller
                         {
                             try
                             {
-                                // The flag passes on insertNew, as PowerPoint's branch does.
+                                // This flag is true only when resType is 5.
                                 bool bRet = ClipboardInsert.InsertWordFromFile(this.module.WordApp, eventData.Data.path,
-                                    eventData.Data.insertNew);
+                                    eventData.Data.resType == 5);
 
                                 eventData.Response.errcode = bRet ? 0 : 1;
                             }

@@ -182,7 +182,7 @@ namespace SybeNix.Helper.Insert
         /// <returns></returns>
         internal static bool InsertTxt2(Microsoft.Office.Interop.PowerPoint.Application app, string strTxt)
         {
-            // The selection's slide number is read but unused. Indexing SlideRange can still throw
+            // The selection's slide index is read but unused. Indexing SlideRange can still throw
             // when nothing is selected, before any check runs.
             var selection = app.ActiveWindow.Selection;
             Slide slide = null;
