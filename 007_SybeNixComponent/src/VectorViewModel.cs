@@ -84,7 +84,12 @@ namespace SybeNix.Component
 
         private bool CanApplyReleaseCompoundPath()
         {
-            return Parent.IsShapeSelected && Parent.ShapeRange[1].Type is Microsoft.Office.Core.MsoShapeType.msoAutoShape or Microsoft.Office.Core.MsoShapeType.msoFreeform;
+            if (Parent.IsShapeSelected)
+            {
+                Microsoft.Office.Core.MsoShapeType type = Parent.ShapeRange[1].Type;
+                return type == Microsoft.Office.Core.MsoShapeType.msoAutoShape || type == Microsoft.Office.Core.MsoShapeType.msoFreeform;
+            }
+            return false;
         }
         #endregion
 

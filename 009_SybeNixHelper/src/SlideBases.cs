@@ -55,15 +55,17 @@ namespace SybeNix.Helper
                             if (!string.IsNullOrWhiteSpace(strSlideNum))
                             {
                                 foreach (string[] strs in strSlideNum.Split(',').Select(x => x.Split(':')))
-                                if (strs.Count() == 2)
                                 {
-                                    // An "a:b" form becomes every number from a to b. Example:
-                                    // "2:4" gives 2, 3, 4. A non-number throws, is logged, and is
-                                    // rethrown; b < a throws from Enumerable.Range.
-                                    var nMin = Convert.ToInt32(strs[0]);
-                                    var nMax = Convert.ToInt32(strs[1]);
+                                    if (strs.Count() == 2)
+                                    {
+                                        // An "a:b" form becomes every number from a to b. Example:
+                                        // "2:4" gives 2, 3, 4. A non-number throws, is logged, and is
+                                        // rethrown; b < a throws from Enumerable.Range.
+                                        var nMin = Convert.ToInt32(strs[0]);
+                                        var nMax = Convert.ToInt32(strs[1]);
 
-                                    list.AddRange(Enumerable.Range(nMin, nMax - nMin + 1));
+                                        list.AddRange(Enumerable.Range(nMin, nMax - nMin + 1));
+                                    }
                                 }
 
                                 var icount = 0;

@@ -25,7 +25,12 @@ namespace SybeNix.Helper.Copy
         {
             // Windows copies a stream's bytes onto the clipboard; Mono keeps the object itself, and a
             // FileStream kept there makes every later read of the clipboard throw.
-            if (data is System.IO.FileStream fileStream) { var bytes = new System.IO.MemoryStream(); fileStream.CopyTo(bytes); data = bytes; }
+            if (data is System.IO.FileStream fileStream)
+            {
+                var bytes = new System.IO.MemoryStream();
+                fileStream.CopyTo(bytes);
+                data = bytes;
+            }
             DataObject dataObject = new DataObject(format, data);
             IDataObjectExtend.SetClipboardDataObject(dataObject);
         }

@@ -235,37 +235,35 @@ namespace SybeNix.Helper.Unify
                 // The colour-kind switches filter the list in every mode; in SelectSlides mode
                 // master and layout colours stay in it, in every other mode only colours whose
                 // parent is a slide in the current range are kept.
+                bool b = true;
+                if (cfItem.ClrKind == ColorKindEnum.Fill && _unifyColorPara.BFill == false)
                 {
-                    bool b = true;
-                    if (cfItem.ClrKind == ColorKindEnum.Fill && _unifyColorPara.BFill == false)
-                    {
-                        b = false;
-                    }
-                    if (cfItem.ClrKind == ColorKindEnum.Line && _unifyColorPara.BLine == false)
-                    {
-                        b = false;
-                    }
-                    if (cfItem.ClrKind == ColorKindEnum.Text && _unifyColorPara.BText == false)
-                    {
-                        b = false;
-                    }
-                    if (cfItem.ClrKind == ColorKindEnum.ThreeDEffect && _unifyColorPara.BThreeD == false)
-                    {
-                        b = false;
-                    }
-                    if (cfItem.ClrKind == ColorKindEnum.Shadow && _unifyColorPara.BShadow == false)
-                    {
-                        b = false;
-                    }
-                    if (!b || _unifyColorPara.SlideSelectionType == SlideSelectionTypeEnum.SelectSlides) return b;
+                    b = false;
                 }
+                if (cfItem.ClrKind == ColorKindEnum.Line && _unifyColorPara.BLine == false)
                 {
-                    Slide parentSlide = obj as Slide;
-                    // Slides are matched by SlideID rather than by reference, because two COM
-                    // wrappers for the same slide need not be the same object.
-                    return parentSlide != null && slides.Where(x => x.SlideID == parentSlide.SlideID).FirstOrDefault() != null;
-
+                    b = false;
                 }
+                if (cfItem.ClrKind == ColorKindEnum.Text && _unifyColorPara.BText == false)
+                {
+                    b = false;
+                }
+                if (cfItem.ClrKind == ColorKindEnum.ThreeDEffect && _unifyColorPara.BThreeD == false)
+                {
+                    b = false;
+                }
+                if (cfItem.ClrKind == ColorKindEnum.Shadow && _unifyColorPara.BShadow == false)
+                {
+                    b = false;
+                }
+                if (!b || _unifyColorPara.SlideSelectionType == SlideSelectionTypeEnum.SelectSlides)
+                {
+                    return b;
+                }
+                Slide parentSlide = obj as Slide;
+                // Slides are matched by SlideID rather than by reference, because two COM
+                // wrappers for the same slide need not be the same object.
+                return parentSlide != null && slides.Where(x => x.SlideID == parentSlide.SlideID).FirstOrDefault() != null;
 
             }
             ).ToList();

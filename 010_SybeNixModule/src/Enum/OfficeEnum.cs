@@ -40,15 +40,3 @@ namespace SybeNix.Module.Enum
         V2016_64 = 20,
     }
 }
-
-namespace SybeNix.Module.Model
-{
-    /// <summary>
-    /// Version thresholds: Office15 is major version 15 and later, which the component part
-    /// names Office2019.
-    /// </summary>
-    public static class OfficeEnum
-    {
-        public const Enum.OfficeVersionEnum Office15 = Enum.OfficeVersionEnum.Office2019;
-    }
-}
