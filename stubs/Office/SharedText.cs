@@ -14,7 +14,6 @@ namespace Microsoft.Office.StandIn
 		public float Size = 18;
 		public MsoTriState Bold = MsoTriState.msoFalse, Italic = MsoTriState.msoFalse, Underline = MsoTriState.msoFalse;
 		public readonly FillFormat Fill = new TextFill();
-		public readonly LineFormat Outline = new LineFormat();
 		/// <summary>The font colour is the text fill's colour.</summary>
 		public Microsoft.Office.Interop.PowerPoint.ColorFormat Color => (Microsoft.Office.Interop.PowerPoint.ColorFormat)Fill.ForeColor;
 		class TextFill : FillFormat { internal override ColorFormat MakeColor() => new Microsoft.Office.Interop.PowerPoint.ColorFormat(); }
@@ -30,8 +29,6 @@ namespace Microsoft.Office.StandIn
 		public MsoTextOrientation Orientation = MsoTextOrientation.msoTextOrientationHorizontal;
 		public float SpaceWithin = 1, SpaceBefore, SpaceAfter;
 		public readonly float[] Margins = { 7.2f, 3.6f, 7.2f, 3.6f };
-		/// <summary>Called when a range of this text is selected (start, length).</summary>
-		public Action<int, int> SelectText;
 
 		public void CopyTo(TextData d)
 		{

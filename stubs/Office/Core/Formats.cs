@@ -18,7 +18,6 @@ namespace Microsoft.Office.Core
 			get { return _theme; }
 			set { _theme = value; Type = value > 0 ? MsoColorType.msoColorTypeScheme : MsoColorType.msoColorTypeRGB; if (value > 0) _rgb = StandIn.Util.ThemeRgb((int)value); }
 		}
-		public int SchemeColor { get { return (int)_theme; } set { ObjectThemeColor = (MsoThemeColorIndex)value; } }
 		public float Brightness { get; set; }
 		public float TintAndShade { get; set; }
 		internal void CopyFrom(ColorFormat o) { _rgb = o._rgb; _theme = o._theme; Type = o.Type; Brightness = o.Brightness; TintAndShade = o.TintAndShade; }
@@ -43,7 +42,6 @@ namespace Microsoft.Office.Core
 			s.Color.RGB = RGB;
 			if (Index < 1 || Index > Items.Count) Items.Add(s); else Items.Insert(Index - 1, s);
 		}
-		public void Delete(int Index = -1) { Items.RemoveAt(Index < 1 ? Items.Count - 1 : Index - 1); }
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
 	}
 
@@ -56,7 +54,6 @@ namespace Microsoft.Office.Core
 	public class EffectParameters : IEnumerable
 	{
 		internal readonly List<EffectParameter> Items = new List<EffectParameter>();
-		public int Count => Items.Count;
 		[System.Runtime.CompilerServices.IndexerName("_Default")]
 		public EffectParameter this[object Index] => Index is string n ? Items.Find(p => p.Name == n) : Items[Convert.ToInt32(Index) - 1];
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
@@ -64,12 +61,8 @@ namespace Microsoft.Office.Core
 
 	public class PictureEffect
 	{
-		internal PictureEffects Owner;
 		public MsoPictureEffectType Type { get; internal set; }
-		public int Position => Owner.Items.IndexOf(this) + 1;
-		public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
 		public EffectParameters EffectParameters { get; } = new EffectParameters();
-		public void Delete() { Owner.Items.Remove(this); }
 	}
 
 	public class PictureEffects : IEnumerable
@@ -80,14 +73,13 @@ namespace Microsoft.Office.Core
 		public PictureEffect this[int Index] => Items[Index - 1];
 		public PictureEffect Insert(MsoPictureEffectType EffectType, int Position = -1)
 		{
-			var e = new PictureEffect { Owner = this, Type = EffectType };
+			var e = new PictureEffect { Type = EffectType };
 			// each effect has one main parameter (blur radius, brightness ...), starting at 0
 			e.EffectParameters.Items.Add(new EffectParameter { Name = EffectType.ToString(), Value = 0f });
 			if (EffectType == MsoPictureEffectType.msoEffectBrightnessContrast) e.EffectParameters.Items.Add(new EffectParameter { Name = "Contrast", Value = 0f });
 			if (Position < 1 || Position > Items.Count) Items.Add(e); else Items.Insert(Position - 1, e);
 			return e;
 		}
-		public void Delete(int Index = -1) { Items.RemoveAt(Index < 1 ? Items.Count - 1 : Index - 1); }
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
 	}
 
@@ -104,7 +96,6 @@ namespace Microsoft.Office.Core
 		public ColorFormat BackColor { get { return back; } set { back.CopyFrom(value); } }
 		public float Transparency { get; set; }
 		public MsoGradientStyle GradientStyle { get; internal set; } = MsoGradientStyle.msoGradientMixed;
-		public int GradientVariant { get; internal set; }
 		public float GradientAngle { get; set; }
 		public GradientStops GradientStops { get; } = new GradientStops();
 		public PictureEffects PictureEffects { get; } = new PictureEffects();
@@ -113,16 +104,14 @@ namespace Microsoft.Office.Core
 		/// <summary>Bytes of the picture a picture fill shows (UserPicture).</summary>
 		internal byte[] PictureData;
 		public void Solid() { Type = MsoFillType.msoFillSolid; Visible = MsoTriState.msoTrue; }
-		public void Background() { Type = MsoFillType.msoFillBackground; }
 		public void UserPicture(string PictureFile)
 		{
 			PictureData = System.IO.File.ReadAllBytes(PictureFile);
 			Type = MsoFillType.msoFillPicture; Visible = MsoTriState.msoTrue;
 		}
-		public void UserTextured(string TextureFile) { UserPicture(TextureFile); Type = MsoFillType.msoFillTextured; TextureTile = MsoTriState.msoTrue; }
 		public void TwoColorGradient(MsoGradientStyle Style, int Variant)
 		{
-			Type = MsoFillType.msoFillGradient; Visible = MsoTriState.msoTrue; GradientStyle = Style; GradientVariant = Variant;
+			Type = MsoFillType.msoFillGradient; Visible = MsoTriState.msoTrue; GradientStyle = Style;
 			GradientStops.Items.Clear();
 			GradientStops.Insert(fore.RGB, 0); GradientStops.Insert(back.RGB, 1);
 		}

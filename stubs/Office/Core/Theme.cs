@@ -25,9 +25,7 @@ namespace Microsoft.Office.Core
 			for (int i = 0; i < 12; i++) Items.Add(new ThemeColor { Owner = this, ThemeColorSchemeIndex = (MsoThemeColorSchemeIndex)(i + 1), RGB = Util.ToBgr(Util.DefaultTheme[i]) });
 		}
 		public string Name { get; set; } = "Office";
-		public int Count => Items.Count;
 		public ThemeColor Colors(MsoThemeColorSchemeIndex Index) => Items[(int)Index - 1];
-		public int GetCustomColor(string Name) => 0;
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
 		/// <summary>Reads an a:clrScheme (alone or inside a theme file).</summary>
 		public void Load(string FileName)
@@ -74,8 +72,6 @@ namespace Microsoft.Office.Core
 		internal readonly ThemeFont[] Items = { new ThemeFont { Name = "Calibri" }, new ThemeFont { Name = "" }, new ThemeFont { Name = "" } };
 		public int Count => Items.Length;
 		public ThemeFont Item(MsoFontLanguageIndex Index) => Items[(int)Index - 1];
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public ThemeFont this[MsoFontLanguageIndex Index] => Item(Index);
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
 	}
 
@@ -120,16 +116,10 @@ namespace Microsoft.Office.Core
 		}
 	}
 
-	public class ThemeEffectScheme
-	{
-		public void Load(string FileName) { }
-	}
-
 	public class OfficeTheme
 	{
 		public ThemeColorScheme ThemeColorScheme { get; } = new ThemeColorScheme();
 		public ThemeFontScheme ThemeFontScheme { get; } = new ThemeFontScheme();
-		public ThemeEffectScheme ThemeEffectScheme { get; } = new ThemeEffectScheme();
 	}
 
 	/// <summary>A shape inside SmartArt or a chart: fill, line and text only.</summary>
@@ -141,34 +131,25 @@ namespace Microsoft.Office.Core
 		public FillFormat Fill { get; } = new FillFormat();
 		public LineFormat Line { get; } = new LineFormat();
 		public TextFrame2 TextFrame2 => new TextFrame2(Text);
-		public MsoTriState HasTextFrame => MsoTriState.msoTrue;
 	}
 
 	public class SmartArtNode
 	{
 		internal readonly Shape Shape = new Shape();
-		internal SmartArtNodes Owner;
-		public int Level { get; internal set; } = 1;
 		public TextFrame2 TextFrame2 => Shape.TextFrame2;
 		public IEnumerable Shapes => new[] { Shape };
-		public void Delete() { Owner.Items.Remove(this); }
 	}
 
 	public class SmartArtNodes : IEnumerable
 	{
 		internal readonly List<SmartArtNode> Items = new List<SmartArtNode>();
-		public int Count => Items.Count;
 		public SmartArtNode Item(object Index) => Items[Convert.ToInt32(Index) - 1];
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public SmartArtNode this[object Index] => Item(Index);
-		public SmartArtNode Add() { var n = new SmartArtNode { Owner = this }; Items.Add(n); return n; }
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
 	}
 
 	public class SmartArt
 	{
 		public SmartArtNodes AllNodes { get; } = new SmartArtNodes();
-		public SmartArtNodes Nodes => AllNodes;
 	}
 
 	/// <summary>The host's commands by Office id; the stand-in records what was run.</summary>
@@ -177,8 +158,5 @@ namespace Microsoft.Office.Core
 		internal readonly List<string> Executed = new List<string>();
 		internal Action<string> OnExecute;
 		public void ExecuteMso(string idMso) { Executed.Add(idMso); OnExecute?.Invoke(idMso); }
-		public bool GetEnabledMso(string idMso) => true;
-		public bool GetPressedMso(string idMso) => false;
-		public bool GetVisibleMso(string idMso) => true;
 	}
 }

@@ -8,20 +8,13 @@ using Microsoft.Office.Core;
 namespace Microsoft.Office.Interop.Excel
 {
 	public delegate void AppEvents_SheetSelectionChangeEventHandler(object Sh, Range Target);
-	public delegate void AppEvents_SheetActivateEventHandler(object Sh);
 	public delegate void AppEvents_NewWorkbookEventHandler(Workbook Wb);
 	public delegate void AppEvents_WorkbookOpenEventHandler(Workbook Wb);
-	public delegate void AppEvents_WorkbookActivateEventHandler(Workbook Wb);
-	public delegate void AppEvents_WorkbookDeactivateEventHandler(Workbook Wb);
-	public delegate void AppEvents_WorkbookBeforeCloseEventHandler(Workbook Wb, ref bool Cancel);
 	public delegate void AppEvents_WindowActivateEventHandler(Workbook Wb, Window Wn);
-	public delegate void AppEvents_WindowDeactivateEventHandler(Workbook Wb, Window Wn);
 
 	[Guid("000208D5-0000-0000-C000-000000000046")]
 	public interface _Application
 	{
-		object ActiveSheet { get; }
-		Workbook ActiveWorkbook { get; }
 		string _Default { get; }
 	}
 
@@ -51,7 +44,6 @@ namespace Microsoft.Office.Interop.Excel
 
 		public Workbook ActiveWorkbook => active;
 		public dynamic ActiveSheet => active?.ActiveSheetObj;
-		object _Application.ActiveSheet => ActiveSheet;
 		public Window ActiveWindow => active?.Windows[1];
 		public Range ActiveCell => active == null ? null : ActiveCellOf(active);
 		public dynamic Selection => active == null ? null : SelectionOf(active);
@@ -113,23 +105,13 @@ namespace Microsoft.Office.Interop.Excel
 		internal void ActivateWorkbook(Workbook book)
 		{
 			if (active == book) return;
-			var old = active;
-			if (old != null)
-			{
-				WorkbookDeactivate?.Invoke(old);
-				WindowDeactivate?.Invoke(old, old.Windows[1]);
-			}
 			active = book;
 			SelectedShape = null;
-			WorkbookActivate?.Invoke(book);
 			WindowActivate?.Invoke(book, book.Windows[1]);
 		}
 
 		internal void CloseWorkbook(Workbook book)
 		{
-			bool cancel = false;
-			WorkbookBeforeClose?.Invoke(book, ref cancel);
-			if (cancel) return;
 			Workbooks.List.Remove(book);
 			if (active == book)
 			{
@@ -141,7 +123,6 @@ namespace Microsoft.Office.Interop.Excel
 
 		internal void RaiseNewWorkbook(Workbook b) => NewWorkbook?.Invoke(b);
 		internal void RaiseWorkbookOpen(Workbook b) => WorkbookOpen?.Invoke(b);
-		internal void RaiseSheetActivate(Worksheet s) => SheetActivate?.Invoke(s);
 
 		internal void RaiseSheetSelectionChange(Worksheet s, Range r)
 		{
@@ -150,13 +131,8 @@ namespace Microsoft.Office.Interop.Excel
 		}
 
 		public event AppEvents_SheetSelectionChangeEventHandler SheetSelectionChange;
-		public event AppEvents_SheetActivateEventHandler SheetActivate;
 		public event AppEvents_NewWorkbookEventHandler NewWorkbook;
 		public event AppEvents_WorkbookOpenEventHandler WorkbookOpen;
-		public event AppEvents_WorkbookActivateEventHandler WorkbookActivate;
-		public event AppEvents_WorkbookDeactivateEventHandler WorkbookDeactivate;
-		public event AppEvents_WorkbookBeforeCloseEventHandler WorkbookBeforeClose;
 		public event AppEvents_WindowActivateEventHandler WindowActivate;
-		public event AppEvents_WindowDeactivateEventHandler WindowDeactivate;
 	}
 }

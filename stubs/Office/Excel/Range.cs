@@ -31,8 +31,6 @@ namespace Microsoft.Office.Interop.Excel
 		XlArea A => Blocks[0];
 		Range With(int kind) => new Range(Sheet, Blocks, kind);
 
-		public Application Application => Sheet.Application;
-		public Worksheet Worksheet => Sheet;
 		public dynamic Parent => Sheet;
 
 		public int Row => A.R1;

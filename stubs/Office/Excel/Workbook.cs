@@ -12,7 +12,6 @@ namespace Microsoft.Office.Interop.Excel
 	public interface _Workbook
 	{
 		string Name { get; }
-		void ExportAsFixedFormat(XlFixedFormatType Type, object Filename = null, object Quality = null, object IncludeDocProperties = null, object IgnorePrintAreas = null, object From = null, object To = null, object OpenAfterPublish = null, object FixedFormatExtClassPtr = null);
 	}
 
 	public class Workbook : _Workbook
@@ -176,7 +175,6 @@ namespace Microsoft.Office.Interop.Excel
 	{
 		readonly List<Window> list;
 		internal Windows(IEnumerable<Window> w) { list = w.ToList(); }
-		public int Count => list.Count;
 		public Window this[object Index] => list[Convert.ToInt32(Index) - 1];
 		public IEnumerator GetEnumerator() => list.GetEnumerator();
 	}

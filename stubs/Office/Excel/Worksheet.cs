@@ -90,11 +90,7 @@ namespace Microsoft.Office.Interop.Excel
 		public void Activate()
 		{
 			Parent.Activate();
-			if (Parent.ActiveSheet != this)
-			{
-				Parent.ActiveSheetObj = this;
-				Application.RaiseSheetActivate(this);
-			}
+			Parent.ActiveSheetObj = this;
 		}
 
 		/// <summary>Pastes the clipboard at Destination, or at the selection.</summary>
@@ -355,9 +351,6 @@ namespace Microsoft.Office.Interop.Excel
 
 		public int Count => List.Count;
 		public Worksheet Parent => sheet;
-
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public Shape this[object Index] => Item(Index);
 
 		public Shape Item(object Index) => Index is string s ? List.FirstOrDefault(x => x.Name == s) ?? throw XlUtil.Error("The item with the specified name wasn't found.")
 			: Convert.ToInt32(Index) >= 1 && Convert.ToInt32(Index) <= List.Count ? List[Convert.ToInt32(Index) - 1] : throw XlUtil.Error("The index into the specified collection is out of bounds.");

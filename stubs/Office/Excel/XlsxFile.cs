@@ -14,8 +14,6 @@ namespace Microsoft.Office.Interop.Excel
 	/// <summary>Holds what the model holds: sheets, cell values and formulas, hidden rows and columns, sizes, and the cell formats set.</summary>
 	internal static class XlsxFile
 	{
-		static readonly string[] fmtKeys = { "Font.Bold", "Font.Italic", "Font.Color", "Font.Name", "Font.Size", "Interior.Color", "NumberFormat", "Borders.LineStyle" };
-
 		internal static void Save(Workbook book, string file, int format)
 		{
 			if (format == (int)XlFileFormat.xlCSV || file.EndsWith(".csv", StringComparison.OrdinalIgnoreCase)) { SaveCsv(book.ActiveSheetObj, file); return; }

@@ -10,16 +10,9 @@ namespace Microsoft.Office.Interop.PowerPoint
 {
 	public delegate void EApplication_WindowSelectionChangeEventHandler(Selection Sel);
 	public delegate void EApplication_WindowActivateEventHandler(Presentation Pres, DocumentWindow Wn);
-	public delegate void EApplication_WindowDeactivateEventHandler(Presentation Pres, DocumentWindow Wn);
 	public delegate void EApplication_AfterNewPresentationEventHandler(Presentation Pres);
 	public delegate void EApplication_AfterPresentationOpenEventHandler(Presentation Pres);
-	public delegate void EApplication_NewPresentationEventHandler(Presentation Pres);
-	public delegate void EApplication_PresentationOpenEventHandler(Presentation Pres);
-	public delegate void EApplication_PresentationCloseEventHandler(Presentation Pres);
 	public delegate void EApplication_PresentationCloseFinalEventHandler(Presentation Pres);
-	public delegate void EApplication_PresentationSaveEventHandler(Presentation Pres);
-	public delegate void EApplication_PresentationBeforeSaveEventHandler(Presentation Pres, ref bool Cancel);
-	public delegate void EApplication_SlideSelectionChangedEventHandler(SlideRange SldRange);
 
 	public interface _Application
 	{
@@ -45,15 +38,12 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public DocumentWindows Windows { get; }
 		public CommandBars CommandBars { get; } = new CommandBars();
 		public string Version { get; set; } = "16.0";
-		public string Build => "0";
 		public string Name => "Microsoft PowerPoint";
 		public string Caption { get; set; } = "PowerPoint";
 		public string Path { get; set; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
 		readonly int hwnd;
 		/// <summary>The frame of the active window (each document window is a frame of its own, as since PowerPoint 2013).</summary>
 		public int HWND => active?.HWND ?? hwnd;
-		public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
-		public PpWindowState WindowState { get; set; } = PpWindowState.ppWindowMaximized;
 		public float Left { get; set; }
 		public float Top { get; set; }
 		public float Width { get; set; } = 1024;
@@ -66,48 +56,33 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 		public event EApplication_WindowSelectionChangeEventHandler WindowSelectionChange;
 		public event EApplication_WindowActivateEventHandler WindowActivate;
-		public event EApplication_WindowDeactivateEventHandler WindowDeactivate;
 		public event EApplication_AfterNewPresentationEventHandler AfterNewPresentation;
 		public event EApplication_AfterPresentationOpenEventHandler AfterPresentationOpen;
-		public event EApplication_NewPresentationEventHandler NewPresentation;
-		public event EApplication_PresentationOpenEventHandler PresentationOpen;
-		public event EApplication_PresentationCloseEventHandler PresentationClose;
 		public event EApplication_PresentationCloseFinalEventHandler PresentationCloseFinal;
-		public event EApplication_PresentationSaveEventHandler PresentationSave;
-		public event EApplication_PresentationBeforeSaveEventHandler PresentationBeforeSave;
-		public event EApplication_SlideSelectionChangedEventHandler SlideSelectionChanged;
 
 		internal void RaiseSelectionChange(DocumentWindow w)
 		{
 			if (w != active) return;
 			WindowSelectionChange?.Invoke(w.Selection);
-			if (w.Selection.Type == PpSelectionType.ppSelectionSlides || w.Selection.Type == PpSelectionType.ppSelectionNone)
-				SlideSelectionChanged?.Invoke(w.Selection.SlideRange);
 		}
 		internal void Activate(DocumentWindow w)
 		{
 			if (active == w) return;
-			if (active != null) WindowDeactivate?.Invoke(active.Presentation, active);
 			active = w;
 			if (w != null) WindowActivate?.Invoke(w.Presentation, w);
 		}
 		internal void RaiseOpened(Presentation p, bool isNew)
 		{
-			if (isNew) { NewPresentation?.Invoke(p); AfterNewPresentation?.Invoke(p); }
-			else { PresentationOpen?.Invoke(p); AfterPresentationOpen?.Invoke(p); }
+			if (isNew) { AfterNewPresentation?.Invoke(p); }
+			else { AfterPresentationOpen?.Invoke(p); }
 		}
-		internal void RaiseClose(Presentation p, bool final) { if (final) PresentationCloseFinal?.Invoke(p); else PresentationClose?.Invoke(p); }
-		internal bool RaiseBeforeSave(Presentation p) { bool cancel = false; PresentationBeforeSave?.Invoke(p, ref cancel); return !cancel; }
-		internal void RaiseSave(Presentation p) { PresentationSave?.Invoke(p); }
+		internal void RaiseClose(Presentation p) { PresentationCloseFinal?.Invoke(p); }
 
 		public void Quit()
 		{
 			foreach (var p in Presentations.Items.ToList()) p.Close();
 		}
-		public void Activate() { }
 	}
-
-	public class ApplicationClass : Application { }
 
 	public class Presentations : IEnumerable
 	{
@@ -143,14 +118,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 			Pptx.Load(p, FileName);
 			if (Untitled == MsoTriState.msoTrue) p.Name = "Presentation" + (++untitled);
 			else { p.FullName = System.IO.Path.GetFullPath(FileName); p.Name = System.IO.Path.GetFileName(FileName); }
-			p.ReadOnly = ReadOnly;
 			Items.Add(p);
 			if (WithWindow != MsoTriState.msoFalse) p.NewWindow();
 			Application.RaiseOpened(p, false);
 			return p;
 		}
-		public Presentation Open2007(string FileName, MsoTriState ReadOnly = MsoTriState.msoFalse, MsoTriState Untitled = MsoTriState.msoFalse, MsoTriState WithWindow = MsoTriState.msoTrue, MsoTriState OpenAndRepair = MsoTriState.msoFalse)
-			=> Open(FileName, ReadOnly, Untitled, WithWindow);
 	}
 
 	public class DocumentWindows : IEnumerable
@@ -184,12 +156,10 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public PpViewType ViewType { get; set; } = PpViewType.ppViewNormal;
 		public PpWindowState WindowState { get; set; } = PpWindowState.ppWindowMaximized;
 		public MsoTriState Active => Application.active == this ? MsoTriState.msoTrue : MsoTriState.msoFalse;
-		public string Caption => Presentation.Name;
 		public float Left { get; set; }
 		public float Top { get; set; }
 		public float Width { get; set; } = 960;
 		public float Height { get; set; } = 540;
-		public float Zoom => View.Zoom;
 		public void Activate() => Application.Activate(this);
 		public void Close()
 		{
@@ -200,8 +170,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		/// <summary>Screen pixels of a slide point: the window's slide pane starts at the window's corner, 96 dpi.</summary>
 		public int PointsToScreenPixelsX(float Points) => (int)Math.Round((Left + Points * View.Zoom / 100f) * 96 / 72);
 		public int PointsToScreenPixelsY(float Points) => (int)Math.Round((Top + Points * View.Zoom / 100f) * 96 / 72);
-		public object RangeFromPoint(int X, int Y) => null;
-		public void LargeScroll(int Down = 1, int Up = 0, int ToRight = 0, int ToLeft = 0) { }
 	}
 
 	public class View
@@ -227,8 +195,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			current = window.Presentation.Slides[Index];
 			window.Selection.SetSlides(new[] { current });
 		}
-		public void Paste() { window.Presentation.PasteInto(window, null); }
-		public void PasteSpecial(PpPasteDataType DataType = PpPasteDataType.ppPasteDefault) { window.Presentation.PasteInto(window, DataType); }
 	}
 
 	/// <summary>The window's selection: slides, shapes (with child shapes of a group) or a text range.</summary>
@@ -239,7 +205,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		internal List<Shape> shapes = new List<Shape>();
 		internal TextRange text;
 		internal Selection(DocumentWindow w) { window = w; }
-		public Application Application => window.Application;
 		public object Parent => window;
 		public PpSelectionType Type
 		{
@@ -290,12 +255,9 @@ namespace Microsoft.Office.Interop.PowerPoint
 			}
 		}
 		public TextRange TextRange => text ?? throw new COMException("Nothing appropriate is currently selected.");
-		public TextRange2 TextRange2 => text != null ? new TextRange2(text.Frame.Data, text.start, text.length) : throw new COMException("Nothing appropriate is currently selected.");
 
 		public void Unselect() { Set(null, null, null); }
 		public void Copy() { if (Type == PpSelectionType.ppSelectionText) text.Copy(); else if (Type == PpSelectionType.ppSelectionShapes) ShapeRange.Copy(); else if (Type == PpSelectionType.ppSelectionSlides) SlideRange.Copy(); }
-		public void Cut() { Copy(); Delete(); }
-		public void Delete() { if (Type == PpSelectionType.ppSelectionText) text.Delete(); else if (Type == PpSelectionType.ppSelectionShapes) ShapeRange.Delete(); else if (Type == PpSelectionType.ppSelectionSlides) SlideRange.Delete(); }
 
 		internal void SetSlides(IEnumerable<Slide> s) { Set(s, null, null); }
 		internal void SetShapes(IEnumerable<Shape> s, bool replace)

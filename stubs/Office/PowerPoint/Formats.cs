@@ -31,36 +31,18 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public ColorFormat ForeColor { get; } = new ColorFormat();
 		public float OffsetX { get; set; }
 		public float OffsetY { get; set; }
-		public float Blur { get; set; }
 		public float Size { get; set; } = 100;
-		public float Transparency { get; set; }
-	}
-
-	public class GlowFormat
-	{
-		public float Radius { get; set; }
-		public ColorFormat Color { get; } = new ColorFormat();
-		public float Transparency { get; set; }
-	}
-
-	public class SoftEdgeFormat
-	{
-		public float Radius { get; set; }
-		public int Type { get; set; }
 	}
 
 	public class ThreeDFormat
 	{
 		public MsoTriState Visible { get; set; } = MsoTriState.msoFalse;
-		public MsoPresetCamera PresetCamera { get; private set; } = MsoPresetCamera.msoCameraOrthographicFront;
-		public void SetPresetCamera(MsoPresetCamera PresetCamera) { this.PresetCamera = PresetCamera; }
+		public void SetPresetCamera(MsoPresetCamera PresetCamera) { }
 		public float RotationX { get; set; }
 		public float RotationY { get; set; }
 		public float RotationZ { get; set; }
 		public float FieldOfView { get; set; }
 		public float Z { get; set; }
-		public float Depth { get; set; }
-		public float ContourWidth { get; set; }
 		public ColorFormat ContourColor { get; } = new ColorFormat();
 		public ColorFormat ExtrusionColor { get; } = new ColorFormat();
 	}
@@ -70,10 +52,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 	{
 		readonly Shape shape;
 		internal Crop(Shape s) { shape = s; }
-		public float ShapeLeft { get { return shape.Left; } set { shape.Left = value; } }
-		public float ShapeTop { get { return shape.Top; } set { shape.Top = value; } }
-		public float ShapeWidth { get { return shape.Width; } set { shape.Width = value; } }
-		public float ShapeHeight { get { return shape.Height; } set { shape.Height = value; } }
 		public float PictureOffsetX { get; set; }
 		public float PictureOffsetY { get; set; }
 		float pw = -1, ph = -1;
@@ -93,10 +71,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public MsoPictureColorType ColorType { get; set; } = MsoPictureColorType.msoPictureAutomatic;
 		public float Brightness { get; set; } = 0.5f;
 		public float Contrast { get; set; } = 0.5f;
-		public MsoTriState TransparentBackground { get; set; } = MsoTriState.msoFalse;
-		public int TransparencyColor { get; set; }
-		public void IncrementBrightness(float Increment) { Brightness = Math.Max(0, Math.Min(1, Brightness + Increment)); }
-		public void IncrementContrast(float Increment) { Contrast = Math.Max(0, Math.Min(1, Contrast + Increment)); }
 		internal void CopyTo(PictureFormat p)
 		{
 			p.CropLeft = CropLeft; p.CropTop = CropTop; p.CropRight = CropRight; p.CropBottom = CropBottom; p.ColorType = ColorType;
@@ -125,18 +99,13 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 		public Shape Shape { get; internal set; }
 		public Borders Borders { get; } = new Borders();
-		public bool Selected => false;
 	}
 
 	public class CellRange : IEnumerable
 	{
 		internal readonly List<Cell> Items;
 		internal CellRange(List<Cell> items) { Items = items; }
-		public int Count => Items.Count;
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public Cell this[int Index] => Items[Index - 1];
 		public Cell Item(int Index) => Items[Index - 1];
-		public Borders Borders => Items[0].Borders;
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
 	}
 
@@ -145,15 +114,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 		internal Table Owner; internal int index;
 		public CellRange Cells => new CellRange(Owner.cells[index - 1].ToList());
 		public float Height { get; set; } = 40;
-		public void Delete() => Owner.DeleteRow(index);
 	}
 
 	public class Column
 	{
-		internal Table Owner; internal int index;
-		public CellRange Cells => new CellRange(Owner.cells.Select(r => r[index - 1]).ToList());
 		public float Width { get; set; } = 100;
-		public void Delete() => Owner.DeleteColumn(index);
 	}
 
 	public class Rows : IEnumerable
@@ -161,10 +126,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		readonly Table t;
 		internal Rows(Table t) { this.t = t; }
 		public int Count => t.cells.Count;
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public Row this[int Index] => Item(Index);
 		public Row Item(int Index) => t.rows[Index - 1];
-		public Row Add(int BeforeRow = -1) { t.AddRow(BeforeRow); return t.rows[BeforeRow < 1 ? t.rows.Count - 1 : BeforeRow - 1]; }
 		public IEnumerator GetEnumerator() => t.rows.ToList().GetEnumerator();
 	}
 
@@ -173,8 +135,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		readonly Table t;
 		internal Columns(Table t) { this.t = t; }
 		public int Count => t.columns.Count;
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public Column this[int Index] => Item(Index);
 		public Column Item(int Index) => t.columns[Index - 1];
 		public IEnumerator GetEnumerator() => t.columns.ToList().GetEnumerator();
 	}
@@ -189,7 +149,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		internal Table(Shape s, int r, int c)
 		{
 			shape = s;
-			for (int j = 0; j < c; j++) columns.Add(new Column { Owner = this, index = j + 1, Width = s.Width / c });
+			for (int j = 0; j < c; j++) columns.Add(new Column { Width = s.Width / c });
 			for (int i = 0; i < r; i++) AddRow(-1);
 		}
 		internal void AddRow(int before)
@@ -200,9 +160,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 			rows.Insert(at, new Row { Owner = this, Height = shape.Height / Math.Max(1, cells.Count) });
 			Renumber();
 		}
-		internal void DeleteRow(int i) { cells.RemoveAt(i - 1); rows.RemoveAt(i - 1); Renumber(); }
-		internal void DeleteColumn(int j) { foreach (var r in cells) r.RemoveAt(j - 1); columns.RemoveAt(j - 1); Renumber(); }
-		void Renumber() { for (int i = 0; i < rows.Count; i++) rows[i].index = i + 1; for (int j = 0; j < columns.Count; j++) columns[j].index = j + 1; }
+		void Renumber() { for (int i = 0; i < rows.Count; i++) rows[i].index = i + 1; }
 		public Rows Rows => new Rows(this);
 		public Columns Columns => new Columns(this);
 		public Cell Cell(int Row, int Column) => cells[Row - 1][Column - 1];

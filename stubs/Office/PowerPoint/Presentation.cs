@@ -21,7 +21,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public float SlideWidth { get; set; } = 960;
 		public float SlideHeight { get; set; } = 540;
 		public int FirstSlideNumber { get; set; } = 1;
-		public PpSlideSizeType SlideSize { get; set; } = PpSlideSizeType.ppSlideSizeCustom;
 	}
 
 	public enum PpSlideSizeType { ppSlideSizeOnScreen = 1, ppSlideSizeCustom = 7, ppSlideSizeOnScreen16x9 = 15 }
@@ -49,12 +48,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public Designs Designs { get; }
 		public Master SlideMaster => Designs.Items[0].SlideMaster;
 		public PageSetup PageSetup { get; } = new PageSetup();
-		public Tags Tags { get; } = new Tags();
-		public Guides Guides { get; } = new Guides();
 		public MsoTriState Saved { get; set; } = MsoTriState.msoTrue;
-		public MsoTriState ReadOnly { get; internal set; } = MsoTriState.msoFalse;
-		public MsoTriState Final { get; set; } = MsoTriState.msoFalse;
-		public string Password { get; set; }
 		public PpMediaTaskStatus CreateVideoStatus { get; private set; } = PpMediaTaskStatus.ppMediaTaskStatusNone;
 		public bool Closed { get; private set; }
 
@@ -74,17 +68,14 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 		public void SaveAs(string FileName, PpSaveAsFileType FileFormat = PpSaveAsFileType.ppSaveAsDefault, MsoTriState EmbedTrueTypeFonts = MsoTriState.msoTriStateMixed)
 		{
-			if (!Application.RaiseBeforeSave(this)) return;
 			if (Write(FileName, FileFormat))
 			{
 				FullName = System.IO.Path.GetFullPath(FileName);
 				Name = System.IO.Path.GetFileName(FileName);
 				Saved = MsoTriState.msoTrue;
 			}
-			Application.RaiseSave(this);
 		}
 		public void SaveCopyAs(string FileName, PpSaveAsFileType FileFormat = PpSaveAsFileType.ppSaveAsDefault, MsoTriState EmbedTrueTypeFonts = MsoTriState.msoTriStateMixed) { Write(FileName, FileFormat); }
-		public void SaveCopyAs2(string FileName, PpSaveAsFileType FileFormat = PpSaveAsFileType.ppSaveAsDefault, MsoTriState EmbedTrueTypeFonts = MsoTriState.msoTriStateMixed, MsoTriState ReadOnlyRecommended = MsoTriState.msoFalse) { Write(FileName, FileFormat); }
 
 		/// <summary>Writes the deck in the asked kind; returns whether it is the presentation itself.</summary>
 		bool Write(string file, PpSaveAsFileType kind)
@@ -107,7 +98,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public void Close()
 		{
 			if (Closed) return;
-			Application.RaiseClose(this, false);
 			Closed = true;
 			foreach (var w in Windows.Items) Application.Windows.Items.Remove(w);
 			Application.Presentations.Items.Remove(this);
@@ -117,7 +107,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 				if (Application.Windows.Count > 0) Application.Activate(Application.Windows.Items[Application.Windows.Count - 1]);
 			}
 			Windows.Items.Clear();
-			Application.RaiseClose(this, true);
+			Application.RaiseClose(this);
 		}
 
 		/// <summary>Writes a blank video of the slide size asked (vertical resolution), done at once.</summary>
@@ -142,21 +132,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			Pptx.Load(src, themeName);
 			foreach (var d in Designs.Items) d.SlideMaster.CopyThemeFrom(src.SlideMaster);
 		}
-
-		public void ExportAsFixedFormat(string Path, int FixedFormatType, int Intent = 1, MsoTriState FrameSlides = MsoTriState.msoFalse)
-		{
-			Blank.Pdf(Path, PageSetup.SlideWidth, PageSetup.SlideHeight, Math.Max(1, Slides.Count));
-		}
-
-		/// <summary>Pastes the clipboard into the window: slides after the current slide, anything else onto it.</summary>
-		internal void PasteInto(DocumentWindow w, PpPasteDataType? type)
-		{
-			if (Clip.HasSlides()) { var cur = w.Selection.CurrentSlide; Slides.Paste(cur == null ? -1 : cur.SlideIndex + 1); return; }
-			var slide = w.Selection.CurrentSlide;
-			if (slide == null) return;
-			var r = type == null ? slide.Shapes.Paste() : slide.Shapes.PasteSpecial(type.Value);
-			r.Select();
-		}
 	}
 
 	public enum PpGuideOrientation { ppHorizontalGuide = 1, ppVerticalGuide = 2 }
@@ -164,8 +139,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 	public class Guide
 	{
 		internal Guides Owner;
-		public PpGuideOrientation Orientation { get; internal set; }
-		public float Position { get; set; }
 		public void Delete() { Owner.Items.Remove(this); }
 	}
 
@@ -176,7 +149,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		[System.Runtime.CompilerServices.IndexerName("_Default")]
 		public Guide this[int Index] => Items[Index - 1];
 		public Guide Item(int Index) => Items[Index - 1];
-		public Guide Add(PpGuideOrientation Orientation, float Position) { var g = new Guide { Owner = this, Orientation = Orientation, Position = Position }; Items.Add(g); return g; }
+		public Guide Add(PpGuideOrientation Orientation, float Position) { var g = new Guide { Owner = this }; Items.Add(g); return g; }
 		public IEnumerator GetEnumerator() => Items.ToList().GetEnumerator();
 	}
 
@@ -184,10 +157,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 	{
 		readonly List<KeyValuePair<string, string>> items = new List<KeyValuePair<string, string>>();
 		public int Count => items.Count;
-		public void Add(string Name, string Value) { Delete(Name); items.Add(new KeyValuePair<string, string>(Name.ToUpperInvariant(), Value)); }
-		public void Delete(string Name) { items.RemoveAll(p => p.Key == Name.ToUpperInvariant()); }
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public string this[string Name] => items.FirstOrDefault(p => p.Key == Name.ToUpperInvariant()).Value ?? "";
 		public string Name(int Index) => items[Index - 1].Key;
 		public string Value(int Index) => items[Index - 1].Value;
 	}
@@ -198,8 +167,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		internal Designs(Presentation p) { Parent = p; }
 		public Presentation Parent { get; }
 		public int Count => Items.Count;
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public Design this[object Index] => Item(Index);
 		public Design Item(object Index) => Index is string n ? Items.First(d => d.Name == n) : Items[Convert.ToInt32(Index) - 1];
 		public Design Add(string designName, int Index = -1)
 		{
@@ -226,7 +193,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public int Index => Owner.Items.IndexOf(this) + 1;
 		public Master SlideMaster { get; }
 		public Presentation Parent => Owner.Parent;
-		public Application Application => Owner.Parent.Application;
 		public void Delete()
 		{
 			if (Owner.Items.Count == 1) throw new COMException("A presentation keeps at least one design.");
@@ -248,7 +214,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public Design Design { get; }
 		public Presentation Presentation => Design.Parent;
 		public object Parent => Design;
-		public Application Application => Design.Application;
 		public string Name { get { return Design.Name; } set { Design.Name = value; } }
 		public Shapes Shapes { get; }
 		public CustomLayouts CustomLayouts { get; }
@@ -261,7 +226,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			for (int i = 0; i < 12; i++) Theme.ThemeColorScheme.Items[i].RGB = m.Theme.ThemeColorScheme.Items[i].RGB;
 			for (int i = 0; i < 3; i++) { Theme.ThemeFontScheme.MajorFont.Items[i].Name = m.Theme.ThemeFontScheme.MajorFont.Items[i].Name; Theme.ThemeFontScheme.MinorFont.Items[i].Name = m.Theme.ThemeFontScheme.MinorFont.Items[i].Name; }
 		}
-		public void Delete() { Design.Delete(); }
 	}
 
 	public class CustomLayouts : IEnumerable
@@ -279,7 +243,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			if (Index < 1 || Index > Items.Count) Items.Add(l); else Items.Insert(Index - 1, l);
 			return l;
 		}
-		public CustomLayout Add(int Index) => Add("Custom Layout", Index);
 		public IEnumerator GetEnumerator() => Items.ToList().GetEnumerator();
 	}
 
@@ -292,27 +255,17 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public Shapes Shapes { get; }
 		public Master Parent => Owner.Parent;
 		public Design Design => Owner.Parent.Design;
-		public Application Application => Owner.Parent.Application;
-		public ShapeRange Background { get; } = Shape.NewBackground();
-		public MsoTriState FollowMasterBackground { get; set; } = MsoTriState.msoTrue;
-		public MsoTriState DisplayMasterShapes { get; set; } = MsoTriState.msoTrue;
-		public bool Deleted { get; private set; }
 		public void Delete()
 		{
 			if (Owner.Parent.Presentation.Slides.Items.Any(s => s.CustomLayout == this)) throw new COMException("This layout is used by a slide.");
-			Owner.Items.Remove(this); Deleted = true;
+			Owner.Items.Remove(this);
 		}
 		public void Select() { }
-		public CustomLayout Duplicate() { var l = Owner.Add(Name, Index + 1); foreach (var s in Shapes.Items) l.Shapes.Insert(s.Clone(), -1); return l; }
 	}
 
 
 	public class SlideShowTransition
 	{
 		public MsoTriState Hidden { get; set; } = MsoTriState.msoFalse;
-		public float Duration { get; set; }
-		public int EntryEffect { get; set; }
-		public MsoTriState AdvanceOnTime { get; set; } = MsoTriState.msoFalse;
-		public float AdvanceTime { get; set; }
 	}
 }

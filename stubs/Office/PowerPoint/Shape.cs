@@ -34,14 +34,12 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public Application Application => Presentation?.Application;
 		/// <summary>The slide, layout or master holding the shape (a group's slide for its children).</summary>
 		public object Parent => ParentGroupShape != null ? TopShape.Parent : Owner?.Parent;
-		public Shape ParentGroup => ParentGroupShape ?? throw new COMException("This shape is not in a group.");
 
 		public int Id { get; private set; }
 		public string Name { get; set; }
 		public MsoShapeType Type { get; internal set; }
 		public MsoAutoShapeType AutoShapeType { get; set; } = MsoAutoShapeType.msoShapeRectangle;
 		internal PpPlaceholderType PlaceholderType = PpPlaceholderType.ppPlaceholderMixed;
-		public PlaceholderFormat PlaceholderFormat => Type == MsoShapeType.msoPlaceholder ? new PlaceholderFormat(this) : throw new COMException("This shape is not a placeholder.");
 		public string AlternativeText { get; set; } = "";
 		public string Title { get; set; } = "";
 		public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
@@ -84,8 +82,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public LineFormat Line { get; } = new LineFormat();
 		public ShadowFormat Shadow { get; } = new ShadowFormat();
 		public ThreeDFormat ThreeD { get; } = new ThreeDFormat();
-		public GlowFormat Glow { get; } = new GlowFormat();
-		public SoftEdgeFormat SoftEdge { get; } = new SoftEdgeFormat();
 		PictureFormat pictureFormat;
 		public PictureFormat PictureFormat => pictureFormat ?? (pictureFormat = new PictureFormat(this));
 
@@ -101,7 +97,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public SmartArt SmartArt { get; internal set; }
 		public MsoTriState HasTable => Table != null ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 		public Table Table { get; internal set; }
-		public PpMediaType MediaType => PpMediaType.ppMediaTypeMixed;
 		ShapeNodes nodes;
 		public ShapeNodes Nodes => nodes ?? (nodes = new ShapeNodes(this));
 		public Adjustments Adjustments { get; } = new Adjustments();
@@ -124,7 +119,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 		static void MarkDeleted(Shapes c) { if (c != null) foreach (var s in c.Items) { s.Deleted = true; MarkDeleted(s.Children); } }
 		public void Copy() { Clip.SetShapes(new List<Shape> { this }); }
-		public void Cut() { Copy(); Delete(); }
 		/// <summary>A copy in front of the others, offset as Office does.</summary>
 		public ShapeRange Duplicate()
 		{
@@ -158,29 +152,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 			Children.Items.Clear();
 			return new ShapeRange(kids);
 		}
-		public void IncrementLeft(float Increment) { Left += Increment; }
-		public void IncrementTop(float Increment) { Top += Increment; }
-		public void IncrementRotation(float Increment) { Rotation += Increment; }
 		public void Flip(MsoFlipCmd FlipCmd)
 		{
 			if (FlipCmd == MsoFlipCmd.msoFlipHorizontal) HorizontalFlip = HorizontalFlip == MsoTriState.msoTrue ? MsoTriState.msoFalse : MsoTriState.msoTrue;
 			else VerticalFlip = VerticalFlip == MsoTriState.msoTrue ? MsoTriState.msoFalse : MsoTriState.msoTrue;
 		}
-		public void ScaleHeight(float Factor, MsoTriState RelativeToOriginalSize, MsoScaleFrom fScale = MsoScaleFrom.msoScaleFromTopLeft)
-		{
-			float old = Height, h = RelativeToOriginalSize == MsoTriState.msoTrue && Picture != null ? Blank.PictureSize(Picture).Height * Factor : old * Factor;
-			Height = h;
-			if (fScale == MsoScaleFrom.msoScaleFromMiddle) Top -= (h - old) / 2; else if (fScale == MsoScaleFrom.msoScaleFromBottomRight) Top -= h - old;
-		}
-		public void ScaleWidth(float Factor, MsoTriState RelativeToOriginalSize, MsoScaleFrom fScale = MsoScaleFrom.msoScaleFromTopLeft)
-		{
-			float old = Width, w = RelativeToOriginalSize == MsoTriState.msoTrue && Picture != null ? Blank.PictureSize(Picture).Width * Factor : old * Factor;
-			Width = w;
-			if (fScale == MsoScaleFrom.msoScaleFromMiddle) Left -= (w - old) / 2; else if (fScale == MsoScaleFrom.msoScaleFromBottomRight) Left -= w - old;
-		}
-		static Shape picked;
-		public void PickUp() { picked = Clone(); }
-		public void Apply() { if (picked != null) { CopyFill(picked.Fill, Fill); CopyLine(picked.Line, Line); } }
 		/// <summary>Writes a blank picture of the shape's size in the asked kind (a picture shape writes its picture).</summary>
 		public void Export(string PathName, PpShapeFormat Filter, int ScaleWidth = 0, int ScaleHeight = 0, PpExportMode ExportMode = PpExportMode.ppRelativeToSlide)
 			=> new ShapeRange(new List<Shape> { this }).Export(PathName, Filter, ScaleWidth, ScaleHeight, ExportMode);
@@ -221,9 +197,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 	public class ShapeNode
 	{
-		public MsoEditingType EditingType { get; internal set; }
-		public MsoSegmentType SegmentType { get; internal set; }
-		public object Points { get; internal set; }
 	}
 
 	/// <summary>The points of a shape's outline; editing them makes an autoshape a freeform, as in Office.</summary>
@@ -235,15 +208,13 @@ namespace Microsoft.Office.Interop.PowerPoint
 		{
 			shape = s;
 			if (s.Type == MsoShapeType.msoAutoShape || s.Type == MsoShapeType.msoFreeform)
-				for (int i = 0; i < 4; i++) items.Add(new ShapeNode { EditingType = MsoEditingType.msoEditingCorner, SegmentType = MsoSegmentType.msoSegmentLine, Points = new float[1, 2] });
+				for (int i = 0; i < 4; i++) items.Add(new ShapeNode());
 		}
 		public int Count => items.Count;
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public ShapeNode this[int Index] => items[Index - 1];
 		public ShapeNode Item(int Index) => items[Index - 1];
 		public void Insert(int Index, MsoSegmentType SegmentType, MsoEditingType EditingType, float X1, float Y1, float X2 = 0, float Y2 = 0, float X3 = 0, float Y3 = 0)
 		{
-			items.Insert(Math.Max(0, Math.Min(items.Count, Index)), new ShapeNode { EditingType = EditingType, SegmentType = SegmentType, Points = new float[,] { { X1, Y1 } } });
+			items.Insert(Math.Max(0, Math.Min(items.Count, Index)), new ShapeNode());
 			shape.Type = MsoShapeType.msoFreeform;
 		}
 		public void Delete(int Index) { items.RemoveAt(Index - 1); shape.Type = MsoShapeType.msoFreeform; }
@@ -261,21 +232,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 	public enum PpMediaType { ppMediaTypeMixed = -2, ppMediaTypeOther = 1, ppMediaTypeSound = 2, ppMediaTypeMovie = 3 }
 
-	public class PlaceholderFormat
-	{
-		readonly Shape shape;
-		internal PlaceholderFormat(Shape s) { shape = s; }
-		public PpPlaceholderType Type => shape.PlaceholderType;
-		public MsoShapeType ContainedType => MsoShapeType.msoAutoShape;
-	}
-
 	public class TextEffectFormat
 	{
 		readonly Shape shape;
 		internal TextEffectFormat(Shape s) { shape = s; }
 		public string Text { get { return shape.TextData?.Text ?? ""; } set { if (shape.TextData != null) shape.TextData.Text = value; } }
-		public string FontName { get { return shape.TextData?.Font.Name; } set { if (shape.TextData != null) shape.TextData.Font.Name = value; } }
-		public float FontSize { get { return shape.TextData?.Font.Size ?? 0; } set { if (shape.TextData != null) shape.TextData.Font.Size = value; } }
 		public MsoPresetTextEffectShape PresetShape { get; set; } = MsoPresetTextEffectShape.msoTextEffectShapePlainText;
 	}
 
@@ -288,12 +249,9 @@ namespace Microsoft.Office.Interop.PowerPoint
 	{
 		internal readonly Core.Shape shape = new Core.Shape();
 		public Core.TextFrame2 TextFrame2 => shape.TextFrame2;
-		public Core.FillFormat Fill => shape.Fill;
-		public Core.LineFormat Line => shape.Line;
 	}
 	public class Chart
 	{
 		public ChartArea ChartArea { get; } = new ChartArea();
-		public MsoTriState HasTitle { get; set; }
 	}
 }

@@ -35,7 +35,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			if (Index is Array a) return new ShapeRange(a.Cast<object>().Select(Item).ToList());
 			return new ShapeRange(new List<Shape> { Item(Index) });
 		}
-		public void SelectAll() { if (Items.Count > 0) new ShapeRange(Items.ToList()).Select(); }
 
 		internal Shape Insert(Shape s, int index)
 		{
@@ -83,8 +82,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			var bytes = System.IO.File.ReadAllBytes(FileName);
 			return AddPictureBytes(bytes, System.IO.Path.GetExtension(FileName), Left, Top, Width, Height);
 		}
-		public Shape AddPicture2(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument, float Left, float Top, float Width = -1, float Height = -1, int compress = -1)
-			=> AddPicture(FileName, LinkToFile, SaveWithDocument, Left, Top, Width, Height);
 		internal Shape AddPictureBytes(byte[] bytes, string ext, float Left, float Top, float Width, float Height)
 		{
 			var size = Microsoft.Office.StandIn.Blank.PictureSize(bytes);
@@ -97,13 +94,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			s.Picture = bytes; s.PictureExt = string.IsNullOrEmpty(ext) ? ".png" : ext.ToLowerInvariant();
 			return s;
 		}
-		public Shape AddTable(int NumRows, int NumColumns, float Left = -1, float Top = -1, float Width = -1, float Height = -1)
-		{
-			if (Width < 0) Width = 600; if (Height < 0) Height = 40 * NumRows; if (Left < 0) Left = 40; if (Top < 0) Top = 100;
-			var s = New(MsoShapeType.msoTable, "Table", Left, Top, Width, Height, false);
-			s.Table = new Table(s, NumRows, NumColumns);
-			return s;
-		}
 		public Shape AddPlaceholder(PpPlaceholderType Type, float Left = -1, float Top = -1, float Width = -1, float Height = -1)
 		{
 			var s = New(MsoShapeType.msoPlaceholder, Type == PpPlaceholderType.ppPlaceholderTitle ? "Title" : "Placeholder", Math.Max(0, Left), Math.Max(0, Top), Math.Max(0, Width), Math.Max(0, Height), true);
@@ -111,8 +101,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			s.Fill.Visible = MsoTriState.msoFalse;
 			return s;
 		}
-		public Shape AddTitle() => AddPlaceholder(PpPlaceholderType.ppPlaceholderTitle, 40, 20, 880, 80);
-		public MsoTriState HasTitle => Items.Any(s => s.PlaceholderType == PpPlaceholderType.ppPlaceholderTitle || s.PlaceholderType == PpPlaceholderType.ppPlaceholderCenterTitle) ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 		public Shape Title => Items.FirstOrDefault(s => s.PlaceholderType == PpPlaceholderType.ppPlaceholderTitle || s.PlaceholderType == PpPlaceholderType.ppPlaceholderCenterTitle) ?? throw new COMException("This slide has no title.");
 		public Placeholders Placeholders => new Placeholders(Items.Where(s => s.Type == MsoShapeType.msoPlaceholder).ToList());
 
@@ -142,7 +130,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		[System.Runtime.CompilerServices.IndexerName("_Default")]
 		public Shape this[object Index] => group.Children.Item(Index);
 		public Shape Item(object Index) => group.Children.Item(Index);
-		public ShapeRange Range(object Index) => group.Children.Range(Index);
 		public IEnumerator GetEnumerator() => group.Children.GetEnumerator();
 	}
 
@@ -174,26 +161,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public float Width { get { return Items.Max(s => s.Left + s.Width) - Left; } set { foreach (var s in Items) s.Width = value; } }
 		public float Height { get { return Items.Max(s => s.Top + s.Height) - Top; } set { foreach (var s in Items) s.Height = value; } }
 		public float Rotation { get { return One.Rotation; } set { foreach (var s in Items) s.Rotation = value; } }
-		public MsoTriState Visible { get { return One.Visible; } set { foreach (var s in Items) s.Visible = value; } }
-		public MsoTriState LockAspectRatio { get { return One.LockAspectRatio; } set { foreach (var s in Items) s.LockAspectRatio = value; } }
 		public MsoTriState HasTextFrame => Items.All(s => s.HasTextFrame == MsoTriState.msoTrue) ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 		public TextFrame TextFrame => One.TextFrame;
-		public TextFrame2 TextFrame2 => One.TextFrame2;
 		public FillFormat Fill => One.Fill;
-		public LineFormat Line => One.Line;
-		public ShadowFormat Shadow => One.Shadow;
-		public ThreeDFormat ThreeD => One.ThreeD;
-		public PictureFormat PictureFormat => One.PictureFormat;
 		public GroupShapes GroupItems => One.GroupItems;
-		public MsoTriState HasChart => One.HasChart;
-		public MsoTriState HasSmartArt => One.HasSmartArt;
-		public MsoTriState HasTable => One.HasTable;
-		public Table Table => One.Table;
-		public SmartArt SmartArt => One.SmartArt;
-		public Tags Tags => One.Tags;
-		public string AlternativeText { get { return One.AlternativeText; } set { One.AlternativeText = value; } }
 		public string Title { get { return One.Title; } set { One.Title = value; } }
-		public MsoShapeStyleIndex ShapeStyle { get { return One.ShapeStyle; } set { foreach (var s in Items) s.ShapeStyle = value; } }
 
 		public void Select(MsoTriState Replace = MsoTriState.msoTrue)
 		{
@@ -202,17 +174,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 		public void Delete() { foreach (var s in Items.ToList()) s.Delete(); }
 		public void Copy() { Clip.SetShapes(Items); }
-		public void Cut() { Copy(); Delete(); }
-		public ShapeRange Duplicate() => new ShapeRange(Items.Select(s => s.Duplicate().Items[0]).ToList());
 		public void ZOrder(MsoZOrderCmd ZOrderCmd) { var list = ZOrderCmd == MsoZOrderCmd.msoBringToFront || ZOrderCmd == MsoZOrderCmd.msoBringForward ? Items.OrderByDescending(s => s.ZOrderPosition) : Items.OrderBy(s => s.ZOrderPosition); foreach (var s in list.ToList()) s.ZOrder(ZOrderCmd); }
-		public void IncrementLeft(float Increment) { foreach (var s in Items) s.Left += Increment; }
-		public void IncrementTop(float Increment) { foreach (var s in Items) s.Top += Increment; }
-		public void IncrementRotation(float Increment) { foreach (var s in Items) s.Rotation += Increment; }
-		public void Flip(MsoFlipCmd FlipCmd) { foreach (var s in Items) s.Flip(FlipCmd); }
-		public void ScaleHeight(float Factor, MsoTriState RelativeToOriginalSize, MsoScaleFrom fScale = MsoScaleFrom.msoScaleFromTopLeft) { foreach (var s in Items) s.ScaleHeight(Factor, RelativeToOriginalSize, fScale); }
-		public void ScaleWidth(float Factor, MsoTriState RelativeToOriginalSize, MsoScaleFrom fScale = MsoScaleFrom.msoScaleFromTopLeft) { foreach (var s in Items) s.ScaleWidth(Factor, RelativeToOriginalSize, fScale); }
-		public void PickUp() => One.PickUp();
-		public void Apply() { foreach (var s in Items) s.Apply(); }
 
 		/// <summary>Lines the shapes up by their edges or centres, among themselves or on the slide.</summary>
 		public void Align(MsoAlignCmd AlignCmd, MsoTriState RelativeTo)
@@ -231,15 +193,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 					case MsoAlignCmd.msoAlignMiddles: s.Top = (t + b - s.Height) / 2; break;
 				}
 		}
-		public void Distribute(MsoDistributeCmd DistributeCmd, MsoTriState RelativeTo)
-		{
-			if (Items.Count < 3) return;
-			bool h = DistributeCmd == MsoDistributeCmd.msoDistributeHorizontally;
-			var list = Items.OrderBy(s => h ? s.Left : s.Top).ToList();
-			float start = h ? list[0].Left : list[0].Top, end = h ? list.Last().Left + list.Last().Width : list.Last().Top + list.Last().Height;
-			float gap = (end - start - list.Sum(s => h ? s.Width : s.Height)) / (list.Count - 1), pos = start;
-			foreach (var s in list) { if (h) { s.Left = pos; pos += s.Width + gap; } else { s.Top = pos; pos += s.Height + gap; } }
-		}
 
 		/// <summary>Puts the shapes into a new group shape at the place of the front-most one.</summary>
 		public Shape Group()
@@ -254,7 +207,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			foreach (var s in Items.OrderBy(x => owner.Items.IndexOf(x)).ToList()) { owner.Items.Remove(s); g.Children.Insert(s, -1); }
 			return g;
 		}
-		public Shape Regroup() => Group();
 		public ShapeRange Ungroup() => new ShapeRange(Items.SelectMany(s => s.Ungroup().Items).ToList());
 		/// <summary>Merges the shapes into one freeform covering their bounds (the stand-in draws no outlines).</summary>
 		public void MergeShapes(MsoMergeCmd MergeCmd, Shape PrimaryShape = null)

@@ -14,7 +14,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		internal readonly List<Slide> Items = new List<Slide>();
 		internal Slides(Presentation p) { Parent = p; }
 		public Presentation Parent { get; }
-		public Application Application => Parent.Application;
 		public int Count => Items.Count;
 		[System.Runtime.CompilerServices.IndexerName("_Default")]
 		public Slide this[object Index] => Item(Index);
@@ -38,12 +37,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			var s = new Slide(Parent) { Layout = Layout };
 			var layouts = Parent.SlideMaster.CustomLayouts.Items;
 			s.CustomLayout = Layout == PpSlideLayout.ppLayoutBlank ? layouts.LastOrDefault() : Layout == PpSlideLayout.ppLayoutTitle ? layouts.FirstOrDefault() : layouts.ElementAtOrDefault(1) ?? layouts.FirstOrDefault();
-			return Insert(s, Index);
-		}
-		public Slide AddSlide(int Index, CustomLayout pCustomLayout)
-		{
-			var s = new Slide(Parent) { CustomLayout = pCustomLayout, Layout = PpSlideLayout.ppLayoutCustom };
-			if (pCustomLayout != null) foreach (var sh in pCustomLayout.Shapes.Items.Where(x => x.Type == MsoShapeType.msoPlaceholder)) s.Shapes.Insert(sh.Clone(), -1);
 			return Insert(s, Index);
 		}
 		/// <summary>Pastes the slides on the clipboard at Index (the end when -1).</summary>
@@ -78,7 +71,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		internal readonly List<Slide> Items;
 		internal SlideRange(Presentation p, List<Slide> items) { Parent = p; Items = items; }
 		public Presentation Parent { get; }
-		public Application Application => Parent.Application;
 		public int Count => Items.Count;
 		[System.Runtime.CompilerServices.IndexerName("_Default")]
 		public Slide this[object Index] => Item(Index);
@@ -86,30 +78,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
 		Slide One => Items.Count == 1 ? Items[0] : throw new COMException("This member can only be accessed for a single slide.");
 		public Shapes Shapes => One.Shapes;
-		public int SlideID => One.SlideID;
-		public int SlideIndex => One.SlideIndex;
 		public int SlideNumber => One.SlideNumber;
 		public string Name { get { return One.Name; } set { One.Name = value; } }
-		public ShapeRange Background => One.Background;
-		public CustomLayout CustomLayout { get { return One.CustomLayout; } set { foreach (var s in Items) s.CustomLayout = value; } }
-		public Master Master => One.Master;
 		public Design Design { get { return One.Design; } set { foreach (var s in Items) s.Design = value; } }
-		public SlideShowTransition SlideShowTransition => One.SlideShowTransition;
-		public MsoTriState FollowMasterBackground { get { return One.FollowMasterBackground; } set { foreach (var s in Items) s.FollowMasterBackground = value; } }
-		public MsoTriState DisplayMasterShapes { get { return One.DisplayMasterShapes; } set { foreach (var s in Items) s.DisplayMasterShapes = value; } }
-		public ThemeColorScheme ThemeColorScheme => One.ThemeColorScheme;
-		public TimeLine TimeLine => One.TimeLine;
-		public Comments Comments => One.Comments;
-		public SlideRange NotesPage => One.NotesPage;
-		public Tags Tags => One.Tags;
 		public void Select() { if (Items.Count > 0) Items[0].Presentation.Windows.Items.FirstOrDefault()?.Selection.SetSlides(Items); }
-		public void Delete() { foreach (var s in Items.ToList()) s.Delete(); }
 		public void Copy() { Clip.SetSlides(Items); }
-		public void Cut() { Copy(); Delete(); }
-		public SlideRange Duplicate() => new SlideRange(Parent, Items.Select(s => s.Duplicate().Items[0]).ToList());
-		public void MoveTo(int toPos) { foreach (var s in Items.ToList()) s.MoveTo(toPos++); }
-		public void Export(string FileName, string FilterName, int ScaleWidth = 0, int ScaleHeight = 0) { One.Export(FileName, FilterName, ScaleWidth, ScaleHeight); }
-		public int Layout => (int)One.Layout;
 	}
 
 	public interface _Slide
@@ -133,7 +106,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 		internal readonly Presentation Presentation;
 		internal bool Deleted;
-		public Application Application => Presentation.Application;
 		public Presentation Parent => Presentation;
 		public int SlideID { get; }
 		public string Name { get; set; }
@@ -151,7 +123,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public ThemeColorScheme ThemeColorScheme => Master.Theme.ThemeColorScheme;
 		public TimeLine TimeLine { get; } = new TimeLine();
 		public Comments Comments { get; } = new Comments();
-		public Tags Tags { get; } = new Tags();
 		SlideRange notes;
 		/// <summary>The notes page: a slide of its own holding the notes placeholders.</summary>
 		public SlideRange NotesPage
@@ -183,19 +154,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 			Deleted = true;
 		}
 		public void Copy() { Clip.SetSlides(new List<Slide> { this }); }
-		public void Cut() { Copy(); Delete(); }
-		public SlideRange Duplicate()
-		{
-			var s = CloneInto(Presentation);
-			Presentation.Slides.Insert(s, SlideIndex + 1);
-			return new SlideRange(Presentation, new List<Slide> { s });
-		}
-		public void MoveTo(int toPos)
-		{
-			var list = Presentation.Slides.Items;
-			list.Remove(this);
-			list.Insert(Math.Max(0, Math.Min(list.Count, toPos - 1)), this);
-		}
 		/// <summary>Writes a blank picture of the slide in the asked kind and size (the slide's size at 96 dpi when 0).</summary>
 		public void Export(string FileName, string FilterName, int ScaleWidth = 0, int ScaleHeight = 0)
 		{
@@ -224,7 +182,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 	public class Effect
 	{
 		internal Sequence Owner;
-		public Shape Shape { get; internal set; }
 		public void Delete() { Owner.Items.Remove(this); }
 	}
 
@@ -237,7 +194,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public Effect Item(int Index) => Items[Index - 1];
 		public Effect AddEffect(Shape Shape, int effectId = 1, int level = 0, int trigger = 1, int Index = -1)
 		{
-			var e = new Effect { Owner = this, Shape = Shape };
+			var e = new Effect { Owner = this };
 			Items.Add(e);
 			return e;
 		}
@@ -247,11 +204,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	public class Sequences : IEnumerable
 	{
 		internal readonly List<Sequence> Items = new List<Sequence>();
-		public int Count => Items.Count;
-		[System.Runtime.CompilerServices.IndexerName("_Default")]
-		public Sequence this[int Index] => Items[Index - 1];
 		public Sequence Item(int Index) => Items[Index - 1];
-		public Sequence Add(int Index = -1) { var s = new Sequence(); Items.Add(s); return s; }
 		public IEnumerator GetEnumerator() => Items.ToList().GetEnumerator();
 	}
 
@@ -265,7 +218,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 	{
 		internal Comments Owner;
 		public string Text { get; set; }
-		public string Author { get; set; }
 		public void Delete() { Owner.Items.Remove(this); }
 	}
 
@@ -276,7 +228,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		[System.Runtime.CompilerServices.IndexerName("_Default")]
 		public Comment this[int Index] => Items[Index - 1];
 		public Comment Item(int Index) => Items[Index - 1];
-		public Comment Add(float Left, float Top, string Author, string AuthorInitials, string Text) { var c = new Comment { Owner = this, Author = Author, Text = Text }; Items.Add(c); return c; }
+		public Comment Add(float Left, float Top, string Author, string AuthorInitials, string Text) { var c = new Comment { Owner = this, Text = Text }; Items.Add(c); return c; }
 		public IEnumerator GetEnumerator() => Items.ToList().GetEnumerator();
 	}
 }

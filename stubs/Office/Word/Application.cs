@@ -9,10 +9,7 @@ namespace Microsoft.Office.Interop.Word
 {
 	public delegate void ApplicationEvents4_DocumentOpenEventHandler(Document Doc);
 	public delegate void ApplicationEvents4_NewDocumentEventHandler(Document Doc);
-	public delegate void ApplicationEvents4_DocumentChangeEventHandler();
-	public delegate void ApplicationEvents4_DocumentBeforeCloseEventHandler(Document Doc, ref bool Cancel);
 	public delegate void ApplicationEvents4_WindowActivateEventHandler(Document Doc, Window Wn);
-	public delegate void ApplicationEvents4_WindowDeactivateEventHandler(Document Doc, Window Wn);
 	public delegate void ApplicationEvents4_WindowSelectionChangeEventHandler(Selection Sel);
 
 	public interface _Application { }
@@ -57,24 +54,18 @@ namespace Microsoft.Office.Interop.Word
 		internal void ActivateDocument(Document doc)
 		{
 			if (active == doc) return;
-			var old = active;
-			if (old != null) WindowDeactivate?.Invoke(old, old.Window);
 			active = doc;
-			DocumentChange?.Invoke();
 			WindowActivate?.Invoke(doc, doc.Window);
 		}
 
 		internal void CloseDocument(Document doc)
 		{
-			bool cancel = false;
-			DocumentBeforeClose?.Invoke(doc, ref cancel);
-			if (cancel) return;
 			Documents.List.Remove(doc);
 			if (active == doc)
 			{
 				active = null;
 				var next = Documents.List.LastOrDefault();
-				if (next != null) ActivateDocument(next); else DocumentChange?.Invoke();
+				if (next != null) ActivateDocument(next);
 			}
 		}
 
@@ -84,25 +75,12 @@ namespace Microsoft.Office.Interop.Word
 
 		public event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;
 		public event ApplicationEvents4_NewDocumentEventHandler NewDocument;
-		public event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
-		public event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
 		public event ApplicationEvents4_WindowActivateEventHandler WindowActivate;
-		public event ApplicationEvents4_WindowDeactivateEventHandler WindowDeactivate;
 		public event ApplicationEvents4_WindowSelectionChangeEventHandler WindowSelectionChange;
 	}
 
 	internal static class WdUtil
 	{
 		internal static COMException Error(string message, int hr = unchecked((int)0x800A1066)) => new COMException(message, hr);
-
-		static readonly string[] builtin = { "Normal", "Heading 1", "Heading 2", "Heading 3", "Heading 4", "Heading 5", "Heading 6", "Heading 7", "Heading 8", "Heading 9" };
-
-		/// <summary>A style given by name, or by Word's built-in number (wdStyleNormal -1, wdStyleHeading1..9 -2..-10).</summary>
-		internal static string StyleName(object style)
-		{
-			if (style is string s) return s;
-			int n = Convert.ToInt32(style);
-			return n <= -1 && n >= -10 ? builtin[-n - 1] : throw Error("The requested member of the collection does not exist.");
-		}
 	}
 }

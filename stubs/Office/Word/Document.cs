@@ -41,7 +41,6 @@ namespace Microsoft.Office.Interop.Word
 		public bool Saved { get; set; } = true;
 		public InlineShapes InlineShapes { get; }
 		public Microsoft.Vbe.Interop.VBProject VBProject { get; }
-		public Window ActiveWindow => Window;
 		public PageSetup PageSetup { get; } = new PageSetup();
 		public Paragraphs Paragraphs => new Paragraphs(this, Paras);
 
@@ -55,9 +54,6 @@ namespace Microsoft.Office.Interop.Word
 		public void Activate() => Application.ActivateDocument(this);
 
 		public void Save() => SaveAs2(FullName);
-
-		public void SaveAs(object FileName = null, object FileFormat = null, object LockComments = null, object Password = null, object AddToRecentFiles = null, object WritePassword = null, object ReadOnlyRecommended = null, object EmbedTrueTypeFonts = null, object SaveNativePictureFormat = null, object SaveFormsData = null, object SaveAsAOCELetter = null, object Encoding = null, object InsertLineBreaks = null, object AllowSubstitutions = null, object LineEnding = null, object AddBiDiMarks = null)
-			=> SaveAs2(FileName, FileFormat);
 
 		/// <summary>Writes .docx (or text, or a PDF/XPS of blank pages: no renderer); a document format also becomes the document's file.</summary>
 		public void SaveAs2(object FileName = null, object FileFormat = null, object LockComments = null, object Password = null, object AddToRecentFiles = null, object WritePassword = null, object ReadOnlyRecommended = null, object EmbedTrueTypeFonts = null, object SaveNativePictureFormat = null, object SaveFormsData = null, object SaveAsAOCELetter = null, object Encoding = null, object InsertLineBreaks = null, object AllowSubstitutions = null, object LineEnding = null, object AddBiDiMarks = null, object CompatibilityMode = null)
@@ -149,11 +145,6 @@ namespace Microsoft.Office.Interop.Word
 		internal Documents(Application a) { app = a; }
 
 		public int Count => List.Count;
-		public Application Application => app;
-
-		public Document this[object Index] => Index is string s
-			? List.FirstOrDefault(d => string.Equals(d.Name, s, StringComparison.OrdinalIgnoreCase) || string.Equals(d.FullName, s, StringComparison.OrdinalIgnoreCase)) ?? throw WdUtil.Error("The requested member of the collection does not exist.")
-			: Convert.ToInt32(Index) >= 1 && Convert.ToInt32(Index) <= List.Count ? List[Convert.ToInt32(Index) - 1] : throw WdUtil.Error("The requested member of the collection does not exist.");
 
 		public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible) => Add(Template, NewTemplate, DocumentType, Visible);
 
@@ -245,7 +236,6 @@ namespace Microsoft.Office.Interop.Word
 		public float CharacterUnitFirstLineIndent { get => F.CharacterUnitFirstLineIndent; set => F.CharacterUnitFirstLineIndent = value; }
 		public float LineUnitAfter { get => F.LineUnitAfter; set => F.LineUnitAfter = value; }
 		public float LineUnitBefore { get => F.LineUnitBefore; set => F.LineUnitBefore = value; }
-		public dynamic Style { get => F.Style; set => F.Style = value; }
 	}
 
 	/// <summary>Paragraph formatting of one or more paragraphs; reading a value the paragraphs do not share gives Word's "undefined" 9999999.</summary>
@@ -272,7 +262,6 @@ namespace Microsoft.Office.Interop.Word
 		public float CharacterUnitFirstLineIndent { get => Convert.ToSingle(Get("CharacterUnitFirstLineIndent", 0f)); set => Set("CharacterUnitFirstLineIndent", value); }
 		public float LineUnitAfter { get => Convert.ToSingle(Get("LineUnitAfter", 0f)); set => Set("LineUnitAfter", value); }
 		public float LineUnitBefore { get => Convert.ToSingle(Get("LineUnitBefore", 0f)); set => Set("LineUnitBefore", value); }
-		public dynamic Style { get => Get("Style", "Normal"); set => Set("Style", WdUtil.StyleName(value)); }
 	}
 
 	/// <summary>Character formatting; the stand-in keeps it per paragraph. Bold and Italic read as Word's -1/0.</summary>
@@ -301,7 +290,6 @@ namespace Microsoft.Office.Interop.Word
 		internal InlineShapes(Document d) { doc = d; }
 
 		public int Count => List.Count;
-		public InlineShape this[int Index] => Index >= 1 && Index <= List.Count ? List[Index - 1] : throw WdUtil.Error("The requested member of the collection does not exist.");
 
 		/// <summary>Adds a picture at Range (or at the selection) in its own size.</summary>
 		public InlineShape AddPicture(string FileName, object LinkToFile = null, object SaveWithDocument = null, object Range = null)
@@ -340,7 +328,6 @@ namespace Microsoft.Office.Interop.Word
 
 	public class ShapeRange : IEnumerable
 	{
-		public int Count => 0;
 		public IEnumerator GetEnumerator() { yield break; }
 	}
 }

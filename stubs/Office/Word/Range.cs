@@ -14,7 +14,6 @@ namespace Microsoft.Office.Interop.Word
 		int start, end;
 		internal Range(Document d, int s, int e) { Doc = d; start = Math.Max(0, Math.Min(s, d.Length)); end = Math.Max(start, Math.Min(e, d.Length)); }
 
-		public Document Document => Doc;
 		public int Start { get => start; set { start = value; if (end < start) end = start; } }
 		public int End { get => end; set { end = value; if (start > end) start = end; } }
 
@@ -77,7 +76,6 @@ namespace Microsoft.Office.Interop.Word
 		readonly Document doc;
 		internal Selection(Document d) { doc = d; }
 
-		public Document Document => doc;
 		public int Start { get => doc.SelStart; set { doc.SelStart = value; if (doc.SelEnd < value) doc.SelEnd = value; } }
 		public int End { get => doc.SelEnd; set { doc.SelEnd = value; if (doc.SelStart > value) doc.SelStart = value; } }
 
@@ -90,15 +88,6 @@ namespace Microsoft.Office.Interop.Word
 		/// <summary>The selected floating shapes: none, as the stand-in's documents hold only inline pictures.</summary>
 		public ShapeRange ShapeRange => new ShapeRange();
 
-		/// <summary>Types over the selection; the insertion point ends after the text.</summary>
-		public void TypeText(string Text)
-		{
-			var r = Range;
-			r.Text = Text;
-			doc.SelStart = doc.SelEnd = r.End;
-			doc.SelectedObject = null;
-		}
-
 		public void Paste()
 		{
 			var r = Range;
@@ -106,8 +95,5 @@ namespace Microsoft.Office.Interop.Word
 			r.Paste();
 			doc.SelStart = doc.SelEnd = r.End;
 		}
-
-		public void SetRange(int Start, int End) => new Range(doc, Start, End).Select();
-		public void WholeStory() => new Range(doc, 0, doc.Length).Select();
 	}
 }
