@@ -290,7 +290,7 @@ namespace AddinExpress.MSO
 		}
 	}
 
-	/// <summary>The loaded ribbon: keeps the final XML and asks the module's label callbacks for captions.</summary>
+	/// <summary>The loaded ribbon: asks the module's label callbacks for captions.</summary>
 	public class ADXRibbonUI : IRibbonUI
 	{
 		private readonly ADXAddinModule module;
@@ -299,7 +299,6 @@ namespace AddinExpress.MSO
 		internal ADXRibbonUI(ADXAddinModule module, string xml)
 		{
 			this.module = module;
-			Xml = xml;
 			foreach (XElement e in XDocument.Parse(xml).Descendants())
 			{
 				string id = (string)e.Attribute("id");
@@ -309,16 +308,10 @@ namespace AddinExpress.MSO
 			}
 		}
 
-		public string Xml { get; }
-
 		/// <summary>
 		/// Office asks a control's callbacks again after it is invalidated. The stand-in asks them
 		/// each time a label is read, so there is nothing kept to refresh.
 		/// </summary>
-		public void Invalidate()
-		{
-		}
-
 		public void InvalidateControl(string controlId)
 		{
 		}

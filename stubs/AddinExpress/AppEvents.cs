@@ -11,7 +11,6 @@ namespace AddinExpress.MSO
 	/// <summary>Base of the app-event components: ADXLoader connects each to the host application's own events.</summary>
 	public abstract class ADXAppEvents : Component
 	{
-		protected ADXAppEvents() { }
 		protected ADXAppEvents(IContainer container) { container.Add(this); }
 
 		/// <summary>Subscribes to the events of the host application; false when it is another host's.</summary>
@@ -20,7 +19,6 @@ namespace AddinExpress.MSO
 
 	public partial class ADXPowerPointAppEvents : ADXAppEvents
 	{
-		public ADXPowerPointAppEvents() { }
 		public ADXPowerPointAppEvents(IContainer container) : base(container) { }
 		public event ADXHostActiveObject_EventHandler WindowSelectionChange;
 		public event ADXHostWindow_EventHandler WindowActivate;
@@ -31,7 +29,6 @@ namespace AddinExpress.MSO
 
 	public partial class ADXWordAppEvents : ADXAppEvents
 	{
-		public ADXWordAppEvents() { }
 		public ADXWordAppEvents(IContainer container) : base(container) { }
 		public event ADXHostActiveObject_EventHandler DocumentOpen;
 		public event ADXHostActiveObject_EventHandler NewDocument;
@@ -41,7 +38,6 @@ namespace AddinExpress.MSO
 
 	public partial class ADXExcelAppEvents : ADXAppEvents
 	{
-		public ADXExcelAppEvents() { }
 		public ADXExcelAppEvents(IContainer container) : base(container) { }
 		public event ADXHostActiveObject_EventHandler NewWorkbook;
 		public event ADXExcelSheet_EventHandler SheetSelectionChange;

@@ -46,7 +46,6 @@ namespace AddinExpress.MSO
 	/// <summary>The loaded ribbon; invalidating a control makes Office query its callbacks again.</summary>
 	public interface IRibbonUI
 	{
-		void Invalidate();
 		void InvalidateControl(string controlId);
 	}
 
@@ -68,7 +67,6 @@ namespace AddinExpress.MSO
 	/// <summary>Base of every ribbon component; it joins the designer's container when given one.</summary>
 	public class ADXRibbonCustomControl : Component
 	{
-		public ADXRibbonCustomControl() { }
 		public ADXRibbonCustomControl(IContainer container) { container.Add(this); }
 
 		public string Id { get; set; } = "";
@@ -100,7 +98,6 @@ namespace AddinExpress.MSO
 
 	public class ADXRibbonTab : ADXRibbonCustomControl
 	{
-		public ADXRibbonTab() { }
 		public ADXRibbonTab(IContainer container) : base(container) { }
 		public string IdMso { get; set; } = "";
 		public string InsertBeforeIdMso { get; set; } = "";
@@ -109,7 +106,6 @@ namespace AddinExpress.MSO
 
 	public class ADXRibbonGroup : ADXRibbonCustomControl
 	{
-		public ADXRibbonGroup() { }
 		public ADXRibbonGroup(IContainer container) : base(container) { }
 		public string InsertBeforeIdMso { get; set; } = "";
 		public string InsertAfterIdMso { get; set; } = "";
@@ -117,26 +113,22 @@ namespace AddinExpress.MSO
 
 	public class ADXRibbonBox : ADXRibbonCustomControl
 	{
-		public ADXRibbonBox() { }
 		public ADXRibbonBox(IContainer container) : base(container) { }
 		public ADXRibbonXBoxStyle BoxStyle { get; set; }
 	}
 
 	public class ADXRibbonMenu : ADXRibbonCustomControl
 	{
-		public ADXRibbonMenu() { }
 		public ADXRibbonMenu(IContainer container) : base(container) { }
 	}
 
 	public class ADXRibbonSplitButton : ADXRibbonCustomControl
 	{
-		public ADXRibbonSplitButton() { }
 		public ADXRibbonSplitButton(IContainer container) : base(container) { }
 	}
 
 	public class ADXRibbonButton : ADXRibbonCustomControl
 	{
-		public ADXRibbonButton() { }
 		public ADXRibbonButton(IContainer container) : base(container) { }
 		public event ADXRibbonOnAction_EventHandler OnClick;
 
@@ -148,7 +140,6 @@ namespace AddinExpress.MSO
 
 	public class ADXRibbonCheckBox : ADXRibbonCustomControl
 	{
-		public ADXRibbonCheckBox() { }
 		public ADXRibbonCheckBox(IContainer container) : base(container) { }
 		public bool Pressed { get; set; }
 		public event ADXRibbonOnAction_EventHandler OnClick;
@@ -162,7 +153,6 @@ namespace AddinExpress.MSO
 
 	public class ADXRibbonCustomComboBox : ADXRibbonCustomControl
 	{
-		public ADXRibbonCustomComboBox() { }
 		public ADXRibbonCustomComboBox(IContainer container) : base(container) { }
 		public string Text { get; set; } = "";
 		public event ADXRibbonOnActionChange_EventHandler OnChange;
@@ -176,19 +166,16 @@ namespace AddinExpress.MSO
 
 	public class ADXRibbonEditBox : ADXRibbonCustomComboBox
 	{
-		public ADXRibbonEditBox() { }
 		public ADXRibbonEditBox(IContainer container) : base(container) { }
 	}
 
 	public class ADXBackstageView : ADXRibbonCustomControl
 	{
-		public ADXBackstageView() { }
 		public ADXBackstageView(IContainer container) : base(container) { }
 	}
 
 	public class ADXBackstageFastCommandButton : ADXRibbonCustomControl
 	{
-		public ADXBackstageFastCommandButton() { }
 		public ADXBackstageFastCommandButton(IContainer container) : base(container) { }
 		public string InsertAfterId { get; set; } = "";
 		public event ADXRibbonOnClick_EventHandler OnClick;

@@ -10,7 +10,6 @@ namespace AddinExpress.MSO
 	/// <summary>One task pane kind of a manager: which form class to create and where it docks.</summary>
 	public abstract class ADXTaskPanesCollectionItemBase : Component
 	{
-		protected ADXTaskPanesCollectionItemBase() { }
 		protected ADXTaskPanesCollectionItemBase(IContainer container) { container.Add(this); }
 
 		public string TaskPaneClassName { get; set; } = "";
@@ -39,7 +38,6 @@ namespace AddinExpress.MSO
 
 	public abstract class ADXTaskPanesManagerBase<TItem> : Component where TItem : ADXTaskPanesCollectionItemBase
 	{
-		protected ADXTaskPanesManagerBase() { }
 		protected ADXTaskPanesManagerBase(IContainer container) { container.Add(this); }
 
 		public Collection<TItem> Items { get; } = new Collection<TItem>();
@@ -61,14 +59,12 @@ namespace AddinExpress.PP
 
 	public class ADXPowerPointTaskPanesCollectionItem : ADXTaskPanesCollectionItemBase
 	{
-		public ADXPowerPointTaskPanesCollectionItem() { }
 		public ADXPowerPointTaskPanesCollectionItem(IContainer container) : base(container) { }
 		public ADXPowerPointTaskPanePosition Position { get; set; }
 	}
 
 	public class ADXPowerPointTaskPanesManager : ADXTaskPanesManagerBase<ADXPowerPointTaskPanesCollectionItem>
 	{
-		public ADXPowerPointTaskPanesManager() { }
 		public ADXPowerPointTaskPanesManager(IContainer container) : base(container) { }
 	}
 
@@ -82,11 +78,9 @@ namespace AddinExpress.PP
 
 		/// <summary>The PowerPoint document window this pane sits in.</summary>
 		public IntPtr CurrentPowerPointWindowHandle { get; private set; }
-		public object PowerPointAppObj { get; private set; }
 
 		void IADXTaskPane.Attach(object hostApplication, IntPtr hostWindow)
 		{
-			PowerPointAppObj = hostApplication;
 			CurrentPowerPointWindowHandle = hostWindow;
 		}
 	}
@@ -111,7 +105,6 @@ namespace AddinExpress.WD
 
 	public class ADXWordTaskPanesCollectionItem : ADXTaskPanesCollectionItemBase
 	{
-		public ADXWordTaskPanesCollectionItem() { }
 		public ADXWordTaskPanesCollectionItem(IContainer container) : base(container) { }
 		public ADXWordTaskPanePosition Position { get; set; }
 		public ADXRegionBorderStyle RegionBorder { get; set; }
@@ -120,7 +113,6 @@ namespace AddinExpress.WD
 
 	public class ADXWordTaskPanesManager : ADXTaskPanesManagerBase<ADXWordTaskPanesCollectionItem>
 	{
-		public ADXWordTaskPanesManager() { }
 		public ADXWordTaskPanesManager(IContainer container) : base(container) { }
 	}
 
@@ -134,11 +126,9 @@ namespace AddinExpress.WD
 
 		/// <summary>The Word document window this pane sits in.</summary>
 		public IntPtr CurrentWordWindowHandle { get; private set; }
-		public object WordAppObj { get; private set; }
 
 		void IADXTaskPane.Attach(object hostApplication, IntPtr hostWindow)
 		{
-			WordAppObj = hostApplication;
 			CurrentWordWindowHandle = hostWindow;
 		}
 	}
@@ -164,7 +154,6 @@ namespace AddinExpress.XL
 
 	public class ADXExcelTaskPanesCollectionItem : ADXTaskPanesCollectionItemBase
 	{
-		public ADXExcelTaskPanesCollectionItem() { }
 		public ADXExcelTaskPanesCollectionItem(IContainer container) : base(container) { }
 		public ADXExcelTaskPanePosition Position { get; set; }
 		public ADXRegionBorderStyle RegionBorder { get; set; }
@@ -173,7 +162,6 @@ namespace AddinExpress.XL
 
 	public class ADXExcelTaskPanesManager : ADXTaskPanesManagerBase<ADXExcelTaskPanesCollectionItem>
 	{
-		public ADXExcelTaskPanesManager() { }
 		public ADXExcelTaskPanesManager(IContainer container) : base(container) { }
 	}
 
@@ -185,14 +173,8 @@ namespace AddinExpress.XL
 			ShowInTaskbar = false;
 		}
 
-		/// <summary>The Excel main window this pane sits in.</summary>
-		public IntPtr CurrentExcelWindowHandle { get; private set; }
-		public object ExcelAppObj { get; private set; }
-
 		void IADXTaskPane.Attach(object hostApplication, IntPtr hostWindow)
 		{
-			ExcelAppObj = hostApplication;
-			CurrentExcelWindowHandle = hostWindow;
 		}
 	}
 }
