@@ -13,7 +13,6 @@ namespace DryIoc
 
     public interface IContainer : IResolver
     {
-        void UseInstance(Type serviceType, object instance);
     }
 
     /// <summary>How a container made for one <c>New</c> call shares the registrations of its parent.</summary>
@@ -25,12 +24,6 @@ namespace DryIoc
     /// <summary>What is being resolved.</summary>
     public class Request
     {
-        public Request(Type serviceType)
-        {
-            ServiceType = serviceType;
-        }
-
-        public Type ServiceType { get; }
     }
 
     public class Container : IContainer
@@ -79,12 +72,12 @@ namespace DryIoc
         /// arguments chosen by <paramref name="made"/> get their given value, the others are resolved from the
         /// container, optional ones left out take their default.
         /// </summary>
-        public static T New<T>(this IContainer container, Made made, RegistrySharing registrySharing)
+        public static T New<T>(this IContainer container, ParameterSelector made, RegistrySharing registrySharing)
         {
             var scope = container as Container;
             if (scope != null && registrySharing == RegistrySharing.CloneButKeepCache)
                 scope = scope.Clone();
-            var request = new Request(typeof(T));
+            var request = new Request();
             var constructors = typeof(T).GetConstructors(BindingFlags.Public | BindingFlags.Instance)
                 .OrderByDescending(c => c.GetParameters().Length);
             foreach (var constructor in constructors)
@@ -95,7 +88,7 @@ namespace DryIoc
                 for (var i = 0; i < parameters.Length && filled; i++)
                 {
                     object value;
-                    if (made != null && made.Parameters.TryGetValue(parameters[i], request, out value))
+                    if (made != null && made.TryGetValue(parameters[i], request, out value))
                         args[i] = value;
                     else if (scope != null ? scope.TryResolve(parameters[i].ParameterType, out value) : TryResolve(container, parameters[i].ParameterType, out value))
                         args[i] = value;

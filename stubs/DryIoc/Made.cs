@@ -1,26 +1,10 @@
-// Stand-in for DryIoc's Made / Parameters: rules that give chosen constructor arguments their values.
+// Stand-in for DryIoc's Parameters: rules that give chosen constructor arguments their values.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 
 namespace DryIoc
 {
-    /// <summary>How a service is made: here, which constructor arguments get which values.</summary>
-    public class Made
-    {
-        public Made(ParameterSelector parameters)
-        {
-            Parameters = parameters;
-        }
-
-        public ParameterSelector Parameters { get; }
-
-        public static implicit operator Made(ParameterSelector parameters)
-        {
-            return new Made(parameters);
-        }
-    }
-
     /// <summary>A list of rules, each giving a value to the arguments of one type.</summary>
     public class ParameterSelector
     {
