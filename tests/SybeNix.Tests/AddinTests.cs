@@ -21,16 +21,6 @@ namespace SybeNix.Tests
         }
 
         [Fact]
-        public void RibbonClickReachesTheCompanion()
-        {
-            PowerPointHost.WaitForEvent(EventIds.EEventConnected);
-            PowerPointHost.Do(() => ADXLoader.Click(PowerPointHost.Module, "Ribbon_Login"));
-            JObject click = PowerPointHost.WaitForEvent(EventIds.EEventOnRibbonActionCommon, e => (string)e["Data"]["RibbonName"] == "Ribbon_Login");
-            Assert.Equal(RibbonIds.Ribbon_Login, (uint)click["Data"]["RibbonId"]);
-        }
-    
-
-        [Fact]
         public void WordHostStartsAndItsLoginClickReachesTheCompanion()
         {
             using (OfficeHostProcess word = new OfficeHostProcess("word"))

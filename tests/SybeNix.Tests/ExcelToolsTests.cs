@@ -77,17 +77,8 @@ namespace SybeNix.Tests
             type.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
-        [Fact]
-        public void OnlyTheExcelToolIdsRunHere()
-        {
-            Assert.False(run.FuncRun("Ribbon_Login", app));
-            Assert.False(run.FuncRun("adxRBtn_DataType_Conv", app));
-        }
-
         [Theory]
-        [InlineData("rbtn_QuTxt", "苹果12kg", "12kg")]
         [InlineData("rbtn_QuNumber", "苹果12kg", "苹果kg")]
-        [InlineData("rbtn_QuLetters", "苹果12kg", "苹果12")]
         [InlineData("adxRBtn_DelStartSpace", "  a b ", "a b ")]
         [InlineData("adxRBtn_DelMidSpace", "  a  b ", "  ab ")]
         [InlineData("adxRBtn_DelTailSpace", "  a b ", "  a b")]

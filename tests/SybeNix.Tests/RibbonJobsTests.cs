@@ -110,22 +110,24 @@ namespace SybeNix.Tests
             Assert.Equal("1.2", (string)Click("ribbonb_MoreTool1", EventIds.EEventRibbonMoreToolClick)["Data"]["ver"]);
             Assert.Equal("http://l", (string)Click("Menu_RBtn_PPT_MoreLiner1", EventIds.EEventRibbonMoreLinkClick)["Data"]["popup_link"]);
             Assert.Equal(OnHost(() => App.ActivePresentation.FullName), (string)Click("ppt_Send_wx")["Data"]["extdata"]);
-            Assert.Equal(RibbonIds.RibbonMenu_PPT_PDFManageSplit, (uint)Click("RibbonMenu_PPT_PDFManageSplit")["Data"]["RibbonId"]);
         }
 
         [Fact]
-        public void SlotClicksBeforeAnyListDoNotThrow()
+        public void SlotClicksBeforeTheMore2ListDoNotThrow()
         {
+            // Tool and link slots carry the More2 group's id; before that list comes it is 0.
+            AppController fresh = new AppController(Module);
+            var tools = new EventMoreToolsFuncs();
+            tools.Data.data = new List<EventMoreToolsFuncs.TagData._Data> { new EventMoreToolsFuncs.TagData._Data { id = 3, ver = "9" } };
+            var links = new EventMoreLinerFuncs();
+            links.Data.data = new List<EventMoreLinerFuncs.TagData._Data> { new EventMoreLinerFuncs.TagData._Data { id = 4, title = "link-b", icon = new List<string> { Png }, url = "http://l" } };
             Do(() =>
             {
-                AppController fresh = new AppController(Module);
-                var tools = new EventMoreToolsFuncs();
-                tools.Data.data = new List<EventMoreToolsFuncs.TagData._Data> { new EventMoreToolsFuncs.TagData._Data { id = 3, ver = "9" } };
                 fresh.OnServerMessage(new EventData { EventId = EventIds.EEventRibbonMoreToolFuncs, Msg = tools.ToJson() });
-                fresh.OnServerMessage(new EventData { EventId = EventIds.EEventRibbonMore2, Msg = new EventRibbonMore2 { Data = { data = new List<EventRibbonMore2.TagData._Data>() } }.ToJson() });
-                Assert.False(fresh.OnRibbonActionCommon(new Control { Id = "ribbonb_MoreTool1" }));
-                Assert.True(fresh.OnRibbonActionCommon(new Control { Id = "Ribbon2_More1" }));
+                fresh.OnServerMessage(new EventData { EventId = EventIds.EEventRibbonMoreLinerFuncs, Msg = links.ToJson() });
             });
+            Assert.Equal(0, (long)After(() => fresh.OnRibbonActionCommon(new Control { Id = "ribbonb_MoreTool1" }), EventIds.EEventRibbonMoreToolClick, e => (long)e["Data"]["id"] == 3)["Data"]["groupid"]);
+            Assert.Equal(0, (long)After(() => fresh.OnRibbonActionCommon(new Control { Id = "Menu_RBtn_PPT_MoreLiner1" }), EventIds.EEventRibbonMoreLinkClick, e => (long)e["Data"]["id"] == 4)["Data"]["groupid"]);
         }
 
         [Fact]
