@@ -52,7 +52,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public PpMediaTaskStatus CreateVideoStatus { get; private set; } = PpMediaTaskStatus.ppMediaTaskStatusNone;
 		public bool Closed { get; private set; }
 
-		public DocumentWindow NewWindow()
+		internal DocumentWindow NewWindow()
 		{
 			var w = new DocumentWindow(this);
 			Windows.Items.Add(w);
