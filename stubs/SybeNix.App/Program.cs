@@ -137,35 +137,29 @@ namespace SybeNix.App
                 EventData data = new EventData { Id = (uint)msg["Id"], EventId = eventId, Msg = evt.ToString(Formatting.None) };
                 // Read as the add-in reads it (the event's own class), so no spelling of a name gets past.
                 if (eventId == EventIds.EEventLogined)
-                {
-                    EventLogined login = new EventLogined();
-                    if (!login.FromEventData(data))
-                        throw new FormatException("not a login event");
-                    login.Data.member_vip_status = 0;
-                    login.ToEventData(ref data);
-                }
+                    Unpaid<EventLogined>(ref data, login => login.Data.member_vip_status = 0);
                 else if (eventId == EventIds.EEventUpdateUserInfo)
-                {
-                    EventUpdateUserInfo info = new EventUpdateUserInfo();
-                    if (!info.FromEventData(data))
-                        throw new FormatException("not a user-info event");
-                    info.Data.member_vip_status = 0;
-                    info.ToEventData(ref data);
-                }
+                    Unpaid<EventUpdateUserInfo>(ref data, info => info.Data.member_vip_status = 0);
                 else if (eventId == EventIds.EEventApplyShopFile)
-                {
-                    EventApplyShopFile shop = new EventApplyShopFile();
-                    if (!shop.FromEventData(data))
-                        throw new FormatException("not a shop-file event");
-                    shop.Data.trial = true;
-                    shop.ToEventData(ref data);
-                }
+                    Unpaid<EventApplyShopFile>(ref data, shop => shop.Data.trial = true);
                 push(data);
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine("SybeNix.App: script line skipped (" + e.Message + "): " + line);
             }
+        }
+
+        /// <summary>
+        /// Reads the event with its class, sets the flag that makes it unpaid, and writes it back.
+        /// </summary>
+        private static void Unpaid<T>(ref EventData data, Action<T> setFlag) where T : EventBaseTpl, new()
+        {
+            T evt = new T();
+            if (!evt.FromEventData(data))
+                throw new FormatException("not a " + typeof(T).Name);
+            setFlag(evt);
+            evt.ToEventData(ref data);
         }
 
         private static int ParentProcessId()
