@@ -287,8 +287,13 @@ namespace SybeNix.Tests
                 Click("A1", "adxRBtn_Random_Number_Gen");
                 RandomNumberGenDlg dlg = Dlg<RandomNumberGenDlg>();
                 Press(dlg, "btnselRegion_Click");
+                SpecifyAreaDlg picker = Dlg<SpecifyAreaDlg>();
+                picker.Close();
+                Assert.True(dlg.Visible);
+                Press(dlg, "btnselRegion_Click");
+                Assert.True(picker.Visible);
                 R("B2:C4").Select();
-                Press(Dlg<SpecifyAreaDlg>(), "okBtn_Click");
+                Press(picker, "okBtn_Click");
                 Assert.Equal("$B$2:$C$4", ((TextBox)typeof(RandomNumberGenDlg).GetField("tBox_Address", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Text);
                 Set(dlg, "tBox_StartValue", "1");
                 Set(dlg, "tBox_EndValue", "100");
@@ -296,7 +301,7 @@ namespace SybeNix.Tests
                 double[] values = Enumerable.Range(2, 3).SelectMany(r => new[] { (double)R("B" + r).Value, (double)R("C" + r).Value }).ToArray();
                 Assert.Equal(6, values.Distinct().Count());
                 Assert.All(values, v => Assert.InRange(v, 1, 99));
-                Dlg<SpecifyAreaDlg>().Dispose();
+                picker.Dispose();
             });
         }
 
