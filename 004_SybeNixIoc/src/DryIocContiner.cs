@@ -10,9 +10,9 @@ namespace SybeNix.Ioc
         {
             get
             {
-                // Each read builds a new Container, so two reads never share registrations or
-                // singletons.
-                return new Container();
+                // The first read builds a Container and later reads return that same one, so
+                // registrations and singletons are shared.
+                return container ?? (container = new Container());
             }
         }
 
