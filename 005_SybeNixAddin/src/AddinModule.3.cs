@@ -300,7 +300,9 @@ namespace SybeNix.Addin
                 // Only the first path is used. Any IO or decode exception is swallowed by the
                 // catch below.
                 var fs = new FileStream(data.iconpath[0], FileMode.Open, FileAccess.Read);
-                var ig = System.Drawing.Image.FromStream(fs);
+                var ig0 = System.Drawing.Image.FromStream(fs);
+                var ig = new System.Drawing.Bitmap(ig0);
+                ig0.Dispose();
                 // The stream is closed right after decoding. On an exception it is not closed
                 // here.
                 fs.Close();
