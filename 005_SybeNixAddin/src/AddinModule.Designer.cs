@@ -365,7 +365,11 @@ namespace SybeNix.Addin
                     return false;
                 }
                 System.IO.FileStream stream = new System.IO.FileStream(strAvatar, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                System.Drawing.Image avatar = System.Drawing.Image.FromStream(stream);
+                System.Drawing.Image avatar;
+                using (System.Drawing.Image loaded = System.Drawing.Image.FromStream(stream))
+                {
+                    avatar = new System.Drawing.Bitmap(loaded);
+                }
                 stream.Close();
                 userAvatar.Glyph = avatar;
                 return avatar.Width > 0 && avatar.Height > 0;
