@@ -107,6 +107,16 @@ namespace SybeNix.Addin
             }
         }
 
+        private void RemoveProc(Vbe.Interop.CodeModule cm, string name)
+        {
+            try
+            {
+                int start = cm.get_ProcStartLine(name, Vbe.Interop.vbext_ProcKind.vbext_pk_Proc);
+                cm.DeleteLines(start, cm.get_ProcCountLines(name, Vbe.Interop.vbext_ProcKind.vbext_pk_Proc));
+            }
+            catch (Exception) { }
+        }
+
         bool TestExcelSub(Excel.Application ExcelApp, string strComm)
         {
             bool isSub = false;
@@ -155,7 +165,7 @@ namespace SybeNix.Addin
                     }
                 }
                 var call = mkname + "." + name;
-                if (m_mapti.ContainsKey(call))
+                if (m_mapti.ContainsKey(call) && tempmk != null && m_mapti[call] == content)
                 {
                     ExcelApp.Run(call);
                 }
@@ -169,12 +179,13 @@ namespace SybeNix.Addin
                     }
                     else
                     {
+                        RemoveProc(tempmk.CodeModule, name);
                         tempmk.CodeModule.AddFromString(content);
                     }
                     ExcelApp.Run(call);
                     try
                     {
-                        m_mapti.Add(call, "1");
+                        m_mapti[call] = content;
                     }
                     catch (Exception) { }
                 }

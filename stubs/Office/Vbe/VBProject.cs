@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 namespace Microsoft.Vbe.Interop
 {
 	public enum vbext_ComponentType { vbext_ct_StdModule = 1, vbext_ct_ClassModule = 2, vbext_ct_MSForm = 3, vbext_ct_ActiveXDesigner = 11, vbext_ct_Document = 100 }
+	public enum vbext_ProcKind { vbext_pk_Proc = 0 }
 
 	public class VBProject
 	{
@@ -75,9 +76,29 @@ namespace Microsoft.Vbe.Interop
 
 		public void AddFromString(string String) => lines.AddRange(String.Replace("\r\n", "\n").Split('\n'));
 
+		/// <summary>The 1-based line declaring the Sub.</summary>
+		public int get_ProcStartLine(string ProcName, vbext_ProcKind ProcKind)
+		{
+			int i = lines.FindIndex(l => IsSub(l, ProcName));
+			if (i < 0) throw new COMException("Sub or Function not defined", unchecked((int)0x800A0023));
+			return i + 1;
+		}
+
+		/// <summary>The Sub's lines, from its declaration to its End Sub.</summary>
+		public int get_ProcCountLines(string ProcName, vbext_ProcKind ProcKind)
+		{
+			int start = get_ProcStartLine(ProcName, ProcKind) - 1;
+			int end = lines.FindIndex(start, l => Regex.IsMatch(l, @"^\s*End\s+Sub\b", RegexOptions.IgnoreCase));
+			return (end < 0 ? lines.Count - 1 : end) - start + 1;
+		}
+
+		public void DeleteLines(int StartLine, int Count = 1) => lines.RemoveRange(StartLine - 1, Count);
+
 		internal bool HasSub(string sub) => SubCount(sub) > 0;
 
 		/// <summary>How many times "Sub name" is declared here (VBA refuses to run a name declared twice).</summary>
-		internal int SubCount(string sub) => lines.Count(l => Regex.IsMatch(l, @"^\s*(Public\s+|Private\s+)?Sub\s+" + Regex.Escape(sub) + @"\s*(\(|$)", RegexOptions.IgnoreCase));
+		internal int SubCount(string sub) => lines.Count(l => IsSub(l, sub));
+
+		static bool IsSub(string line, string sub) => Regex.IsMatch(line, @"^\s*(Public\s+|Private\s+)?Sub\s+" + Regex.Escape(sub) + @"\s*(\(|$)", RegexOptions.IgnoreCase);
 	}
 }
