@@ -99,7 +99,9 @@ namespace SybeNix.Addin
                     }
                 }
                 string text2 = b + "." + a;
-                if (this.m_mapti.ContainsKey(text2))
+                string key = WordApp.ActiveDocument.FullName + "|" + text2;
+                string cached;
+                if (vbComponent != null && this.m_mapti.TryGetValue(key, out cached) && cached == text)
                 {
                     WordApp.Run(text2, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 }
@@ -113,12 +115,21 @@ namespace SybeNix.Addin
                     }
                     else
                     {
+                        try
+                        {
+                            int start = vbComponent.CodeModule.get_ProcStartLine(a, vbext_ProcKind.vbext_pk_Proc);
+                            int count = vbComponent.CodeModule.get_ProcCountLines(a, vbext_ProcKind.vbext_pk_Proc);
+                            vbComponent.CodeModule.DeleteLines(start, count);
+                        }
+                        catch (Exception)
+                        {
+                        }
                         vbComponent.CodeModule.AddFromString(text);
                     }
                     WordApp.Run(text2, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     try
                     {
-                        this.m_mapti.Add(text2, "1");
+                        this.m_mapti[key] = text;
                     }
                     catch (Exception)
                     {
