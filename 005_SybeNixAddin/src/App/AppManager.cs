@@ -76,6 +76,7 @@ namespace SybeNix.Addin.App
         /// 后台客户端进程
         /// </summary>
         Process fAppProcess = null;
+        private readonly object fAppLock = new object();
         System.Timers.Timer fTimerCheckApp = new System.Timers.Timer();
         DateTime fLastAppPing = DateTime.Now;
         string hostName2 = "office";
@@ -158,9 +159,12 @@ namespace SybeNix.Addin.App
             // relies on AutoReconnect.
             Thread thread = new Thread(new ParameterizedThreadStart((obj) =>
             {
-                if (!checkAppClientIsRuning())
+                lock (fAppLock)
                 {
-                    runAppClient();
+                    if (!checkAppClientIsRuning())
+                    {
+                        runAppClient();
+                    }
                 }
             }));
             thread.Start();
@@ -461,11 +465,15 @@ namespace SybeNix.Addin.App
             // silently dropped.
             Thread thread = new Thread(new ParameterizedThreadStart((obj) =>
             {
-                if (!checkAppClientIsRuning())
+                lock (fAppLock)
                 {
-                    if (!runAppClient())
+                    Process runningProcess = fAppProcess;
+                    if (!checkAppClientIsRuning() && (runningProcess == null || runningProcess.HasExited))
                     {
-                        return;
+                        if (!runAppClient())
+                        {
+                            return;
+                        }
                     }
                 }
 
