@@ -73,8 +73,8 @@ namespace SybeNix.Addin.ExcelDlg
                 var book = _excelApp.ActiveWorkbook;
                 if (book == null)
                     return;
-                // This option covers every sheet of the active workbook.
-                foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in book.Sheets)
+                // This option covers every worksheet of the active workbook.
+                foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in book.Worksheets)
                 {
                     range = sheet.UsedRange;
                     DelHiddenRowCol(range, nHidden);
@@ -84,7 +84,7 @@ namespace SybeNix.Addin.ExcelDlg
             {
                 foreach (Microsoft.Office.Interop.Excel.Workbook book in _excelApp.Workbooks)
                 {
-                    foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in book.Sheets)
+                    foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in book.Worksheets)
                     {
                         range = sheet.UsedRange;
                         DelHiddenRowCol(range, nHidden);

@@ -59,7 +59,6 @@ namespace Microsoft.Office.Interop.Excel
 		public string FullName => Path.Length == 0 ? Name : System.IO.Path.Combine(Path, Name);
 		public bool Saved { get; set; } = true;
 		public Sheets Worksheets { get; }
-		public Sheets Sheets => Worksheets;
 		public dynamic ActiveSheet => ActiveSheetObj;
 		public Microsoft.Vbe.Interop.VBProject VBProject { get; }
 		public Windows Windows { get; }
