@@ -154,7 +154,14 @@ namespace SybeNix.Addin.ExcelDlg
             var plainBytes = cipher.DoFinal(mwenBytes);
 
             // bytes to string
-            return Encoding.UTF8.GetString(plainBytes);
+            try
+            {
+                return new UTF8Encoding(false, true).GetString(plainBytes);
+            }
+            catch (DecoderFallbackException)
+            {
+                return DeText;
+            }
 
 
         }
