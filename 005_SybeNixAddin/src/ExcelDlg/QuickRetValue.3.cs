@@ -72,23 +72,22 @@ namespace SybeNix.Addin.ExcelDlg
                 }
 
                 // The outer regex guarantees that some pattern matches, so nFormat is 0 to 3 here.
-                // ParseExact throws a FormatException for digits that are not a real date, such as
-                // 2023-13-40.
+                // Digits that are not a real date, such as 2023-13-40, give an empty string.
                 if(nFormat == 0)
                 {
-                    date = DateTime.ParseExact(dateString, "yyyy年M月d日", CultureInfo.InvariantCulture);
+                    if(!DateTime.TryParseExact(dateString, "yyyy年M月d日", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
                 else if(nFormat == 1)
                 {
-                    date = DateTime.ParseExact(dateString, "yyyy-M-d", CultureInfo.InvariantCulture);
+                    if(!DateTime.TryParseExact(dateString, "yyyy-M-d", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
                 else if(nFormat == 2)
                 {
-                    date = DateTime.ParseExact(dateString, "yyyy/M/d", CultureInfo.InvariantCulture);
+                    if(!DateTime.TryParseExact(dateString, "yyyy/M/d", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
                 else if(nFormat == 3)
                 {
-                    date = DateTime.ParseExact(dateString, "yyyy:M:d", CultureInfo.InvariantCulture);
+                    if(!DateTime.TryParseExact(dateString, "yyyy:M:d", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
                 dateString = DateConv(date);
             }
@@ -181,19 +180,19 @@ namespace SybeNix.Addin.ExcelDlg
 
                 if (nFormat == 0)
                 {
-                    date = DateTime.ParseExact(dateString, "yyyy年M月d日", CultureInfo.InvariantCulture);
+                    if (!DateTime.TryParseExact(dateString, "yyyy年M月d日", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
                 else if (nFormat == 1)
                 {
-                    date = DateTime.ParseExact(dateString, "yyyy-M-d", CultureInfo.InvariantCulture);
+                    if (!DateTime.TryParseExact(dateString, "yyyy-M-d", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
                 else if (nFormat == 2)
                 {
-                    date = DateTime.ParseExact(dateString, "yyyy/M/d", CultureInfo.InvariantCulture);
+                    if (!DateTime.TryParseExact(dateString, "yyyy/M/d", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
                 else if (nFormat == 3)
                 {
-                    date = DateTime.ParseExact(dateString, "yyyy:M:d", CultureInfo.InvariantCulture);
+                    if (!DateTime.TryParseExact(dateString, "yyyy:M:d", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
                 dateString = DateConv2(date);
             }
