@@ -54,7 +54,7 @@ namespace SybeNix.Addin.ExcelDlg
                         Range currentRowRg = sheet.Rows[firstRow];
 
                         // 当前行(目标行)第一个单元格
-                        Range currentRowcell = currentRowRg.Cells[1, 1];
+                        Range currentRowcell = currentRowRg.Cells[1, firstColumn];
 
                         //如果当前单元格的值为空则退出循环 停止复制
                         var isEmpty = currentRowcell.Value == null;
@@ -94,7 +94,7 @@ namespace SybeNix.Addin.ExcelDlg
                                 // Header values are read from the original selection, which stays
                                 // at the top because every insert happens below it.
                                 var value = rg.Cells[1, i].Value;
-                                var pastePos = newRgAddRef.Cells[1, i];
+                                var pastePos = newRgAddRef.Cells[1, firstColumn + i - 1];
                                 pastePos.Value = value;
                             }
                             catch (Exception ex)
