@@ -76,6 +76,10 @@ namespace SybeNix.Addin.ExcelDlg
             // Text that does not parse leaves the value at 0.
             int.TryParse(startStr, out nStart);
             int.TryParse(endStr, out nEnd);
+            if (nStart > nEnd)
+            {
+                return;
+            }
             // Fills the live selection. tBox_Address only displays the picked address.
             Excel.Range rngArea = _excelApp.Selection as Excel.Range;
             if (rngArea == null)
@@ -103,8 +107,7 @@ namespace SybeNix.Addin.ExcelDlg
                         random = new Random((int)DateTime.UtcNow.Ticks);
                     }
 
-                    // The upper bound is exclusive: 60 and 200 give 60..199. Next throws if nStart
-                    // > nEnd.
+                    // The upper bound is exclusive: 60 and 200 give 60..199.
                     int number = random.Next(nStart, nEnd);
                     if (bUnique)
                     {
