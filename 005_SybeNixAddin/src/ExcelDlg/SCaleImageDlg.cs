@@ -54,8 +54,8 @@ namespace SybeNix.Addin.ExcelDlg
         {
             int index = this.comboxImgScale.SelectedIndex;
             double scaleVal = 0.5;
-            // An index past the end of Index keeps 0.5.
-            if (index < Index.Length)
+            // An index outside Index, such as -1 for typed text, keeps 0.5.
+            if (index >= 0 && index < Index.Length)
             {
                 scaleVal = Index[index];
             }
