@@ -570,6 +570,16 @@ namespace SybeNix.Addin
 
                             tempText.Clear();
                         }
+                        else if (nodeOne == null && tempText.Count > 0)
+                        {
+                            for (int i = 0; i < tempText.Count; i++)
+                            {
+                                TreeNode newNode = new TreeNode(tempText[i]);
+                                trunk.Nodes.Add(newNode);
+                            }
+
+                            tempText.Clear();
+                        }
 
                         TreeNode cur = new TreeNode(replaceText);
                         trunk.Nodes.Add(cur);
