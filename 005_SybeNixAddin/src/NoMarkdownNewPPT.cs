@@ -293,6 +293,7 @@ namespace SybeNix.Addin
             try
             {
                 pptPresentation = pptApp.Presentations.Add(Microsoft.Office.Core.MsoTriState.msoFalse);
+                m_index = 0;
 
                 //读取模板文件
                 string path = strPathPic;
