@@ -24,8 +24,8 @@ namespace SybeNix.Addin
         {
             if ((nCode >= 0) && (wParam == (IntPtr)WM_LBUTTONDOWN)) //WM_LBUTTONDOWN 左键按下
             {
-                // Clearing here drops the previous drag's text; a shape selection sets the flag
-                // without refreshing this string.
+                // Clearing here drops the previous drag's text; a selection change refreshes this
+                // string when it sets the flag.
                 strSelectcomm = "";
                 isMouseDown = true;
             }
@@ -69,6 +69,7 @@ namespace SybeNix.Addin
                 {
                     if(sel.TextRange.Text.Length>0)
                     {
+                        strSelectcomm = sel.TextRange.Text;
                         isEMouseDown = true;
                     }
                 }catch(Exception)
