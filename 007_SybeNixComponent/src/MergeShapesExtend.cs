@@ -78,6 +78,7 @@ namespace SybeNix.Component
                 var offsetX = xfrm.Offset.X.Value;
                 var offsetY = xfrm.Offset.Y.Value;
                 var extentC = xfrm.Extents.Cx.Value;
+                var extentCy = xfrm.Extents.Cy.Value;
 
                 var custGeom = spPr.GetFirstChild<CustomGeometry>();
 
@@ -93,6 +94,7 @@ namespace SybeNix.Component
                     // This is the ratio of EMU to path units. For example, an extent of 914400
                     // over a path width of 1000 gives 914.4 EMU per unit.
                     var rate = (double)extentC / pathWidth;
+                    var rateY = (double)extentCy / path.Height.Value;
 
                     // Splitting on close elements gives one group per closed outline; the close
                     // element itself is not in any group.
@@ -137,10 +139,10 @@ namespace SybeNix.Component
                         var pr = sourcePathGroupShape.ShapeProperties;
 
                         pr.Transform2D.Offset.X.Value = (long)(offsetX + xMin * rate);
-                        pr.Transform2D.Offset.Y.Value = (long)(offsetY + yMin * rate);
+                        pr.Transform2D.Offset.Y.Value = (long)(offsetY + yMin * rateY);
 
                         pr.Transform2D.Extents.Cx.Value = (long)(groupWidth * rate);
-                        pr.Transform2D.Extents.Cy.Value = (long)(groupHeight * rate);
+                        pr.Transform2D.Extents.Cy.Value = (long)(groupHeight * rateY);
 
                         var pathGroup = pr.GetFirstChild<CustomGeometry>().PathList.AppendChild(new DocumentFormat.OpenXml.Drawing.Path());
 
