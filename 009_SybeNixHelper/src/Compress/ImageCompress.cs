@@ -87,6 +87,8 @@ namespace SybeNix.Helper.Compress
                             // referencing this URI picks up the compressed picture.
                             current.FeedData(fs);
                         }
+                        System.IO.File.Delete(src);
+                        System.IO.File.Delete(tar);
                     }
                     presentation.Save();
                     // Group 1 is the text after the last backslash; stripping it and the backslash
