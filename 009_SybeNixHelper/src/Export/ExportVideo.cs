@@ -23,6 +23,8 @@ namespace SybeNix.Helper.Export
                 //监视转换视频是否成功
                 Thread thread = new Thread(new ParameterizedThreadStart(async (x) =>
                 {
+                    try
+                    {
                     // The status is checked every second until the task is done or failed; with no
                     // success flag set on failure.
                     do
@@ -36,6 +38,11 @@ namespace SybeNix.Helper.Export
                         //成功打开文件
                         FileCommon.OpenFile(videoModel.StrFilePath);
                         bOprSucc = true;
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        SybeNix.Common.LoggerCommon.Instance.Error(ex, "VideoClick 异常");
                     }
                 }));
                 // The watcher runs on a separate thread so this method returns without waiting for
