@@ -2,6 +2,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
 using System.IO;
 using SybeNix.Common;
+using System;
 using System.Diagnostics;
 using Application = Microsoft.Office.Interop.PowerPoint.Application;
 
@@ -40,12 +41,17 @@ namespace SybeNix.Helper.Extend
             catch
             {
                 // The fallback starts a new process with "/n" and waits for it to exit, then takes
-                // whatever presentation is active, which need not be the one at filePath.
+                // the presentation that was added, and fails when none was added.
                 try
                 {
+                    int countBefore = application.Presentations.Count;
                     Process p = Process.Start(application.GetAppliationPath(), "/n \"" + filePath + "\"");
                     if (p != null) p.WaitForExit();
-                    presentation = application.ActivePresentation;
+                    if (application.Presentations.Count <= countBefore)
+                    {
+                        throw new InvalidOperationException("The presentation could not be opened.");
+                    }
+                    presentation = application.Presentations[application.Presentations.Count];
                 }
                 catch
                 {
@@ -74,9 +80,14 @@ namespace SybeNix.Helper.Extend
             {
                 try
                 {
+                    int countBefore = application.Presentations.Count;
                     Process p = Process.Start(application.GetAppliationPath(), "/n \"" + filePath + "\"");
                     if (p != null) p.WaitForExit();
-                    presentation = application.ActivePresentation;
+                    if (application.Presentations.Count <= countBefore)
+                    {
+                        throw new InvalidOperationException("The presentation could not be opened.");
+                    }
+                    presentation = application.Presentations[application.Presentations.Count];
                 }
                 catch
                 {
@@ -106,9 +117,14 @@ namespace SybeNix.Helper.Extend
             {
                 try
                 {
+                    int countBefore = application.Presentations.Count;
                     Process p = Process.Start(application.GetAppliationPath(), "/n \"" + filePath + "\"");
                     if (p != null) p.WaitForExit();
-                    presentation = application.ActivePresentation;
+                    if (application.Presentations.Count <= countBefore)
+                    {
+                        throw new InvalidOperationException("The presentation could not be opened.");
+                    }
+                    presentation = application.Presentations[application.Presentations.Count];
                 }
                 catch
                 {
