@@ -8,9 +8,13 @@ namespace SybeNix.Helper.Extend
     {
         internal static void TrySelect(this CustomLayout layout)
         {
-            // GetActiveWindow can return null when no window is active, and the next line then
-            // throws.
+            // GetActiveWindow can return null when no window is active, and nothing is selected
+            // then.
             var window = layout.ParentOf<Presentation>().GetActiveWindow();
+            if (window == null)
+            {
+                return;
+            }
             // Skips the view switch when this layout is already shown, so the user's view is not
             // disturbed.
             if (window.GetViewSlide() == layout)
