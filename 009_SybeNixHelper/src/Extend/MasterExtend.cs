@@ -15,7 +15,7 @@ namespace SybeNix.Helper.Extend
         internal static void Select(this Master master)
         {
             var window = master.ParentOf<Presentation>().GetActiveWindow();
-            if (window.GetViewSlide() == master)
+            if (window == null || window.GetViewSlide() == master)
             {
                 return;
             }
