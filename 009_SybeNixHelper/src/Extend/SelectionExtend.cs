@@ -123,10 +123,10 @@ namespace SybeNix.Helper.Extend
             {
                 case PpSelectionType.ppSelectionShapes:
                     {
-                        // GetSelectedShapeRange can return null here, which would throw on the
+                        // GetSelectedShapeRange can return null here, so it is checked on the
                         // next line.
                         var groupRange = selection.GetSelectedShapeRange();
-                        if (groupRange.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
+                        if (groupRange != null && groupRange.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
                         {
                             result = groupRange.TextFrame.TextRange;
                         }
