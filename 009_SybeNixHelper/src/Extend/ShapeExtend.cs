@@ -116,19 +116,28 @@ namespace SybeNix.Helper.Extend
 
         /// <summary>
         /// Steps one layer at a time. If the target is outside the range of positions on the slide,
-        /// the shape moves as far as it can and then repeats ZOrder without effect, so the loop
-        /// never ends.
+        /// the shape moves as far as it can and then stops.
         /// </summary>
         internal static void RestoreZOrderPosition(this Shape shape, int zOrderPosition)
         {
             while (shape.ZOrderPosition > zOrderPosition)
             {
+                var before = shape.ZOrderPosition;
                 shape.ZOrder(Microsoft.Office.Core.MsoZOrderCmd.msoSendBackward);
+                if (shape.ZOrderPosition == before)
+                {
+                    break;
+                }
             }
 
             while (shape.ZOrderPosition < zOrderPosition)
             {
+                var before = shape.ZOrderPosition;
                 shape.ZOrder(Microsoft.Office.Core.MsoZOrderCmd.msoBringForward);
+                if (shape.ZOrderPosition == before)
+                {
+                    break;
+                }
             }
         }
     }
