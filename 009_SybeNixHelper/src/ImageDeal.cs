@@ -37,35 +37,18 @@ namespace SybeNix.Helper
         /// <param name="fTmpH">输出变换后的高</param>
         private void EqualProportion(float fslideW, float fslideH, float fPicW, float fPicH, ref float fTmpW, ref float fTmpH)
         {
-            // Small picture case: scale up by the ratio of the picture's shorter side. Example: on
-            // a 960x540 slide, a 400x300 picture gets 540/300 = 1.8, giving 720x540. A landscape
-            // picture scaled this way may not fill the slide width.
+            // Small picture case: scale up so the picture covers the slide in both directions.
+            // Example: on a 960x540 slide, a 400x300 picture gets max(960/400, 540/300) = 2.4,
+            // giving 960x720.
             if (fPicW <= fslideW && fPicH <= fslideH) // 小图处理
             {
-                float fRSpace = 0;
-                if (fPicW >= fPicH)
-                {
-                    fRSpace = fslideH / fPicH;
-                }
-
-                else
-                {
-                    fRSpace = fslideW / fPicW;
-                }
+                float fRSpace = Math.Max(fslideW / fPicW, fslideH / fPicH);
                 fTmpW = fPicW * fRSpace;
                 fTmpH = fPicH * fRSpace;
             }
             else if (fPicW >= fslideW && fPicH >= fslideH)
             {
-                float fRSpace = 0;
-                if (fPicW >= fPicH)
-                {
-                    fRSpace = fslideW / fPicW;
-                }
-                else
-                {
-                    fRSpace = fslideH / fPicH;
-                }
+                float fRSpace = Math.Max(fslideW / fPicW, fslideH / fPicH);
                 fTmpW = fPicW * fRSpace;
                 fTmpH = fPicH * fRSpace;
             }
