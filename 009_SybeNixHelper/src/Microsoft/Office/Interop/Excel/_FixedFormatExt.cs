@@ -30,6 +30,7 @@ namespace Microsoft.Office.Interop.Excel
     /// </summary>
     [ComImport]
     [Guid("000208D5-0000-0000-C000-000000000046")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeIdentifier]
     [DefaultMember("_Default")]
     public interface _Application
@@ -63,6 +64,7 @@ namespace Microsoft.Office.Interop.Excel
 
     [ComImport]
     [Guid("000208DA-0000-0000-C000-000000000046")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeIdentifier]
     public interface _Workbook
     {
