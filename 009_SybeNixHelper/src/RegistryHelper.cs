@@ -41,7 +41,7 @@ namespace SybeNix.Helper
             }
 
             // name and value
-            RegistryKey rki = rootKey.OpenSubKey(keyPath, true);
+            RegistryKey rki = rootKey.OpenSubKey(keyPath, false);
             if (rki != null)
             {
                 string[] getNames = rki.GetValueNames();
