@@ -810,15 +810,15 @@ namespace SybeNix.Helper.Unify
             // empty, the index stays 0 and the lookup throws.
             GetThemeSame(nColorValue, ref index);
             int themeColor = m_themeColors[index - 1];
-            // Both values are unpacked the same way, so the channel order they share does not
-            // change the distance between them.
+            // Both values hold red in the low byte, which Color.FromArgb reads as blue, so R and B
+            // are swapped back before comparing.
             Color color = Color.FromArgb(nColorValue);
-            Rgb rgb = new Rgb() { B = color.B, R = color.R, G = color.G };
+            Rgb rgb = new Rgb() { B = color.R, R = color.B, G = color.G };
             Color color1 = Color.FromArgb(themeColor);
             Rgb rgb1 = new Rgb();
-            rgb1.R = color1.R;
+            rgb1.R = color1.B;
             rgb1.G = color1.G;
-            rgb1.B = color1.B;
+            rgb1.B = color1.R;
             double compared = rgb1.Compare(rgb, new CieDe2000Comparison());
             //色差大于15视为不同颜色
             if (compared > 15)
@@ -1007,15 +1007,15 @@ namespace SybeNix.Helper.Unify
         private void GetThemeSame(int nCValue, ref int nIndexValue)
         {
             Color color = Color.FromArgb(nCValue);
-            Rgb rgb = new Rgb() { B = color.B, R = color.R, G = color.G };
+            Rgb rgb = new Rgb() { B = color.R, R = color.B, G = color.G };
             double min = double.MaxValue;
             for (int i = 0; i < m_themeColors.Count; i++)
             {
                 Color color1 = Color.FromArgb(m_themeColors[i]);
                 Rgb rgb1 = new Rgb();
-                rgb1.R = color1.R;
+                rgb1.R = color1.B;
                 rgb1.G = color1.G;
-                rgb1.B = color1.B;
+                rgb1.B = color1.R;
                 double compared = rgb1.Compare(rgb, new Cie1976Comparison());
                 if (compared < min)
                 {
