@@ -664,7 +664,7 @@ namespace SybeNix.Helper.Unify
 
             public int GetHashCode(ColorFormatModel obj)
             {
-                return obj.ColorFormat.Rgb.GetHashCode() ^ obj.ClrKind.GetHashCode() ^ obj.ColorFormat.Type.GetHashCode();
+                return obj.ColorFormat.Rgb.GetHashCode() ^ obj.ClrKind.GetHashCode();
             }
         }
     }
