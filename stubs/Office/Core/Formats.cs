@@ -36,11 +36,12 @@ namespace Microsoft.Office.Core
 		public int Count => Items.Count;
 		[System.Runtime.CompilerServices.IndexerName("_Default")]
 		public GradientStop this[int Index] => Items[Index - 1];
+		/// <summary>The stops stay in order of position, as PowerPoint reads them back, so Index does not place the new stop.</summary>
 		public void Insert(int RGB, float Position, float Transparency = 0, int Index = -1)
 		{
 			var s = new GradientStop { Position = Position, Transparency = Transparency };
 			s.Color.RGB = RGB;
-			if (Index < 1 || Index > Items.Count) Items.Add(s); else Items.Insert(Index - 1, s);
+			Items.Insert(Items.FindLastIndex(x => x.Position <= Position) + 1, s);
 		}
 		public IEnumerator GetEnumerator() => Items.GetEnumerator();
 	}

@@ -123,9 +123,8 @@ namespace SybeNix.Module.SmartArt.Bind
                 fillFormat.GradientStops.Insert(0, (float)perc, 0, -1);
                 fillFormat.GradientStops.Insert(0, (float)(perc + 0.001), 0, -1);
                 foreModel.ApplyTo(fillFormat.GradientStops[1].Color);
-                foreModel.ApplyTo(fillFormat.GradientStops[1].Color);
-                backModel.ApplyTo(fillFormat.GradientStops[2].Color);
-                foreModel.ApplyTo(fillFormat.GradientStops[3].Color);
+                foreModel.ApplyTo(fillFormat.GradientStops[2].Color);
+                backModel.ApplyTo(fillFormat.GradientStops[3].Color);
                 backModel.ApplyTo(fillFormat.GradientStops[4].Color);
             }
 
