@@ -342,14 +342,14 @@ namespace SybeNix.Module.SmartArt
         }
 
         /// <summary>
-        /// Divides Value by the range width without subtracting MinValue, then clamps to 0..1. With
+        /// Divides the offset of Value from MinValue by the range width, then clamps to 0..1. With
         /// a range of 0..200 and Value 50 the result is 0.25. A zero-width range gives a division
         /// by zero, which either clamps to 1 or, for 0/0, stays NaN.
         /// </summary>
         internal double Percent()
         {
             //这里处理百分比，同时进行限制
-            double value = Value / Math.Abs(_Model.MaxValue - _Model.MinValue);
+            double value = (Value - _Model.MinValue) / Math.Abs(_Model.MaxValue - _Model.MinValue);
             value = Math.Min(1, value);
             value = Math.Max(0, value);
             return value;
