@@ -175,6 +175,12 @@ namespace SybeNix.Tests
             Click("A1:A2", "adxRBtn_UnifiedDateConv");
             Assert.Equal("2024年2月10日", R("A1").Value);
             Assert.Equal("2023年1月22日", R("A2").Value);
+            // Date-shaped digits that are no date give an empty result and the cells after them are still converted.
+            Fill("A5", new object[] { "2023-13-40" }, new object[] { "2023/1/22" });
+            Click("A5:A6", "adxRBtn_Gregorian_Conv_LunarCalendar");
+            Assert.Equal(new object[] { null, "2023年1月1日" }, new object[] { R("B5").Value, R("B6").Value });
+            Click("A5:A6", "adxRBtn_UnifiedDateConv");
+            Assert.Equal(new object[] { null, "2023年1月22日" }, new object[] { R("A5").Value, R("A6").Value });
         }
 
         [Fact]
@@ -186,6 +192,10 @@ namespace SybeNix.Tests
             Click("A1:B3", "adxRBtn_SepRow_Indecation");
             Assert.Equal(13882323.0, R("B3").Interior.Color);
             Assert.Equal(16777215.0, R("B2").Interior.Color);
+            // A header that starts right of column A: its own first column ends the run and takes the copies.
+            Fill("E10", new object[] { "姓名", 2024 }, new object[] { "王五", 7 }, new object[] { "赵六", 8 });
+            Click("E10:F10", "adxRBtn_Batch_Build_PayCheck");
+            Assert.Equal(new object[] { "姓名", 2024.0, "赵六" }, new object[] { R("E13").Value, R("F13").Value, R("E14").Value });
         }
 
         [Fact]
@@ -271,6 +281,12 @@ namespace SybeNix.Tests
                 Assert.NotEqual("秘密", R("A1").Value);
                 Assert.Equal(65535.0, R("B1").Interior.Color);
                 Click("A1:B1", "adxRibbonButton_En_De");
+                string secret = R("A1").Value;
+                Set(Dlg<EnDecryptedDlg>(), "txtbox_Key", "wxyz9876");
+                Set(Dlg<EnDecryptedDlg>(), "radioButton_De", true);
+                Press(Dlg<EnDecryptedDlg>(), "btn_OK_Click");
+                Assert.Equal(secret, R("A1").Value);
+                Click("A1:B1", "adxRibbonButton_En_De");
                 Set(Dlg<EnDecryptedDlg>(), "txtbox_Key", "abcd1234");
                 Set(Dlg<EnDecryptedDlg>(), "radioButton_De", true);
                 Press(Dlg<EnDecryptedDlg>(), "btn_OK_Click");
@@ -295,6 +311,10 @@ namespace SybeNix.Tests
                 R("B2:C4").Select();
                 Press(picker, "okBtn_Click");
                 Assert.Equal("$B$2:$C$4", ((TextBox)typeof(RandomNumberGenDlg).GetField("tBox_Address", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Text);
+                Set(dlg, "tBox_StartValue", "9");
+                Set(dlg, "tBox_EndValue", "1");
+                Press(dlg, "btn_OK_Click");
+                Assert.True(dlg.Visible);
                 Set(dlg, "tBox_StartValue", "1");
                 Set(dlg, "tBox_EndValue", "100");
                 Press(dlg, "btn_OK_Click");

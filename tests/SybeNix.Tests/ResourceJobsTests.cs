@@ -362,6 +362,11 @@ namespace SybeNix.Tests
             Assert.True(new AddinModuleExcel().ExcelInsertTxtClp(excel, ref ran, answer));
             Assert.Equal(2, excel.MacrosRun.Count(m => m.EndsWith("!ydModule1.Hello")));
             Assert.Single(excel.ActiveWorkbook.VBProject.VBComponents.Cast<Microsoft.Vbe.Interop.VBComponent>(), c => c.Name == "ydModule1");
+            // With the first workbook closed, the next one gets the module before the macro runs there.
+            excel.ActiveWorkbook.Close(false);
+            excel.Workbooks.Add();
+            Assert.True(new AddinModuleExcel().ExcelInsertTxtClp(excel, ref ran, answer));
+            Assert.Equal(3, excel.MacrosRun.Count(m => m.EndsWith("!ydModule1.Hello")));
         }
     }
 }
