@@ -46,14 +46,14 @@ namespace SybeNix.Addin
 
         private bool TestVbaCode(Word.Application WordApp, string strComm)
         {
-            bool flag = false;
-            bool flag2 = false;
-            string a;
-            string text;
+            bool isSub = false;
+            bool isCall = false;
+            string name;
+            string content;
             try
             {
-                a = "";
-                text = "";
+                name = "";
+                content = "";
                 string pattern = "```vba(.*?)```";
                 string pattern2 = "```vb(.*?)```";
                 string pattern3 = "Sub ([A-Za-z0-9]+)";
@@ -61,75 +61,75 @@ namespace SybeNix.Addin
                 Match match2 = Regex.Match(strComm, pattern2, RegexOptions.Singleline);
                 if (match.Success)
                 {
-                    text = match.Groups[1].Value;
-                    Match match3 = Regex.Match(text, pattern3, RegexOptions.Singleline);
+                    content = match.Groups[1].Value;
+                    Match match3 = Regex.Match(content, pattern3, RegexOptions.Singleline);
                     if (match3.Success)
                     {
-                        a = match3.Groups[1].Value;
+                        name = match3.Groups[1].Value;
                     }
-                    flag = true;
+                    isSub = true;
                 }
                 else
                 {
                     if (match2.Success)
                     {
-                        text = match2.Groups[1].Value;
-                        Match match4 = Regex.Match(text, pattern3, RegexOptions.Singleline);
+                        content = match2.Groups[1].Value;
+                        Match match4 = Regex.Match(content, pattern3, RegexOptions.Singleline);
                         if (match4.Success)
                         {
-                            a = match4.Groups[1].Value;
+                            name = match4.Groups[1].Value;
                         }
-                        flag = true;
+                        isSub = true;
                     }
                 }
-                if (!flag)
+                if (!isSub)
                 {
                     return false;
                 }
                 VBProject vbProject = WordApp.ActiveDocument.VBProject;
-                flag2 = true;
-                string b = "ydModule2";
+                isCall = true;
+                string mkname = "ydModule2";
                 VBComponent vbComponent = null;
                 foreach (VBComponent vbComponent2 in vbProject.VBComponents)
                 {
-                    if (vbComponent2.Name == b)
+                    if (vbComponent2.Name == mkname)
                     {
                         vbComponent = vbComponent2;
                         break;
                     }
                 }
-                string text2 = b + "." + a;
-                string key = WordApp.ActiveDocument.FullName + "|" + text2;
+                string call = mkname + "." + name;
+                string key = WordApp.ActiveDocument.FullName + "|" + call;
                 string cached;
-                if (vbComponent != null && this.m_mapti.TryGetValue(key, out cached) && cached == text)
+                if (vbComponent != null && this.m_mapti.TryGetValue(key, out cached) && cached == content)
                 {
-                    WordApp.Run(text2, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                    WordApp.Run(call, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 }
                 else
                 {
                     if (vbComponent == null)
                     {
                         vbComponent = vbProject.VBComponents.Add(vbext_ComponentType.vbext_ct_StdModule);
-                        vbComponent.Name = b;
-                        vbComponent.CodeModule.AddFromString(text);
+                        vbComponent.Name = mkname;
+                        vbComponent.CodeModule.AddFromString(content);
                     }
                     else
                     {
                         try
                         {
-                            int start = vbComponent.CodeModule.get_ProcStartLine(a, vbext_ProcKind.vbext_pk_Proc);
-                            int count = vbComponent.CodeModule.get_ProcCountLines(a, vbext_ProcKind.vbext_pk_Proc);
+                            int start = vbComponent.CodeModule.get_ProcStartLine(name, vbext_ProcKind.vbext_pk_Proc);
+                            int count = vbComponent.CodeModule.get_ProcCountLines(name, vbext_ProcKind.vbext_pk_Proc);
                             vbComponent.CodeModule.DeleteLines(start, count);
                         }
                         catch (Exception)
                         {
                         }
-                        vbComponent.CodeModule.AddFromString(text);
+                        vbComponent.CodeModule.AddFromString(content);
                     }
-                    WordApp.Run(text2, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                    WordApp.Run(call, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     try
                     {
-                        this.m_mapti[key] = text;
+                        this.m_mapti[key] = content;
                     }
                     catch (Exception)
                     {
@@ -139,7 +139,7 @@ namespace SybeNix.Addin
             }
             catch (Exception)
             {
-                if (!flag2)
+                if (!isCall)
                 {
 
                     if (this.m_TipDelegate != null)
@@ -148,7 +148,7 @@ namespace SybeNix.Addin
                     }
                     return true;
                 }
-                if (flag)
+                if (isSub)
                 {
                     if (this.m_TipDelegate != null)
                     {
