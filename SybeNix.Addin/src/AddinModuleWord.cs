@@ -262,30 +262,14 @@ namespace SybeNix.Addin
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(path);
                     if (fileInfo.Extension.ToLower().Contains("doc") || fileInfo.Extension.ToLower().Contains("docx"))
                     {
-                        string name = fileInfo.Name;
                         object fileName = fileInfo.FullName;
-                        object visible = Type.Missing;
-                        object readOnly = fileInfo.IsReadOnly;
-                        object addToRecentFiles = Type.Missing;
-                        object passwordDocument = Type.Missing;
-                        object passwordTemplate = Type.Missing;
-                        object revert = Type.Missing;
-                        object writePasswordDocument = Type.Missing;
-                        object writePasswordTemplate = Type.Missing;
-                        object format = Type.Missing;
-                        object encoding = Type.Missing;
-                        object confirmConversions = Type.Missing;
-                        object openAndRepair = Type.Missing;
-                        object documentDirection = Type.Missing;
-                        object noEncodingDialog = Type.Missing;
                         try
                         {
                             Word.Documents documents = WordApp.Documents;
-                            object fileName2 = fileName;
                             object optional = Type.Missing;
                             object optional2 = Type.Missing;
                             object optional3 = Type.Missing;
-                            documents.Add(ref fileName2, ref optional, ref optional2, ref optional3);
+                            documents.Add(ref fileName, ref optional, ref optional2, ref optional3);
                         }
                         catch (Exception)
                         {
