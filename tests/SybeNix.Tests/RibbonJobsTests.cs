@@ -22,7 +22,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace SybeNix.Tests
 {
-    /// <summary>The ribbon, host-event and companion-driven jobs of the add-in (issue 6).</summary>
+    /// <summary>The ribbon, host-event and companion-driven jobs of the add-in.</summary>
     public class RibbonJobsTests
     {
         static readonly string Png = MakePng();
