@@ -99,8 +99,8 @@ namespace SybeNix.Helper
             Microsoft.Office.Interop.PowerPoint.ShapeRange ranges = selection.ShapeRange;
             Microsoft.Office.Interop.PowerPoint.Slide slide = app.ActiveWindow.View.Slide as Microsoft.Office.Interop.PowerPoint.Slide;
             int num = ranges.Count;
-            float slideW = ((Presentation)app.ActivePresentation).PageSetup.SlideWidth;
-            float slideH = ((Presentation)app.ActivePresentation).PageSetup.SlideHeight;
+            float slideW = app.ActivePresentation.PageSetup.SlideWidth;
+            float slideH = app.ActivePresentation.PageSetup.SlideHeight;
 
             for (int i = 1; i <= num; i++)
             {
@@ -194,8 +194,8 @@ namespace SybeNix.Helper
                 // Random file names keep repeated runs in the same temp folder from colliding.
                 string strPath = AppConfig.TempFolder + "\\" + RandomStringBuilder.Create(10) + ".png";
                 ExpPicByShape(shapeTmp, strPath);
-                slideW = ((Presentation)app.ActivePresentation).PageSetup.SlideWidth;
-                slideH = ((Presentation)app.ActivePresentation).PageSetup.SlideHeight;
+                slideW = app.ActivePresentation.PageSetup.SlideWidth;
+                slideH = app.ActivePresentation.PageSetup.SlideHeight;
 
                 string strOutPath = AppConfig.TempFolder + "\\" + RandomStringBuilder.Create(10) + ".png";
                 // Crops the exported image to the slide size, centred on the picture.

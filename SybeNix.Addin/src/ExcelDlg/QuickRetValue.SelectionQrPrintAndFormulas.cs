@@ -212,7 +212,7 @@ namespace SybeNix.Addin.ExcelDlg
                 float columnWidth = (float)(tempBmp.Width / 7.5);
                 float rowHeight = (float)(tempBmp.Height / 1.3333);
                 targetRange.RowHeight = rowHeight;
-                targetRange.ColumnWidth = (float)columnWidth;
+                targetRange.ColumnWidth = columnWidth;
             }
             catch (Exception)
             {
