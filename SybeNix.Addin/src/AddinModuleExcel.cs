@@ -107,7 +107,8 @@ namespace SybeNix.Addin
             }
         }
 
-        private void RemoveProc(Vbe.Interop.CodeModule cm, string name)
+        /// <summary>Deletes the Sub name from the module, if it is there, so that new code under that name can be added.</summary>
+        internal static void RemoveProc(Vbe.Interop.CodeModule cm, string name)
         {
             try
             {

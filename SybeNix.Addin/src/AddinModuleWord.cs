@@ -115,15 +115,7 @@ namespace SybeNix.Addin
                     }
                     else
                     {
-                        try
-                        {
-                            int start = vbComponent.CodeModule.get_ProcStartLine(name, vbext_ProcKind.vbext_pk_Proc);
-                            int count = vbComponent.CodeModule.get_ProcCountLines(name, vbext_ProcKind.vbext_pk_Proc);
-                            vbComponent.CodeModule.DeleteLines(start, count);
-                        }
-                        catch (Exception)
-                        {
-                        }
+                        AddinModuleExcel.RemoveProc(vbComponent.CodeModule, name);
                         vbComponent.CodeModule.AddFromString(content);
                     }
                     WordApp.Run(call, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
