@@ -23,6 +23,22 @@ namespace SybeNix.Helper.Extend
         }
 
         /// <summary>
+        /// The fallback of the openers: starts the executable with "/n", waits for it to exit and
+        /// takes the presentation that was added; throws when none was added.
+        /// </summary>
+        private static Presentation LaunchAndTakeNew(this Application application, string filePath)
+        {
+            int countBefore = application.Presentations.Count;
+            Process p = Process.Start(application.GetAppliationPath(), "/n \"" + filePath + "\"");
+            if (p != null) p.WaitForExit();
+            if (application.Presentations.Count <= countBefore)
+            {
+                throw new InvalidOperationException("The presentation could not be opened.");
+            }
+            return application.Presentations[application.Presentations.Count];
+        }
+
+        /// <summary>
         /// Opens read-only, untitled and with a window. Returns null when the file does not exist;
         /// any other failure deletes the file before rethrowing.
         /// </summary>
@@ -44,14 +60,7 @@ namespace SybeNix.Helper.Extend
                 // the presentation that was added, and fails when none was added.
                 try
                 {
-                    int countBefore = application.Presentations.Count;
-                    Process p = Process.Start(application.GetAppliationPath(), "/n \"" + filePath + "\"");
-                    if (p != null) p.WaitForExit();
-                    if (application.Presentations.Count <= countBefore)
-                    {
-                        throw new InvalidOperationException("The presentation could not be opened.");
-                    }
-                    presentation = application.Presentations[application.Presentations.Count];
+                    presentation = application.LaunchAndTakeNew(filePath);
                 }
                 catch
                 {
@@ -80,14 +89,7 @@ namespace SybeNix.Helper.Extend
             {
                 try
                 {
-                    int countBefore = application.Presentations.Count;
-                    Process p = Process.Start(application.GetAppliationPath(), "/n \"" + filePath + "\"");
-                    if (p != null) p.WaitForExit();
-                    if (application.Presentations.Count <= countBefore)
-                    {
-                        throw new InvalidOperationException("The presentation could not be opened.");
-                    }
-                    presentation = application.Presentations[application.Presentations.Count];
+                    presentation = application.LaunchAndTakeNew(filePath);
                 }
                 catch
                 {
@@ -117,14 +119,7 @@ namespace SybeNix.Helper.Extend
             {
                 try
                 {
-                    int countBefore = application.Presentations.Count;
-                    Process p = Process.Start(application.GetAppliationPath(), "/n \"" + filePath + "\"");
-                    if (p != null) p.WaitForExit();
-                    if (application.Presentations.Count <= countBefore)
-                    {
-                        throw new InvalidOperationException("The presentation could not be opened.");
-                    }
-                    presentation = application.Presentations[application.Presentations.Count];
+                    presentation = application.LaunchAndTakeNew(filePath);
                 }
                 catch
                 {
