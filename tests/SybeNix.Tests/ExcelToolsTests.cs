@@ -86,9 +86,11 @@ namespace SybeNix.Tests
         [InlineData("adxRBtn_ClearInterferenceSymbol", "a\r\nb\u00A0c", "abc")]
         public void TextToolsCleanTextAndGoOnPastNumbers(string id, string text, string expected)
         {
-            Fill("A1", new object[] { 12.5 }, new object[] { text });
-            Click("A1:A2", id);
+            Fill("A1", new object[] { 12.5 }, new object[] { text }, new object[] { "=A2" });
+            Click("A1:A3", id);
             Assert.Equal(expected, R("A2").Value);
+            // A formula cell keeps its formula.
+            Assert.Equal("=A2", R("A3").Formula);
         }
 
         [Theory]
@@ -174,13 +176,14 @@ namespace SybeNix.Tests
             Assert.Null(R("B3").Value);
             Click("A1:A2", "adxRBtn_UnifiedDateConv");
             Assert.Equal("2024年2月10日", R("A1").Value);
-            Assert.Equal("2023年1月22日", R("A2").Value);
-            // Date-shaped digits that are no date give an empty result and the cells after them are still converted.
+            // The date is unified where it stands in the text.
+            Assert.Equal("到期 2023年1月22日", R("A2").Value);
+            // Date-shaped digits that are no date give no result, stay as they are, and the cells after them are still converted.
             Fill("A5", new object[] { "2023-13-40" }, new object[] { "2023/1/22" });
             Click("A5:A6", "adxRBtn_Gregorian_Conv_LunarCalendar");
             Assert.Equal(new object[] { null, "2023年1月1日" }, new object[] { R("B5").Value, R("B6").Value });
             Click("A5:A6", "adxRBtn_UnifiedDateConv");
-            Assert.Equal(new object[] { null, "2023年1月22日" }, new object[] { R("A5").Value, R("A6").Value });
+            Assert.Equal(new object[] { "2023-13-40", "2023年1月22日" }, new object[] { R("A5").Value, R("A6").Value });
         }
 
         [Fact]
@@ -243,6 +246,13 @@ namespace SybeNix.Tests
             Excel.Worksheet year = app.ActiveWorkbook.Worksheets["2024"];
             Assert.Equal(new object[] { "id", 2024.0, 2.0, 20.0 }, new object[] { year.Cells[1, 1].Value, year.Cells[1, 2].Value, year.Cells[3, 1].Value, year.Cells[3, 2].Value });
             Assert.Equal("a", app.ActiveWorkbook.Worksheets["名称"].Cells[2, 2].Value);
+            // Header and data rows selected, with an empty header between: a sheet for each filled header in the
+            // selection, each with its own column, and none for the header right of it.
+            app.Workbooks.Add();
+            Fill("A1", new object[] { "id", "名称", null, 2025, "备注" }, new object[] { 1, "a", "-", 30, "x" });
+            Click("B1:D2", "adxRbtn_SplitWorksSheetHori");
+            Assert.Equal(3, app.ActiveWorkbook.Worksheets.Count);
+            Assert.Equal(30.0, app.ActiveWorkbook.Worksheets["2025"].Cells[2, 2].Value);
         }
 
         [Fact]

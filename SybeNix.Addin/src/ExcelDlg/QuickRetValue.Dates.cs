@@ -135,15 +135,16 @@ namespace SybeNix.Addin.ExcelDlg
 
             foreach (Microsoft.Office.Interop.Excel.Range cell in selRange.Cells)
             {
-                if (cell != null && cell.Value != null)
+                if (cell != null && cell.Value != null && !cell.HasFormula)
                 {                  
                     string RetValue = "";
                     if (cell.Value is string)
                     {
                         RetValue = ExtraDate2(cell.Value);
                         // The cell is overwritten in place with text, so a former date value
-                        // becomes a string. Text without a recognisable date becomes empty.
-                        cell.Value = RetValue;
+                        // becomes a string. Text without a recognisable date is left as it is.
+                        if (RetValue != "")
+                            cell.Value = RetValue;
                     }
                     else if (cell.Value is DateTime)
                     {
@@ -194,7 +195,8 @@ namespace SybeNix.Addin.ExcelDlg
                 {
                     if (!DateTime.TryParseExact(dateString, "yyyy:M:d", CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return "";
                 }
-                dateString = DateConv2(date);
+                // The date is unified where it stands, and the rest of the text stays.
+                dateString = strText.Replace(dateString, DateConv2(date));
             }
             return dateString;
         }

@@ -161,9 +161,10 @@ namespace SybeNix.Addin.ExcelDlg
                 foreach (Range cell in select.Cells)
                 {
                     // Non-empty cells are written back as text, so numbers and dates become
-                    // strings. Null values stay null.
-                    cell.Value = cell.Value?.ToString().Replace("\r", "").Replace("\n", "").Replace("\t", "").Replace("\u200B", "")
-                        .Replace("\u00A0", "");
+                    // strings. Null values stay null, and formula cells keep their formulas.
+                    if (!cell.HasFormula)
+                        cell.Value = cell.Value?.ToString().Replace("\r", "").Replace("\n", "").Replace("\t", "").Replace("\u200B", "")
+                            .Replace("\u00A0", "");
                 }
 
                 _excelApp.ScreenUpdating = true;

@@ -401,9 +401,10 @@ namespace SybeNix.Addin.ExcelDlg
         {
             if (!(_excelApp.Selection is Range oSelect)) return;
 
-            // Empty cells are skipped so they are not written back as text. ToList takes the cells
-            // out of the enumeration before any of them is written.
-            oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null)
+            // Empty cells are skipped so they are not written back as text, and formula cells so
+            // their formulas stay. ToList takes the cells out of the enumeration before any of them
+            // is written.
+            oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null && !cell.HasFormula)
                 .ToList().ForEach(cell => cell.Value = cell.Value.ToString().TrimStart()); 
         }
 
@@ -411,7 +412,7 @@ namespace SybeNix.Addin.ExcelDlg
         {
             if (!(_excelApp.Selection is Range oSelect)) return;
 
-            oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null)
+            oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null && !cell.HasFormula)
                 .ToList().ForEach(cell => cell.Value = RemoveMiddleSpaces(cell.Value.ToString()));
         }
 
@@ -419,7 +420,7 @@ namespace SybeNix.Addin.ExcelDlg
         {
             if (!(_excelApp.Selection is Range oSelect)) return;
 
-            oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null)
+            oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null && !cell.HasFormula)
                 .ToList().ForEach(cell => cell.Value = cell.Value.ToString().TrimEnd());           
 
         }
@@ -428,7 +429,7 @@ namespace SybeNix.Addin.ExcelDlg
         {
             if (!(_excelApp.Selection is Range oSelect)) return;
 
-            oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null)
+            oSelect.Cells.OfType<Range>().Where(cell => cell.Value != null && !cell.HasFormula)
                 .ToList().ForEach(cell => cell.Value= RemoveInvisibleCharacters(cell.Value.ToString()));
 
         }

@@ -21,9 +21,9 @@ namespace SybeNix.Addin.ExcelDlg
                 return;
 
             int iNumCol = selectedRange.Column;
-            // Count is cells, not columns, so a multi-row selection scans more header cells than
-            // selected columns.
-            int iNumSize = selectedRange.Count;
+            // Columns, not cells, so a selection that takes in data rows scans only its own
+            // header cells.
+            int iNumSize = selectedRange.Columns.Count;
             int iFirstRow = selectedRange.Row;
 
             int iSubWorkSheetSize = 1;
@@ -111,6 +111,12 @@ namespace SybeNix.Addin.ExcelDlg
                 }
 
                 iFirstRow = selectedRange.Row;
+
+                // Empty header cells made no sheet, so their columns are passed over.
+                while (null == _excelApp.Cells[iFirstRow, iCurrentCol].Value)
+                {
+                    iCurrentCol++;
+                }
 
                 // iSubWorkSheetSize is 1, so each sheet receives exactly one source column placed
                 // at iNumCol.

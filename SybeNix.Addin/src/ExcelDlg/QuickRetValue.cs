@@ -55,7 +55,7 @@ namespace SybeNix.Addin.ExcelDlg
                 for (int col = 1; col <= cCol; col++)
                 {
                     var cell = range.Cells[row, col] as Range;
-                    if (cell != null && cell.Value != null && cell.Value.ToString() != "")
+                    if (cell != null && cell.Value != null && cell.Value.ToString() != "" && !cell.HasFormula)
                         cell.Value = Regex.Replace(cell.Value.ToString(), str, "");
                 }
             }
