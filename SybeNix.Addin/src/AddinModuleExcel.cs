@@ -21,6 +21,7 @@ namespace SybeNix.Addin
     public class AddinModuleExcel
     {
         Dictionary<string, string> m_mapti = null;
+        public AddinModuleWord.TipDelegate m_TipDelegate;
         /// <summary>
         /// 获取工作表
         /// </summary>
@@ -194,10 +195,17 @@ namespace SybeNix.Addin
             }
             catch (Exception e)
             {
+                // As in Word: "1" when the project could not be reached, "2" when the macro failed.
                 if (isCall)
+                {
+                    m_TipDelegate?.Invoke("2");
                     return true;
+                }
                 else if (isSub)
+                {
+                    m_TipDelegate?.Invoke("1");
                     return true;
+                }
             }
             return false;
         }

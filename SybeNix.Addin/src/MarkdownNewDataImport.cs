@@ -184,8 +184,8 @@ namespace SybeNix.Addin
 
         /// <summary>
         /// Creates a new hidden deck and puts the title template at slide 1, with strTitle in the
-        /// shape named Text0. An empty title leaves the template text as it is. It returns 1 even
-        /// on failure, so later slides are still placed from position 2.
+        /// shape named Text0. An empty title leaves the template text as it is. On failure it
+        /// returns the slides the deck holds, so later slides still follow the last one.
         /// </summary>
         internal int Insert0(string strTitle)
         {
@@ -254,7 +254,7 @@ namespace SybeNix.Addin
                     pptPresentation2.Close();
                 }
 
-                result++;
+                result = pptPresentation.Slides.Count;
             }
 
             return result;
@@ -322,7 +322,7 @@ namespace SybeNix.Addin
                     pptPresentation2.Close();
                 }
 
-                nIndex++;
+                nIndex = pptPresentation.Slides.Count;
             }
             return nIndex;
         }
@@ -390,7 +390,7 @@ namespace SybeNix.Addin
                     pptPresentation2.Close();
                 }
 
-                result = posIndex + 1;
+                result = pptPresentation.Slides.Count;
             }
             return result;
         }
@@ -455,7 +455,7 @@ namespace SybeNix.Addin
                 {
                     pptPresentation2.Close();
                 }
-                result = posIndex + 1;
+                result = pptPresentation.Slides.Count;
             }
             return result;
         }

@@ -306,6 +306,10 @@ namespace SybeNix.Tests
                 Assert.Equal(AppConfig.TempFolder, Path.GetDirectoryName(made.FullName));
                 // Unlike the old class, this one heads a subsection's slide with the subsection's title.
                 Assert.Equal(Deck.Select(t => t.Replace("第一章 回顾|销量", "上半年|销量").Replace("第一章 回顾|渠道", "下半年|渠道")), made.Slides.Cast<PowerPoint.Slide>().Select(Texts));
+                // A missing title page leaves it out; the other slides still come.
+                import.SetPathData("missing.pptx", pages.pathDirectoryPage, pages.pathSerialNumberPage, pages.patNumberContentPage, pages.pathTailPage);
+                import.ImportMarkdownData(Outline);
+                Assert.Equal(Deck.Length - 1, App.ActivePresentation.Slides.Count);
             }));
         }
 
@@ -367,6 +371,10 @@ namespace SybeNix.Tests
             excel.Workbooks.Add();
             Assert.True(new AddinModuleExcel().ExcelInsertTxtClp(excel, ref ran, answer));
             Assert.Equal(3, excel.MacrosRun.Count(m => m.EndsWith("!ydModule1.Hello")));
+            // A macro that cannot run is told to the companion as tip "2", not passed over.
+            List<string> tips = new List<string>();
+            Assert.True(new AddinModuleExcel { m_TipDelegate = tips.Add }.ExcelInsertTxtClp(excel, ref ran, "```vba\nFunction F()\nEnd Function\n```"));
+            Assert.Equal(new[] { "2" }, tips);
         }
     }
 }

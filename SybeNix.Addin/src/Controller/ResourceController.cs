@@ -485,6 +485,7 @@ namespace SybeNix.Addin.Controller
                     string strcomm = eventData.Data.strcomm;
 
                     AddinModuleExcel module = new AddinModuleExcel();
+                    module.m_TipDelegate = name => { var tip = new EventVBATip(); tip.Data.tip = name; tip.Send(); };
                     module.ExcelInsertTxtClp(this.module.ExcelApp, ref moduleMapti, strcomm);
                 }
 

@@ -34,6 +34,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 		public Slide Add(int Index, PpSlideLayout Layout)
 		{
+			if (Index < 1 || Index > Items.Count + 1) throw new COMException("Slides.Add : Index out of bounds.");
 			var s = new Slide(Parent) { Layout = Layout };
 			var layouts = Parent.SlideMaster.CustomLayouts.Items;
 			s.CustomLayout = Layout == PpSlideLayout.ppLayoutBlank ? layouts.LastOrDefault() : Layout == PpSlideLayout.ppLayoutTitle ? layouts.FirstOrDefault() : layouts.ElementAtOrDefault(1) ?? layouts.FirstOrDefault();
