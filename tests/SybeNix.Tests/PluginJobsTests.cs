@@ -179,13 +179,15 @@ namespace SybeNix.Tests
             Assert.NotEmpty(fonts["fontNames"]);
 
             Assert.Equal(0, (int)Ask(EventIds.EEventUnifyFont, new { bSelCnFont = 1, bSelEnFont = 1, strCnFontName = "KaiTi", strEnFontName = "Georgia", nSlideRange = 1, bTheme = 1 }, "code")["code"]);
+            // With no Latin font chosen, Latin text keeps its font.
+            Assert.Equal(0, (int)Ask(EventIds.EEventUnifyFont, new { bSelCnFont = 1, bSelEnFont = 0, strCnFontName = "SimSun", strEnFontName = "", nSlideRange = 1, bTheme = 1 }, "code")["code"]);
             JObject spacing = Ask(EventIds.EEventUnfiyParagInit, new { id = 1 }, "spWithIn");
             Assert.Equal(0f, (float)spacing["spAfter"]);
             Assert.Equal(0, (int)Ask(EventIds.EEventUnfiyParag, new { rowledge = 1.5, DisAfter = 10, DisBefore = 4, nSlideRange = 3, strSlideNo = "2", bContain = true }, "nRet")["nRet"]);
             PowerPointHost.Do(() =>
             {
-                Assert.Equal("KaiTi", deck.SlideMaster.Theme.ThemeFontScheme.MinorFont.Item(MsoFontLanguageIndex.msoThemeEastAsian).Name);
-                Assert.Equal("KaiTi", deck.Slides[1].Shapes[1].TextFrame.TextRange.Font.NameFarEast);
+                Assert.Equal("SimSun", deck.SlideMaster.Theme.ThemeFontScheme.MinorFont.Item(MsoFontLanguageIndex.msoThemeEastAsian).Name);
+                Assert.Equal(new[] { "SimSun", "Georgia" }, new[] { deck.Slides[1].Shapes[1].TextFrame.TextRange.Font.NameFarEast, deck.Slides[1].Shapes[1].TextFrame.TextRange.Font.NameAscii });
                 PowerPoint.ParagraphFormat one = deck.Slides[1].Shapes[1].TextFrame.TextRange.ParagraphFormat;
                 PowerPoint.ParagraphFormat two = deck.Slides[2].Shapes[1].TextFrame.TextRange.ParagraphFormat;
                 Assert.Equal(new[] { 1.5f, 4f, 10f }, new[] { two.SpaceWithin, two.SpaceBefore, two.SpaceAfter });

@@ -259,9 +259,8 @@ namespace SybeNix.Helper.Unify
         {
             if (_unifyFontParam.StrChFontName != "")
             {
-                // The Chinese name is written to both Name and NameFarEast, and NameAscii is then
-                // overwritten when a Latin name is given, so Latin text gets the Latin font.
-                font.Name = _unifyFontParam.StrChFontName;
+                // The Chinese name goes to NameFarEast only, and NameAscii takes the Latin name
+                // when one is given, so an empty name leaves that script's font as it is.
                 font.NameFarEast = _unifyFontParam.StrChFontName;
             }
             if (_unifyFontParam.StrEnFontName != "")
@@ -274,7 +273,6 @@ namespace SybeNix.Helper.Unify
         {
             if (_unifyFontParam.StrChFontName != "")
             {
-                font.Name = _unifyFontParam.StrChFontName;
                 font.NameFarEast = _unifyFontParam.StrChFontName;
             }
             if (_unifyFontParam.StrEnFontName != "")
