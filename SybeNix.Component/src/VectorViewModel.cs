@@ -45,13 +45,13 @@ namespace SybeNix.Component
         }
 
         /// <summary>
-        /// Requires at least two selected shapes before it checks their types.
+        /// Requires at least two selected shapes, none of them a group, which merging cannot take.
         /// </summary>
         private bool CanApplyMergeShapes(MsoMergeCmd? cmd)
         {
             if (Parent.IsTwoOrMoreShapesSelected)
             {
-                return Parent.ShapeRange.OfType<Microsoft.Office.Core.Shape>().All(x => x.Type == Microsoft.Office.Core.MsoShapeType.msoGroup);
+                return Parent.ShapeRange.OfType<Shape>().All(x => x.Type != Microsoft.Office.Core.MsoShapeType.msoGroup);
             }
             return false;
         }
@@ -243,9 +243,10 @@ namespace SybeNix.Component
                 {
                     return null;
                 }
-                // Keeps the last group item and deletes the others; the loop stops before Count.
+                // Keeps the last group item and deletes the others, from the back, so the indexes
+                // still to come do not move.
                 var groupCollectionGroupItem = collection[collection.Count];
-                for (int i = 1; i < collection.Count; i++)
+                for (int i = collection.Count - 1; i >= 1; i--)
                 {
                     collection[i].Delete();
                 }
@@ -276,7 +277,7 @@ namespace SybeNix.Component
                 groupCollectionGroupItem.Height = (float)(shape.Height * size);
                 shape.Delete();
                 var shapes2 = ((object)groupCollectionGroupItem.Parent).InvokeGetProperty<Shapes>("Shapes");
-                return shapes2.Range();
+                return shapes2.Range(groupCollectionGroupItem.Name);
             });
         }
 

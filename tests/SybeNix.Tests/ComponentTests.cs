@@ -143,6 +143,16 @@ namespace SybeNix.Tests
 		}
 
 		[Fact]
+		public void MergeTakesTwoOrMoreShapesButNoGroup()
+		{
+			var a = Box(0, 0, 10, 10);
+			var b = Box(20, 0, 10, 10);
+			Assert.True(Panel<VectorViewModel>(Range(a, b)).MergeShapesCommand.CanExecute(MsoMergeCmd.msoMergeUnion));
+			var group = Range(a, b).Group();
+			Assert.False(Panel<VectorViewModel>(Range(group, Box(40, 0, 10, 10))).MergeShapesCommand.CanExecute(MsoMergeCmd.msoMergeUnion));
+		}
+
+		[Fact]
 		public void ReleaseCompoundPathCheckLeavesTheShapeAlone()
 		{
 			var a = Box(0, 0, 10, 10);
