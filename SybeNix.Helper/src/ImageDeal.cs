@@ -288,8 +288,7 @@ namespace SybeNix.Helper
             if (nWidth > fSlideW)
             {
                 // Offsets centre the crop. Example: a 1200 px wide image on a 960 slide gives
-                // nLeft = 120. The crop rectangle is always slide-sized, so an image smaller than
-                // the slide in either direction makes Clone throw.
+                // nLeft = 120. The crop is slide-sized, or the image's own size where it is smaller.
                 nLeft = (int)(nWidth - fSlideW) / 2;
             }
             if (nHeight > fSlideH)
@@ -298,7 +297,7 @@ namespace SybeNix.Helper
             }
 
             //矩形区域
-            Rectangle cloneRect = new Rectangle(nLeft, nTop, (int)fSlideW, (int)fSlideH);
+            Rectangle cloneRect = new Rectangle(nLeft, nTop, (int)Math.Min(fSlideW, nWidth), (int)Math.Min(fSlideH, nHeight));
 
             // Cloning to 24bpp drops any alpha channel before saving.
             Bitmap outPic = bImage.Clone(cloneRect, PixelFormat.Format24bppRgb);

@@ -54,9 +54,9 @@ namespace SybeNix.Module
 
         public override int GetHashCode()
         {
-            // A null Brush hashes as 0 so hashing never throws; equal theme colors with different
-            // brushes may still share a bucket, which is allowed.
-            return ((Brush != null ? Brush.Color.GetHashCode() : 0)*397) ^ (int) Type;
+            // A null Brush hashes as 0 so hashing never throws. Theme colors compare without their
+            // brush, so they hash without it too.
+            return ((Brush != null && Type != Enum.OfficeColorEnum.ThemeColor ? Brush.Color.GetHashCode() : 0)*397) ^ (int) Type;
         }
 
         protected bool Equals(OfficeColorModel other)

@@ -2062,19 +2062,18 @@ namespace SybeNix.Addin.Controller
                         IntPtr oChild = Native.User32.FindWindow("PPTFrameClass", null);
                         if (oChild != IntPtr.Zero)
                         {
-                            // In the PowerPoint and Word branches, the found page handle is stored
-                            // in fLastActiveDirectHwnd. The Excel branch uses a local instead and
-                            // leaves that field untouched.
-                            fLastActiveDirectHwnd = GetPPTChildIntPtr(oChild);
+                            // The found page handle is kept in a local, as in every branch, so
+                            // fLastActiveDirectHwnd stays the frame that the UI thread set.
+                            IntPtr pageHwnd = GetPPTChildIntPtr(oChild);
                             // nNewPageMap records each full-page handle already reported. The same
                             // view therefore raises EventPopNewPage only once while that window
                             // exists.
-                            if (fLastActiveDirectHwnd != IntPtr.Zero && !nNewPageMap.ContainsKey(fLastActiveDirectHwnd))
+                            if (pageHwnd != IntPtr.Zero && !nNewPageMap.ContainsKey(pageHwnd))
                             {
-                                nNewPageMap[fLastActiveDirectHwnd] = oChild;
+                                nNewPageMap[pageHwnd] = oChild;
                                 EventPopNewPage eventPopNw = new EventPopNewPage();
                                 eventPopNw.Data.DirectHwnd = (int)oChild;
-                                eventPopNw.Data.DocumentHwnd = (int)fLastActiveDirectHwnd;
+                                eventPopNw.Data.DocumentHwnd = (int)pageHwnd;
                                 eventPopNw.Send();
                                 break;
                             }
@@ -2117,13 +2116,13 @@ namespace SybeNix.Addin.Controller
                         IntPtr oChild = Native.User32.FindWindow("OpusApp", null);
                         if (oChild != IntPtr.Zero)
                         {
-                            fLastActiveDirectHwnd = GetPPTChildIntPtr(oChild);
-                            if (fLastActiveDirectHwnd != IntPtr.Zero && !nNewPageMap.ContainsKey(fLastActiveDirectHwnd))
+                            IntPtr pageHwnd = GetPPTChildIntPtr(oChild);
+                            if (pageHwnd != IntPtr.Zero && !nNewPageMap.ContainsKey(pageHwnd))
                             {
-                                nNewPageMap[fLastActiveDirectHwnd] = oChild;
+                                nNewPageMap[pageHwnd] = oChild;
                                 EventPopNewPage eventPopNw = new EventPopNewPage();
                                 eventPopNw.Data.DirectHwnd = (int)oChild;
-                                eventPopNw.Data.DocumentHwnd = (int)fLastActiveDirectHwnd;
+                                eventPopNw.Data.DocumentHwnd = (int)pageHwnd;
                                 eventPopNw.Send();
                                 break;
                             }

@@ -182,11 +182,10 @@ namespace SybeNix.Helper.Insert
         /// <returns></returns>
         internal static bool InsertTxt2(Microsoft.Office.Interop.PowerPoint.Application app, string strTxt)
         {
-            // The selection's slide index is read but unused. Indexing SlideRange can still throw
-            // when nothing is selected, before any check runs.
+            // The selection's slide index is read but unused. Indexing SlideRange throws when
+            // nothing is selected, so it is read inside the try, which then returns false.
             var selection = app.ActiveWindow.Selection;
             Slide slide = null;
-            int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideIndex;
             slide = app.ActiveWindow.GetViewSlide() as Slide;
 
             if (slide == null)
@@ -195,6 +194,7 @@ namespace SybeNix.Helper.Insert
             }
             try
             {
+                int nPageSel = selection.SlideRange[selection.SlideRange.Count].SlideIndex;
                 int ntype = 0;
                 // A "###" prefix marks a heading and "####" a subheading, e.g. "####Intro" becomes
                 // "Intro" at 16pt bold and "###Intro" becomes "Intro" at 20pt bold. The cut is
